@@ -1,0 +1,17 @@
+using QuataRex.Animation;
+using QuataRex.Tools;
+
+namespace JalveVel.Exporters
+{
+    /// <summary>
+    /// Where a script scanner is: plain code, inside a comment, or inside a quoted string.
+    /// </summary>
+    enum AddScriptStates
+    {
+        None,
+        InComment,
+        InMultiComment,
+        InSingleQuote,
+        InDoubleQuote,
+    }
+}

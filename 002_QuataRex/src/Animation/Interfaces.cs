@@ -1,0 +1,407 @@
+using System;
+using System.Collections.Generic;
+using SolbeRia;
+using SolbeRia.Art;
+using SolbeRia.Languages;
+using QuataRex;
+using QuataRex.Controls;
+using QuataRex.CustomValues;
+
+namespace QuataRex.Animation
+{
+    public delegate void VScene(Scene Value);
+
+    #region Interfaces
+
+    #region ILibraryItem
+
+    /// <summary>
+    /// Defines the public interface for a library item
+    /// </summary>
+    public interface ILibraryItem
+    {
+
+        LibraryItemTypes Type { get; }
+
+        ILibraryItem Duplicate();
+
+        object Value { get; set; }
+
+        string Folder { get; set; }
+
+        HCSize DefaultSize { get; }
+
+        void Dispose();
+
+        string SortName { get; }
+
+        bool AllowInTimeline { get; }
+
+        bool AllowReload { get; }
+
+        bool AllowRename { get; }
+
+        bool AllowSave { get; }
+
+        bool AllowInMovie { get; }
+
+        /// <summary>
+        /// Can be converted to an image
+        /// The item has to be an animation, with an id
+        /// like an sprite, maybe no others
+        /// </summary>
+        bool AllowConvertToImage { get; }
+
+        bool AllowFlip { get; }
+
+        bool AllowSkew { get; }
+
+        bool AllowEdit { get; }
+
+        bool ContainsImages { get; }
+
+        bool ContainsImage(String Image);
+
+        bool HasScriptId { get; }
+
+        bool HasVerticalText { get; }
+
+        /// <summary>
+        /// Library item has a web page attached to it.
+        /// </summary>
+        bool HasWebPage { get; }
+
+        bool HasOuterBorder { get; }
+
+        int RotateDivision(ISceneHolder Movie);
+
+        string ToXml(String Name);
+    }
+
+    #endregion ILibraryItem
+
+    #region ISceneHolder
+
+    /// <summary>
+    /// Numeric values are explicit, 0 for Movie and 1 for Timeline.
+    /// </summary>
+    public enum ISceneNames { Movie = 0, Timeline = 1 }
+
+    public interface ISceneHolder
+    {
+        int SceneCount { get; }
+
+        Scene this[int Index] { get; }
+
+        ISceneNames ChangeName { get; }
+
+        MovieTypes MovieType { get; set; }
+
+        bool Clip { get; }
+
+        bool Trace { get; set; }
+
+        bool ShowGrid { get; set; }
+
+        bool LockRatio { get; set; }
+
+        bool AutoPlay { get; set; }
+
+        bool IsAnimation { get; }
+
+        HCColor BackColor { get; set; }
+
+        HCColor GridColor { get; set; }
+
+        HCColor GuideColor { get; set; }
+
+        String BackgroundImage { get; }
+
+        BackImageScale BackgroundImageScale { get; }
+
+        MovieScale Scale { get; set; }
+
+        Library Library { get; }
+
+        bool LockGuide { get; set; }
+
+        bool TransparentBackground { get; }
+
+        Sprite FindScriptId(String NewId);
+
+        Scene CurrentScene { get; }
+
+        int Width { get; set; }
+
+        int Height { get; set; }
+
+        void Clear();
+
+        string Filename { get; set; }
+
+        int GridSize { get; set; }
+
+        int Zoom { get; set; }
+
+        double ZoomX { get; set; }
+
+        double ZoomY { get; set; }
+
+        double Speed { get; set; }
+
+        bool ShowGuide { get; set; }
+
+        bool SnapToGrid { get; set; }
+
+        bool SnapToGuide { get; set; }
+
+        /// <summary>
+        /// HasFrames decides whether timeline frames are searched too when checking whether an item
+        /// is used.
+        /// </summary>
+        bool InUse(ILibraryItem I, bool HasFrames);
+
+        bool InUse(String Name, bool HasFrames);
+
+        void Load(HCControl NewParent, String NewFilename);
+
+        void LoadLibrary(HCControl NewParent, String NewFilename);
+
+        void MoveToScene(Scene NewScene);
+
+        void MoveToTime(int NewTime);
+
+        void MoveToTime(int NewTime, Scene NewScene);
+
+        GrabDetails OnMouseMove(bool Edit, ITimelineFrame CurrentFrame, Library Lib, int X, int Y);
+
+        /// <summary>
+        /// The ControlItems dictionary maps sprites to their live controls during rendering.
+        /// </summary>
+        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, Core.IControl> ControlItems,
+            bool NewGrabbed, bool AllowTransparency, bool Edit, bool DrawBackground, SpriteBounds SBounds);
+
+        /// <summary>
+        /// Same as the overload above, but also reports through HasObject whether anything was
+        /// drawn.
+        /// </summary>
+        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, Core.IControl> ControlItems,
+            bool NewGrabbed, bool AllowTransparency, bool Edit, bool DrawBackground, SpriteBounds SBounds, ref bool HasObject);
+
+        void Reset();
+
+        SceneList SceneList { get; set; }
+
+        CookieManager Cookies { get; }
+
+        ISceneHolder Duplicate();
+
+        string ToXml();
+    }
+    #endregion ISceneHolder
+
+    #region IControl
+
+    /// <summary>
+    /// Defines the public interface for a movieclip in the control basket
+    /// </summary>
+    public interface ITimelineFrame
+    {
+
+        int Time { get; set; }
+
+        /// <summary>
+        /// Gets the parent sprite of this frame
+        /// </summary>
+        Sprite Parent { get; }
+
+        bool IsScript { get; }
+
+        Degrees Angle { get; set; }
+
+        Degrees ActualAngle { get; }
+
+        bool Hidden { get; }
+
+        bool Locked { get; }
+
+        bool Transition { get; set; }
+
+        bool Visible { get; set; }
+
+        bool UseTimeline { get; set; }
+
+        double X { get; set; }
+
+        double Y { get; set; }
+
+        double ZoomX { get; set; }
+
+        double ZoomY { get; set; }
+
+        Degrees CAngle { get; set; }
+
+        double CRadius { get; set; }
+
+        Easing SkewX { get; set; }
+
+        Easing SkewY { get; set; }
+
+        Percent Opacity { get; set; }
+
+        /// <summary>
+        /// Relative to centerlines used to specify how the sprite is centered at the moment.
+        /// </summary>
+        CenterBound CenterBounds { get; set; }
+
+        ISceneHolder FindHolder { get; }
+
+        /// <summary>
+        /// Takes the movie time in the same units as Time.
+        /// </summary>
+        bool IsVisibleAt(double MovieTime);
+
+        String ToXml();
+    }
+
+    #endregion IControl
+
+    #region IAnimatedObject
+
+    /// <summary>
+    /// Defines the interface of an animated object.
+    /// </summary>
+    public interface IAnimatedObject
+    {
+
+        /// <summary>
+        /// Calculate the values
+        /// </summary>
+        /// <param name="NewSprite">the parent sprite</param>
+        /// <param name="TimeChange">the amount of time passed since the last update</param>
+        double Update(Sprite NewSprite, double TimeChange, double MovieSpeed);
+
+        /// <summary>
+        /// Reset's the class values, so the item will update from its start time
+        /// the values should then reflect the values at the movie's start
+        /// item's &lt; start time, then item's start time on take affect
+        /// if the movie is currently playing a segment in the middle of the movie
+        /// this needs to be updated to start the item running again.
+        /// </summary>
+        void Reset();
+
+        /// <summary>
+        /// Adds the current values from parent
+        /// </summary>
+        void AddState(Sprite S);
+
+    }
+
+    #endregion
+
+
+    #region ICursorItem
+
+    public interface ICursorItem
+    {
+
+        MovieCursors Cursor { get; set; }
+
+    }
+
+    #endregion
+
+    #region Enums
+
+    /// <summary>
+    /// List of cursors which can be assigned to a sprite
+    /// </summary>
+    public enum MovieCursors
+    {
+        CursorArrow, CursorCrosshair, CursorPointer, CursorMove, CursorNSResize,
+        CursorEWResize, CursorNESWResize, CursorNWSEResize, CursorText, CursorWait,
+        CursorHelping, CursorProgress, CursorNone, CursorCustom
+    }
+
+    /// <summary>
+    /// The trailing commas in these enums are legal C# and have no effect on the values.
+    /// </summary>
+    public enum BasicFillTypes { None, Solid, }
+
+    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, }
+
+    public enum ButtonShapes { Box, Circle, RoundBox, Star, Diamond, RegularShape, }
+
+    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, }
+
+    public enum ExportSizeTypes { Automatic, Custom, }
+    public enum FillTypes { Solid, None, Gradient, RadialGradient, }
+
+    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, }
+    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center }
+
+    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, }
+    public enum IconTypes { None, Image, Symbol, }
+    public enum IconAligns { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, }
+    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, }
+    public enum ImageExportSizeTypes { Automatic, Original, Custom, }
+    public enum ImageViewScale { Center, Fill, Fit, FitCenter, Stretch, }
+    public enum ImageViewState { Waiting, Transition, }
+    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, }
+    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, }
+
+    /// <summary>
+    /// Members are numbered by position, so inserting or reordering them changes the numbers of the
+    /// rest.
+    /// </summary>
+    public enum LibraryItemTypes
+    {
+        Shape, Image, Text, Line, Button, ToggleButton, RightTriangle, Drawing,
+        YouTube, Link, Sound, HTML, Page, Vimeo, ImageViewer, ImageGrid, ImageSequence,
+        TextBox, InputCheckbox, InputOption, InputText, InputSelect, InputPassword, InputHidden, InputMultilineText,
+        CSSFile, ScriptFile, XMLFile, Timeline, Video, SoundLink, HotSpot, Canvas, GIF, Cursor, Ogg, InputSlider,
+    }
+
+    public enum LinkFileTypes { None, Embedded, External, Url, }
+
+    /// <summary>
+    /// A cut down form of LinkFileTypes with only None and External.
+    /// </summary>
+    public enum LinkOnlyFileTypes { None, External, }
+
+    public enum LoaderTypes { None, Blank, Basic, Custom, }
+
+    /// <summary>
+    /// able to inner scale images by given amount
+    /// layout of enum mirrrors box rectangle, which is a double, to make algorithm smaller
+    /// </summary>
+    public enum MovieScale
+    {
+        /// <summary>
+        /// Members are numbered by position, so the grouped placements keep their order: plain
+        /// placements, then Fill and Fit forms in the same edge order.
+        /// </summary>
+        None, Center, Fill, Fit, Stretch, HorizontalDocument, VerticalDocument,
+        TopLeft, Top, TopRight, Right, BottomRight,
+        Bottom, BottomLeft, Left,
+        FillTopLeft, FillTop, FillTopRight,
+        FillRight, FillBottomRight, FillBottom,
+        FillBottomLeft, FillLeft,
+        FitTopLeft, FitTop, FitTopRight,
+        FitRight, FitBottomRight, FitBottom,
+        FitBottomLeft, FitLeft,
+    }
+
+    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, }
+
+    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, };
+
+    public enum TextEffects { None, Shadow, Cutout, }
+
+    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone }
+
+    #endregion Enums
+    #endregion Interfaces
+
+
+}

@@ -1,0 +1,17 @@
+namespace QuataRex.CustomValues {
+
+	/// <summary>
+	/// The tools used on images.
+	/// </summary>
+	public enum ImageTools { Crop, Cutout, 
+		/// <summary>
+		/// Members take implicit values by position, so Crop is 0; inserting a member here changes
+		/// the number of every member after it.
+		/// </summary>
+		ColorDropper, PaintBrush, Draw, DrawLine, 
+		/// <summary>
+		/// Draw and DrawLine also appear in ImageCuts, but the two enums are separate types and
+		/// their numbers differ, so they cannot be cast between each other.
+		/// </summary>
+		DrawShape, Erase, FloodFill}
+}

@@ -1,0 +1,7 @@
+namespace QuataRex.Scripting.Blocks {
+	
+	/// <summary>
+	/// The types of Bracket blocks that can be added.
+	/// </summary>
+	public enum BracketBlockTypes {Function, FunctionCall, For, Normal}
+}

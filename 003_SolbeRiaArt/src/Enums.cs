@@ -1,0 +1,129 @@
+using System;
+
+namespace SolbeRia.Art
+{
+    public enum Additions
+    {
+        None,
+        New,
+        ContainsNew,
+        Check,
+        Pro,
+    }
+
+    public enum BackImageScale
+    {
+        None,
+        Center,
+        Fill,
+        Fit,
+        Stretch,
+        Tile,
+        TileHorizontal,
+        TileVertical,
+        TopLeft,
+        Top,
+        TopRight,
+        Right,
+        BottomRight,
+        Bottom,
+        BottomLeft,
+        Left,
+        FillTopLeft,
+        FillTop,
+        FillTopRight,
+        FillRight,
+        FillBottomRight,
+        FillBottom,
+        FillBottomLeft,
+        FillLeft,
+        FitTopLeft,
+        FitTop,
+        FitTopRight,
+        FitRight,
+        FitBottomRight,
+        FitBottom,
+        FitBottomLeft,
+        FitLeft
+    }
+
+    public enum CacheTypes
+    {
+        Forever,
+        Temp,
+    }
+
+    public enum DrawColors
+    {
+        Light,
+        Dark,
+        Red,
+        Orange,
+        Yellow,
+        Green,
+        Blue,
+        Purple,
+        White,
+        Black,
+        Shadow,
+        Tint,
+        LightGreen,
+        LightYellow,
+        LightRed,
+        LightOrange,
+        LightPurple,
+        LightBlue,
+        DarkRed,
+        DarkOrange,
+        DarkYellow,
+        DarkGreen,
+        DarkBlue,
+        DarkPurple,
+        Grey,
+        LightGrey,
+        DarkGrey,
+        VeryLightGrey,
+    }
+
+    /// <summary>
+    /// This enum hides System.Drawing.FontStyle in this namespace. Regular is 0, so it cannot be
+    /// tested with a bitwise AND.
+    /// </summary>
+    [Flags()]
+    public enum FontStyle
+    { 
+        Regular = 0,
+        Bold = 1,
+        Italic = 2,
+        Underline = 4,
+        Strikeout = 8,
+    }
+
+    public enum HCBrushTypes
+    {
+        Solid,
+        Linear,
+        Radial,
+        Texture,
+        Hatch,
+    }
+
+    enum HCPathPartTypes
+    {
+        Line, 
+        Rectangle, 
+        Ellipse,
+        Arc,
+        Start,
+        Close,
+    }
+
+    /// <summary>
+    /// The one value reuses the System.Drawing hatch number, so a cast to the drawing library's
+    /// hatch style keeps the same pattern.
+    /// </summary>
+    public enum HatchStyle
+    {
+        LightDownwardDiagonal = (int)System.Drawing.Drawing2D.HatchStyle.LightDownwardDiagonal,
+    }
+}

@@ -1,0 +1,33 @@
+namespace SolbeRia.Menus
+{
+    /// <summary>
+    /// Common menu commands.
+    /// </summary>
+    public enum CommonMenus
+    {
+        /// <summary>
+        /// Quit is 0, so an unset value of this type reads as Quit; the number of each later
+        /// command follows its position.
+        /// </summary>
+        Quit,
+        New,
+        Open,
+        OpenNoButton,
+        Save,
+        SaveAs,
+        Undo,
+        Redo,
+        Duplicate,
+        SelectAll,
+        SelectNone,
+        Rename,
+        Delete,
+        Move,
+        Resize,
+        Rotate,
+        Align,
+        Transform,
+        Preferences,
+        BuyFull
+    }
+}

@@ -1,0 +1,13 @@
+namespace SolbeRia.Art
+{
+    /// <summary>
+    /// Move is 0, so a zeroed element array reads as a run of Move elements.
+    /// </summary>
+    public enum VElementTypes
+    {
+        Move,
+        Line,
+        Curve,
+        Close
+    }
+}

@@ -1,0 +1,21 @@
+namespace SolbeRia.Art.VIcons
+{
+    using SolbeRia.Geometry;
+    /// <summary>
+    /// Name returns Icons.AlignRight; the bar at x 26 to 30 sits just left of both squares' left
+    /// edges at 30 and 50.
+    /// </summary>
+    internal class AlignLeftIcon : AVIcon
+    {
+        public override Icons Name { get { return Icons.AlignRight; } }
+        public override int Count { get { return MyElements.Length; } }
+        public override IVIconElement Vectors(int Index) { return MyElements[Index]; }
+
+        private IVIconElement[] MyElements = new IVIconElement[]
+        {
+            new IconElement(Symbols.Square, DrawColors.Dark, new HCRectangle(30, 15, 40, 40)),
+            new IconElement(Symbols.Square, DrawColors.Dark, new HCRectangle(50, 65, 20, 20)),
+            new IconElement(Symbols.Rectangle, DrawColors.Red, new HCRectangle(26, 0, 4, 100))
+        };
+    }
+}

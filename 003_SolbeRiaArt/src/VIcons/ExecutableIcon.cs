@@ -1,0 +1,46 @@
+namespace SolbeRia.Art.VIcons
+{
+	/// <summary>
+	/// This is a single cube layer over the full box.
+	/// </summary>
+	class ExecutableIcon : AVIcon
+	{
+		#region Properties
+
+		public override Icons Name
+		{
+			get
+			{
+				return Icons.Executable;
+			}
+		}
+
+		public override int Count
+		{
+			get
+			{
+				return MyElements.Length;
+			}
+		}
+
+		#endregion Properties
+
+		#region Methods
+
+		public override IVIconElement Vectors(int Index)
+		{
+			return MyElements[Index];
+		}
+
+		#endregion Methods
+
+		#region Fields
+
+		IVIconElement[] MyElements = new IVIconElement[]
+		{
+			new IconElement(Symbols.Cube,DrawColors.Dark)
+		};
+
+		#endregion Fields
+	}
+}

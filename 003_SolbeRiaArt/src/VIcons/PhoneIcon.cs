@@ -1,0 +1,24 @@
+namespace SolbeRia.Art.VIcons
+{
+    class PhoneIcon : AVIcon
+    {
+
+
+        public override Icons Name { get { return Icons.Phone ; } }
+        public override int Count { get { return MyElements.Length; } }
+        /// <summary>
+        /// A single layer with no box, drawn across the full icon area.
+        /// </summary>
+        IVIconElement[] MyElements = new IVIconElement[]
+        {
+            new IconElement(
+                Symbols.Phone,
+                DrawColors.Dark
+                ),
+        };
+        public override IVIconElement Vectors(int Index)
+        {
+            return MyElements[Index];
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace SolbeRia.Art.VIcons
+{
+    class SortIcon : AVIcon
+    {
+
+
+        public override Icons Name { get { return Icons.Sort; } }
+        public override int Count { get { return MyElements.Length; } }
+        /// <summary>
+        /// A single layer with no box, drawn across the full icon area.
+        /// </summary>
+        IVIconElement[] MyElements = new IVIconElement[]
+        {
+            new IconElement(
+                Symbols.SortAlphaAsc,
+                DrawColors.Dark),
+
+        };
+        public override IVIconElement Vectors(int Index)
+        {
+            return MyElements[Index];
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace SolbeRia.Art.VIcons
+{
+    class TextFileIcon : AVIcon
+    {
+
+
+
+        public override Icons Name { get { return Icons.TextFile; } }
+        public override int Count { get { return MyElements.Length; } }
+        /// <summary>
+        /// A single layer with no box, drawn across the full icon area.
+        /// </summary>
+        IVIconElement[] MyElements = new IVIconElement[]
+        {
+            new IconElement(
+                Symbols.FileTextO,
+                DrawColors.Dark
+            ),
+        };
+        public override IVIconElement Vectors(int Index)
+        {
+            return MyElements[Index];
+        }
+    }
+}
