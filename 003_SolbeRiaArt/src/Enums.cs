@@ -9,6 +9,16 @@ namespace SolbeRia.Art
         ContainsNew,
         Check,
         Pro,
+        Checked,
+        Error,
+        Key,
+        NewFeature,
+        NewText,
+        Nothing,
+        One,
+        ProText,
+        Tick,
+        Zero,
     }
 
     public enum BackImageScale
@@ -44,13 +54,41 @@ namespace SolbeRia.Art
         FitBottomRight,
         FitBottom,
         FitBottomLeft,
-        FitLeft
+        FitLeft,
+        AutoFill,
+        BottomCenter,
+        FillBottomCenter,
+        FillCenter,
+        FillMiddleLeft,
+        FillMiddleRight,
+        FillTopCenter,
+        FitBottomCenter,
+        FitCenter,
+        FitMiddleLeft,
+        FitMiddleRight,
+        FitTopCenter,
+        MiddleCenter,
+        MiddleLeft,
+        MiddleRight,
+        RepeatX,
+        RepeatY,
+        Repeatx,
+        Repeaty,
+        Tiled,
+        TopCenter,
+        Topleft,
+        Transparent,
     }
 
     public enum CacheTypes
     {
         Forever,
         Temp,
+        AppThumb,
+        Cyratro,
+        FileCache,
+        Video,
+        Web,
     }
 
     public enum DrawColors
@@ -125,5 +163,9 @@ namespace SolbeRia.Art
     public enum HatchStyle
     {
         LightDownwardDiagonal = (int)System.Drawing.Drawing2D.HatchStyle.LightDownwardDiagonal,
+        DiagonalCross = (int)System.Drawing.Drawing2D.HatchStyle.DiagonalCross,
+        LargeCheckerBoard = (int)System.Drawing.Drawing2D.HatchStyle.LargeCheckerBoard,
+        WideUpwardDiagonal = (int)System.Drawing.Drawing2D.HatchStyle.WideUpwardDiagonal,
+        Material = (int)System.Drawing.Drawing2D.HatchStyle.SmallCheckerBoard,
     }
 }

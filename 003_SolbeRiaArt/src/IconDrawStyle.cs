@@ -9,5 +9,15 @@ namespace SolbeRia.Art
         Dark = 1,
         DisabledLight = 2,
         DisabledDark = 3,
+        /// <summary>
+        /// Other names the callers use: dark ink for light backgrounds, light ink for dark ones.
+        /// </summary>
+        Normal = Dark,
+        Default = Dark,
+        Colour = Dark,
+        ColorSketch = Dark,
+        Flat = Dark,
+        White = Light,
+        Inverted = Light,
     }
 }

@@ -19,8 +19,8 @@ namespace SolbeRia.Art
         /// Retrieves the specified icon.
         /// </summary>
         /// <param name="Symbol">The icon's name/symbol.</param>
-        /// <returns></returns>
-        public static IVIcon Get(Icons Symbol) => All[Symbol];
+        /// <returns>The shared drawing, or a blank one for a value that no file draws.</returns>
+        public static IVIcon Get(Icons Symbol) => All.TryGetValue(Symbol, out IVIcon Icon) ? Icon : new BlankIcon(Symbol);
 
 
 
@@ -45,7 +45,7 @@ namespace SolbeRia.Art
             // entry, which throws ArgumentException if one Icons value appears twice, so each
             // symbol must be listed exactly once; a duplicate added here breaks the type
             // initializer and with it the whole registry. An Icons value that is never listed is
-            // simply absent: Contains returns false for it and Get throws KeyNotFoundException.
+            // simply absent: Contains returns false for it and Get returns a blank drawing.
             // Icons.None is mapped to a real NoneIcon object rather than null, so requesting None
             // returns a usable drawing. Entry order only affects enumeration order, not lookup,
             // and the regions only group the source text; new filter icons go in the second region

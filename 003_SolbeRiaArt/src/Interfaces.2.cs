@@ -6,6 +6,12 @@ namespace SolbeRia.Art
     public enum Interfaces
     {
         Dark,
-        Light
+        Light,
+        /// <summary>
+        /// Kept apart from Dark and Light so that ToString of those stays unchanged.
+        /// </summary>
+        Day,
+        Night,
+        DarkWithLightIcons
     }
 }

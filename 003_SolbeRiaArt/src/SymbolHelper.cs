@@ -244,7 +244,6 @@ namespace SolbeRia.Art
             dict[Symbols.EyeSlash] = new SolbeRia.Art.VSymbols.EyeSlashSymbol();
             dict[Symbols.Warning] = new SolbeRia.Art.VSymbols.WarningSymbol();
             dict[Symbols.Plane] = new SolbeRia.Art.VSymbols.PlaneSymbol();
-            dict[Symbols.Calendar] = new SolbeRia.Art.VSymbols.CalendarSymbol();
             dict[Symbols.Random] = new SolbeRia.Art.VSymbols.RandomSymbol();
             dict[Symbols.Comment] = new SolbeRia.Art.VSymbols.CommentSymbol();
             dict[Symbols.Magnet] = new SolbeRia.Art.VSymbols.MagnetSymbol();
@@ -410,7 +409,6 @@ namespace SolbeRia.Art
             dict[Symbols.Microphone] = new SolbeRia.Art.VSymbols.MicrophoneSymbol();
             dict[Symbols.MicrophoneSlash] = new SolbeRia.Art.VSymbols.MicrophoneSlashSymbol();
             dict[Symbols.Shield] = new SolbeRia.Art.VSymbols.ShieldSymbol();
-            dict[Symbols.CalendarO] = new SolbeRia.Art.VSymbols.CalendarOSymbol();
             dict[Symbols.FireExtinguisher] = new SolbeRia.Art.VSymbols.FireExtinguisherSymbol();
             dict[Symbols.Rocket] = new SolbeRia.Art.VSymbols.RocketSymbol();
             dict[Symbols.Maxcdn] = new SolbeRia.Art.VSymbols.MaxcdnSymbol();
@@ -584,7 +582,6 @@ namespace SolbeRia.Art
             dict[Symbols.Yelp] = new SolbeRia.Art.VSymbols.YelpSymbol();
             dict[Symbols.NewspaperO] = new SolbeRia.Art.VSymbols.NewspaperOSymbol();
             dict[Symbols.Wifi] = new SolbeRia.Art.VSymbols.WifiSymbol();
-            dict[Symbols.Calculator] = new SolbeRia.Art.VSymbols.CalculatorSymbol();
             dict[Symbols.Paypal] = new SolbeRia.Art.VSymbols.PaypalSymbol();
             dict[Symbols.GoogleWallet] = new SolbeRia.Art.VSymbols.GoogleWalletSymbol();
             dict[Symbols.CcVisa] = new SolbeRia.Art.VSymbols.CcVisaSymbol();
@@ -671,14 +668,14 @@ namespace SolbeRia.Art
         public static System.Collections.Generic.Dictionary<Symbols, SolbeRia.Art.IVSymbol> All = LoadSymbols();
 
         /// <summary>
-        /// Looks up the shared instance for Symbol. The dictionary indexer throws
-        /// KeyNotFoundException for a value that LoadSymbols did not register, so this method never
-        /// returns null for a missing entry.
+        /// Looks up the shared instance for Symbol. A value that LoadSymbols did not register, because
+        /// no file draws it, gets a blank symbol that draws nothing, so this method never returns null.
         /// </summary>
         public static SolbeRia.Art.IVSymbol Get(Symbols Symbol)
         {
             // No copy is made: repeated calls with the same Symbol return the very same object.
-            return All[Symbol];
+            if (All.TryGetValue(Symbol, out SolbeRia.Art.IVSymbol Shape)) return Shape;
+            return new SolbeRia.Art.VSymbols.BlankSymbol(Symbol);
         }
 
         /// <summary>
@@ -686,7 +683,7 @@ namespace SolbeRia.Art
         /// are only appended: whatever L already holds stays in front of them, so the caller
         /// decides whether this outline starts a new list or joins an existing shape.
         /// </summary>
-        public static void RoundedRectangle(System.Collections.Generic.List<SolbeRia.Art.Vector.IVElement> L, HCRectangleD Box, double Corner)
+        public static void RoundedRectangle(System.Collections.Generic.List<SolbeRia.Art.IVElement> L, HCRectangleD Box, double Corner)
         {
             // This is the inset of the point inside each corner, about a third of the radius. For
             // example, with Corner = 12 it is 3.96, so near the bottom-right corner the point sits
@@ -696,34 +693,34 @@ namespace SolbeRia.Art
             // The path starts on the right edge, Corner below the top. It then runs clockwise in
             // screen coordinates: down the right side, along the bottom to the left, up the left
             // side, and along the top to the right.
-            L.Add(new SolbeRia.Art.Vector.VMove(Box.Right , Box.Top + Corner));
-            L.Add(new SolbeRia.Art.Vector.VLine(Box.Right , Box.Bottom - Corner));
+            L.Add(new SolbeRia.Art.VMove(Box.Right , Box.Top + Corner));
+            L.Add(new SolbeRia.Art.VLine(Box.Right , Box.Bottom - Corner));
             // Each corner is drawn as two VCurve steps: first to the inset point inside the
             // corner, then to where the next straight edge begins. Changing the order of these
             // pairs changes which corner the curve bends through.
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Right - in3farcorner , Box.Bottom - in3farcorner , 0 , 20.7));
+            L.Add(new SolbeRia.Art.VCurve(Box.Right - in3farcorner , Box.Bottom - in3farcorner , 0 , 20.7));
             // This second curve of the bottom-right corner ends where the bottom edge begins, at
             // Corner from the right side.
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Right - Corner , Box.Bottom , 0.2 , 20.7));
+            L.Add(new SolbeRia.Art.VCurve(Box.Right - Corner , Box.Bottom , 0.2 , 20.7));
             // The bottom edge runs leftwards, stopping Corner short of the left side so the
             // bottom-left corner has room.
-            L.Add(new SolbeRia.Art.Vector.VLine(Box.Left+ Corner   , Box.Bottom));
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Left+ in3farcorner, Box.Bottom- in3farcorner, 0 , 20.7));
+            L.Add(new SolbeRia.Art.VLine(Box.Left+ Corner   , Box.Bottom));
+            L.Add(new SolbeRia.Art.VCurve(Box.Left+ in3farcorner, Box.Bottom- in3farcorner, 0 , 20.7));
             // This curve ends on the left edge, Corner above the bottom, which is where the upward
             // line continues.
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Left, Box.Bottom - Corner, 0 , 20.7));
+            L.Add(new SolbeRia.Art.VCurve(Box.Left, Box.Bottom - Corner, 0 , 20.7));
             // The left edge rises to Corner below the top, leaving room for the top-left corner.
-            L.Add(new SolbeRia.Art.Vector.VLine(Box.Left  , Box.Top   + Corner));
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Left+ in3farcorner, Box.Top+ in3farcorner, 0 , 20.7));
+            L.Add(new SolbeRia.Art.VLine(Box.Left  , Box.Top   + Corner));
+            L.Add(new SolbeRia.Art.VCurve(Box.Left+ in3farcorner, Box.Top+ in3farcorner, 0 , 20.7));
             // This curve ends on the top edge, Corner in from the left side.
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Left + Corner , Box.Top , 0 , 20.7));
+            L.Add(new SolbeRia.Art.VCurve(Box.Left + Corner , Box.Top , 0 , 20.7));
             // The top edge runs rightwards, stopping Corner short of the right side.
-            L.Add(new SolbeRia.Art.Vector.VLine(Box.Right - Corner   , Box.Top ));
-            L.Add(new SolbeRia.Art.Vector.VCurve(Box.Right- in3farcorner, Box.Top+ in3farcorner, 0 , 20.7));
+            L.Add(new SolbeRia.Art.VLine(Box.Right - Corner   , Box.Top ));
+            L.Add(new SolbeRia.Art.VCurve(Box.Right- in3farcorner, Box.Top+ in3farcorner, 0 , 20.7));
             // The path returns to the exact start point before VClose, so the closing segment has
             // zero length and the closed figure begins and ends on the same coordinates.
-            L.Add(new SolbeRia.Art.Vector.VMove(Box.Right  , Box.Top + Corner));
-            L.Add(new SolbeRia.Art.Vector.VClose());
+            L.Add(new SolbeRia.Art.VMove(Box.Right  , Box.Top + Corner));
+            L.Add(new SolbeRia.Art.VClose());
 
         }
     }

@@ -8,6 +8,13 @@ namespace SolbeRia.Art
         Move,
         Line,
         Curve,
-        Close
+        Close,
+        /// <summary>
+        /// Other names for the same element types.
+        /// </summary>
+        MoveTo = Move,
+        LineTo = Line,
+        CurveTo = Curve,
+        EndFigure = Close
     }
 }

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using SolbeRia.Art;
 using Xml = SolbeRia.Xml;
-using SolbeRia.CTap;
 
 namespace SolbeRia {
     /// <summary>

@@ -9,6 +9,13 @@ namespace SolbeRia
         None,
         Dotted,
         Dashed,
+        BorderDash,
+        BorderNone,
+        Custom,
+        Dash,
+        Dot,
+        LongDash,
+        Normal,
     }
 
     public enum ButtonArrangements
@@ -19,6 +26,10 @@ namespace SolbeRia
         SubText,
         SubTextTopLeft,
         SymbolBottom,
+        Icon,
+        IconCentered,
+        IconOnly,
+        ToolButton,
     }
 
     public enum DialogButtonTypes
@@ -35,6 +46,9 @@ namespace SolbeRia
         OpenOutputFolder,
         Export,
         Import,
+        OKCancel,
+        Ok,
+        OldColor,
     }
 
     /// <summary>
@@ -56,6 +70,14 @@ namespace SolbeRia
         Add,
         Intersect,
         Exclude,
+        And,
+        Combine,
+        Custom,
+        Insert,
+        Intersection,
+        None,
+        RemoveNonStandardValues,
+        Replace,
     }
 
     public enum HAligns
@@ -83,6 +105,21 @@ namespace SolbeRia
         DragCopy,
         DragNone,
         None,
+        AngleToggle,
+        Busy,
+        Current,
+        Default,
+        Delete,
+        Grab,
+        GuideVHTravel,
+        GuideVWTravel,
+        HandPointing,
+        Move,
+        NoDrop,
+        Normal,
+        Pen,
+        Pointer,
+        VHand,
     }
 
     public enum HCImageFormats
@@ -91,6 +128,7 @@ namespace SolbeRia
         Jpeg,
         Gif,
         Bmp,
+        PNG,
     }
 
     public enum HitTests
@@ -114,7 +152,30 @@ namespace SolbeRia
         Rotate = 8, // 2^3
         Delete = 16, // 2^4
         Rename = 32, // 2^5
-        Duplicate = 64, // 2^6
+        Duplicate = 64, // 2^6,
+        Arrows = 128,
+        BaseClasses = 256,
+        Both = 512,
+        Editbox = 1024,
+        Frame = 2048,
+        HScroll = 4096,
+        KeyPress = 8192,
+        Layer = 16384,
+        Letter = 32768,
+        Logic = 65536,
+        Math = 131072,
+        NameSearch = 262144,
+        Nest = 524288,
+        Paste = 1048576,
+        Punctuation = 2097152,
+        Redo = 4194304,
+        Select = 8388608,
+        Sprite = 16777216,
+        Symbol = 33554432,
+        Tab = 67108864,
+        Undo = 134217728,
+        UpDown = 268435456,
+        Vertical = 536870912,
     }
 
 
@@ -174,6 +235,10 @@ namespace SolbeRia
         /// shifts its numeric value.
         /// </summary>
         USEnglishBack,
+        English,
+        ChineseTraditional,
+        Max,
+        NULL,
     }
 
     public enum MessageBoxButtons
@@ -184,6 +249,9 @@ namespace SolbeRia
         OKCancel,
         None,
         OKCancelText,
+        Close,
+        Ok,
+        PromptOkCancel,
     }
 
     /// <summary>
@@ -209,7 +277,27 @@ namespace SolbeRia
         ControlFocus,
         Focus,
         Disabled,
-        Highlight
+        Highlight,
+        Default,
+        Down,
+        Enter,
+        Focused,
+        Focussed,
+        Hot,
+        Hover,
+        Hovering,
+        ImageAbove,
+        ImageAboveDefault,
+        ImageAboveHot,
+        MouseOver,
+        MouseOverPressedSelected,
+        MouseOverSelected,
+        Press,
+        Push,
+        Pushed,
+        Select,
+        Selected,
+        Up,
     }
 
     public enum ScrollControlBars
@@ -223,11 +311,18 @@ namespace SolbeRia
     public enum StartPageTypes
     {
         Unknown, StartPageShowStart, StartPageShowLastMovie, StartPageShowNewMovie, StartPageShowNothing,
+        LastFile,
+        NewMovie,
+        StartPage,
     }
 
     public enum TextBoxParseTypes
     {
         None, Script, CSS, HTML, XML,
+        Plain,
+        Text,
+        HTMLSource,
+        XMLSource,
     }
 
     public enum VAligns
@@ -235,5 +330,7 @@ namespace SolbeRia
         Top,
         Middle,
         Bottom,
+        Center,
+        VTop,
     }
 }

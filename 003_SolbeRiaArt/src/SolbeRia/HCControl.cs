@@ -1,12 +1,6 @@
 using System;
-using SolbeRia.Forms;
-using SolbeRia.Print;
-using SolbeRia.Forms.Menus;
-using SolbeRia.Win;
 using SolbeRia.Art;
 using SolbeRia.Menus;
-using SolbeRia.Text;
-using SolbeRia.Grids;
 
 namespace SolbeRia
 {

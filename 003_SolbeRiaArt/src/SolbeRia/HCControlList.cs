@@ -80,7 +80,7 @@ namespace SolbeRia
                     {
                         for (int i = 0; i < MyControls.Count; i++)
                         {
-                            MyHostForm.Controls.Remove(MyControls[i]);
+                            ((Control)MyHostForm).Controls.Remove(MyControls[i]);
                         }
                     }
                     MyHostForm = value;
@@ -92,7 +92,7 @@ namespace SolbeRia
                     {
                         for (int i = 0; i < MyControls.Count; i++)
                         {
-                            value.Controls.Add(MyControls[i]);
+                            ((Control)value).Controls.Add(MyControls[i]);
                         }
                     }
                 }
@@ -143,7 +143,7 @@ namespace SolbeRia
             MyControls.Add(NewControl);
             if (MyHostForm != null)
             {
-                MyHostForm.Controls.Add(NewControl);
+                ((Control)MyHostForm).Controls.Add(NewControl);
             }
             else if (MyHostControl != null)
             {
@@ -167,7 +167,7 @@ namespace SolbeRia
                 MyControls.Remove(TempControl);
                 if (Form != null)
                 {
-                    Form.Controls.Remove(TempControl);
+                    ((Control)Form).Controls.Remove(TempControl);
                 }
                 else if (Holder != null)
                 {
@@ -198,7 +198,7 @@ namespace SolbeRia
                 MyControls.Remove(TempControl);
                 if (MyHostForm != null)
                 {
-                    MyHostForm.Controls.Remove(TempControl);
+                    ((Control)MyHostForm).Controls.Remove(TempControl);
                 }
                 else if (MyHostControl != null)
                 {
@@ -212,7 +212,7 @@ namespace SolbeRia
             MyControls.Remove(NewControl);
             if (MyHostForm != null)
             {
-                MyHostForm.Controls.Remove(NewControl);
+                ((Control)MyHostForm).Controls.Remove(NewControl);
             }
             else if (MyHostControl != null)
             {
@@ -344,7 +344,7 @@ namespace SolbeRia
                     TempControl = MyControls[i];
                     if (MyHostForm != null)
                     {
-                        MyHostForm.Controls.Remove(TempControl);
+                        ((Control)MyHostForm).Controls.Remove(TempControl);
                     }
                     else if (MyHostControl != null)
                     {

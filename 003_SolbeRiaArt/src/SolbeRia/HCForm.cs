@@ -1,9 +1,6 @@
 using SolbeRia.Art;
-using SolbeRia.Collections;
 using SolbeRia.Languages;
 using SolbeRia.Menus;
-using SolbeRia.Providers;
-using SolbeRia.Web;
 
 using System;
 using System.Collections.Generic;

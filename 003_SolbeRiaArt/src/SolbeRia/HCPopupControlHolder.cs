@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using SolbeRia.Art;
-using SolbeRia.Text;
-using SolbeRia.Forms;
-using SolbeRia.Forms.Menus;
-using SolbeRia.Win;
 using SolbeRia.Menus;
 
 namespace SolbeRia

@@ -54,7 +54,7 @@ namespace SolbeRia {
                         AddDialogButton(DialogButtonTypes.AutoCancel);
                         break;
                     case MessageBoxButtons.YesNo:
-                        AddDefaultDialogButton(Languages.DialogButtonTypes.AutoYes);
+                        AddDefaultDialogButton(DialogButtonTypes.AutoYes);
                         AddDialogButton(DialogButtonTypes.AutoNo);
                         break;
                     case MessageBoxButtons.YesNoCancel:

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Folder first, then the plus badge in the lower-right 45-unit corner, green part before white
     /// part.

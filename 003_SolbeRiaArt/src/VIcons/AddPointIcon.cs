@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// A line in an 86-unit box with a 15-unit dot at each end and a 20-unit red dot centred at 40
     /// + 20 / 2 = 50.

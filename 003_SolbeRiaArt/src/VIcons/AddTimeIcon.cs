@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Clock face, then the same lower-right plus badge, green part first so the white part shows
     /// on top.

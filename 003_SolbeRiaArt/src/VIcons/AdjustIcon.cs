@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Layers draw in order, so the white pointer part must follow the black one to sit on top of
     /// it.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Warning part 2 in yellow is drawn first; parts 1 and 0 in black go on top of it.
     /// </summary>

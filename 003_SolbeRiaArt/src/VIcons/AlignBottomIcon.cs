@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Name returns Icons.AlignTop, not AlignBottom; the red bar at y 70 meets both square bottoms
     /// (30 + 40 and 50 + 20).

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Name returns AlignSpaceCenterHorizontally; the square at 30 to 70 sits centred between bars
     /// at x 0 and x 96.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Square 30 to 70 centred between bars at y 0 and y 96, both 100 wide.
     /// </summary>

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Both squares share centre y 50 (30 + 40 / 2 and 40 + 20 / 2), and the red bar from y 48 to
     /// 52 is centred on it.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Name returns Icons.AlignRight; the bar at x 26 to 30 sits just left of both squares' left
     /// edges at 30 and 50.

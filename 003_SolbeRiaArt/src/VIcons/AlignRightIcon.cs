@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// The bar at x 70 to 74 starts where both squares end (30 + 40 and 50 + 20).
     /// </summary>

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Both squares span y 30 to 70; the bars at y 26 and y 70 sit just above and below that shared
     /// height.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Both squares are 30 by 30; the vertical bars sit just outside each square's left and right
     /// edges and the horizontal bars at y 31 and 65 sit on the top and bottom edges.

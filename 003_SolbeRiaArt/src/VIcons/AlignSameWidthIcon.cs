@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Both shapes span x 30 to 70; the bars at x 26 and x 70 mark that shared width.
     /// </summary>

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Bars at x 33 and 73 sit on the centres of the two squares, 15 + 40 / 2 = 35 and 65 + 20 / 2
     /// = 75, each shifted left by 2 units, half of the 4-unit bar width.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Bars at y 33 and 73 mark the square centres 35 and 75, less half of each bar's 4-unit
     /// height.

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// The two bars fill the gap between the squares, one at the first square's right edge x 50 and
     /// one ending at the second square's left edge x 70.

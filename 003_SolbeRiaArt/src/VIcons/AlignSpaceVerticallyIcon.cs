@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// The two bars sit in the gap between the squares, one at the first square's bottom edge y 50
     /// and one ending at the second's top edge y 70 - 4 = 66.

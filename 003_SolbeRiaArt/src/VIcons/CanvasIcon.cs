@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Five layers of the PencilSquare symbol, drawn in array order so later entries paint over
     /// earlier ones.

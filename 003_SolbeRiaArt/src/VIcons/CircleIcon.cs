@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// A single Circle symbol filled light blue, with no rectangle given.
     /// </summary>

@@ -1,4 +1,3 @@
-using SolbeRia.Geometry;
 
 namespace SolbeRia.Art.VIcons
 {

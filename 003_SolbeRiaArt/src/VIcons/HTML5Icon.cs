@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// Part 1 is drawn red first, then part 0 white over it.
     /// </summary>

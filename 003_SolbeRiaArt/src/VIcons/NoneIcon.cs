@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
 
     /// <summary>
     /// Has no elements, so Count is 0 and any call to Vectors throws an index-out-of-range

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// A single Rectangle symbol in light blue, with no placement rectangle given.
     /// </summary>

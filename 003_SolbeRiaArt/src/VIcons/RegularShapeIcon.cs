@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// A single Polygon symbol in blue stands for the regular-shape tool.
     /// </summary>

@@ -1,6 +1,5 @@
 namespace SolbeRia.Art.VIcons
 {
-    using SolbeRia.Geometry;
     /// <summary>
     /// One Expand glyph with two squares placed at opposite corners of the 100-unit box.
     /// </summary>

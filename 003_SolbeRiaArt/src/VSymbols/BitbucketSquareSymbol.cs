@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SolbeRia.Art.Icon;
-using SolbeRia.Controls.Buttons;
 
 namespace SolbeRia.Art.VSymbols
 {

@@ -1,5 +1,4 @@
 namespace SolbeRia.Art.VSymbols {
-    using SolbeRia.Art.VElements;
     using System.Collections.Generic;
     /// <summary>
     /// Vector icon of a card-style payment logo made of ten closed paths on a 100-unit canvas. It

@@ -6,7 +6,6 @@ using SolbeRia.Art;
 using System.Collections.Generic;
 
 namespace SolbeRia.Art.VSymbols {
-    using VectorElements;
 
     /// <summary>
     /// Cc (Vector)

@@ -1,4 +1,3 @@
-using SolbeRia.Art.VectorIcon;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolbeRia.Art.VectorIcon;
 using System.Windows.Forms;
 
 namespace SolbeRia.Art.VSymbols

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolbeRia.Widgets;
-using SolbeRia.Models;
 
 namespace SolbeRia.Art.VSymbols
 {

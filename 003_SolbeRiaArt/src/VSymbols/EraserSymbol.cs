@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolbeRia.Drawing.Graph;
 
 namespace SolbeRia.Art.VSymbols
 {

@@ -15,7 +15,7 @@ namespace SolbeRia.Art.VSymbols {
             get { return SymbolCategories.ArtIcons; }
         }
 
-        public override SolbeRia.Symbols Name {
+        public override SolbeRia.Art.Symbols Name {
             get { return Symbols.Eye; }
         }
 

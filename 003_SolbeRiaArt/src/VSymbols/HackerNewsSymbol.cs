@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolbeRia.Art.VIO;
 
 namespace SolbeRia.Art.VSymbols
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
-using SolbeRia.Controls;
-using SolbeRia.Drawing;
 
 namespace SolbeRia.Art.VSymbols {
     /// <summary>

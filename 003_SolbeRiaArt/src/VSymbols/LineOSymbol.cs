@@ -1,4 +1,3 @@
-using SolbeRia.Graphics;
 using System.Collections.Generic;
 
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using SolbeRia.Abstract;
 
 #endregion
 

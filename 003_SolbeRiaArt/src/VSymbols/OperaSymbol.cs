@@ -1,5 +1,4 @@
 using System;
-using Cyratro;
 using System.Collections.Generic;
 
 namespace SolbeRia.Art.VSymbols

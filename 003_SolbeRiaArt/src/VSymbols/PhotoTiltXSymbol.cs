@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 
 using SolbeRia.Art;
-using SolbeRia.Drawing;
 
 namespace SolbeRia.Art.VSymbols {
   /// <summary>

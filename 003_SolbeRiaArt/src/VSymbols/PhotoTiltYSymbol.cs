@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 
-using SolbeRia.Text;
-using SolbeRia.Drawing;
-using SolbeRia.Tools;
-using SolbeRia.Primitives;
 
 namespace SolbeRia.Art.VSymbols {
   /// <summary>

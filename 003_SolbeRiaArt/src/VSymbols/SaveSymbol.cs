@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolbeRia.Art.VShapes;
 
 namespace SolbeRia.Art.VSymbols
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SolbeRia.Data;
-using SolbeRia.General;
 
 namespace SolbeRia.Art.VSymbols
 {

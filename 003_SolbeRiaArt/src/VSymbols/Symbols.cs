@@ -1,5 +1,3 @@
-using SolbeRia.Art.VectorIcon;
-using SolbeRia.CS;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SolbeRia.Text;
 
 namespace SolbeRia.Art.VSymbols {
 	/// <summary>

@@ -12,9 +12,9 @@ public class GooglePlusSquareSymbol : AVSymbol
     { 
         get { return SymbolCategories.BrandIcons; } 
     } 
-    public override SolbeRia.Art.VSymbols.Symbols Name 
+    public override SolbeRia.Art.Symbols Name 
     { 
-        get { return SolbeRia.Art.VSymbols.Symbols.GooglePlusSquare; } 
+        get { return SolbeRia.Art.Symbols.GooglePlusSquare; } 
     } 
     /// <summary>
     /// Index picks a sub-path. Any index outside 0 to 4 matches no case and yields an empty list
@@ -174,9 +174,9 @@ public class GooglePlusSymbol : AVSymbol
     { 
         get { return SymbolCategories.BrandIcons; } 
     } 
-    public override SolbeRia.Art.VSymbols.Symbols Name 
+    public override SolbeRia.Art.Symbols Name 
     { 
-        get { return SolbeRia.Art.VSymbols.Symbols.GooglePlus; } 
+        get { return SolbeRia.Art.Symbols.GooglePlus; } 
     } 
     /// <summary>
     /// Same contract as the other symbols. Indexes 0 to 3 each return one closed sub-path, any
@@ -312,9 +312,9 @@ public class GoogleSymbol : AVSymbol
     { 
         get { return SymbolCategories.BrandIcons; } 
     } 
-    public override SolbeRia.Art.VSymbols.Symbols Name 
+    public override SolbeRia.Art.Symbols Name 
     { 
-        get { return SolbeRia.Art.VSymbols.Symbols.Google; } 
+        get { return SolbeRia.Art.Symbols.Google; } 
     } 
     public override List<IVElement> Vectors(int Index, IVIconElementOptions Options) 
     { 
@@ -432,9 +432,9 @@ public class GoogleWalletSymbol : AVSymbol
     { 
         get { return SymbolCategories.BrandIcons; } 
     } 
-    public override SolbeRia.Art.VSymbols.Symbols Name 
+    public override SolbeRia.Art.Symbols Name 
     { 
-        get { return SolbeRia.Art.VSymbols.Symbols.GoogleWallet; } 
+        get { return SolbeRia.Art.Symbols.GoogleWallet; } 
     } 
     /// <summary>
     /// Indexes 0 to 3 each return one closed sub-path, and any other index returns an empty list.

@@ -33,6 +33,12 @@ namespace SolbeRia.Languages
         }
 
         /// <summary>
+        /// Builds the text of the word ID, as LangText("~" + ID) does; Owner is the control that
+        /// shows it and is not kept.
+        /// </summary>
+        public LangText(object Owner, string ID) : this("~" + ID) { }
+
+        /// <summary>
         /// Is our effective language key empty?
         /// </summary>
         public bool IsEmpty { get { return string.IsNullOrEmpty(MyText); } }

@@ -230,7 +230,7 @@ namespace SolbeRia.Languages
                     {
                         Console.WriteLine("send " + FN);
                         SolbeRia.Tools.Feedback((HCForm)null, "Auto Send!\r\nWeb Language " + CyratroSettings.Language + "\r\nMachine " + Environment.MachineName + "\r\n" + SoftwareSettings.FullSoftwareName + " " + Tools.Version, HCIO.Load(FN));
-                        MessageForm.Show(Lang.Get("LanguageThanks"), Lang.Get("LanguageEditor"), SolbeRia.Art.Icons.Language, System.Windows.Forms.MessageBoxButtons.OK);
+                        MessageForm.Show(Lang.Get("LanguageThanks"), Lang.Get("LanguageEditor"), SolbeRia.Art.Icons.Language, MessageBoxButtons.OK);
                     }
                 }
                 catch (Exception E)

@@ -28,6 +28,17 @@ namespace SolbeRia.Menus
         Align,
         Transform,
         Preferences,
-        BuyFull
+        BuyFull,
+        Cut,
+        Copy,
+        Paste,
+        Interface,
+        /// <summary>
+        /// The File names stand for the same commands as New, Open, Save and SaveAs.
+        /// </summary>
+        FileNew = New,
+        FileOpen = Open,
+        FileSave = Save,
+        FileSaveAs = SaveAs
     }
 }

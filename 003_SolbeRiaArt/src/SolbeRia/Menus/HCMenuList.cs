@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using SolbeRia.Art;
-using SolbeRia.Controls;
 
 namespace SolbeRia.Menus
 {
@@ -332,7 +331,7 @@ namespace SolbeRia.Menus
 
         public override bool ProcessCmdKey(ShortcutKey keyData)
         {
-            if (MyItems.Count > 0 && keyData.GetFirstKey() >= Key.A && keyData.GetFirstKey() <= Key.Z)
+            if (MyItems.Count > 0 && keyData.GetFirstKey() >= Keys.A && keyData.GetFirstKey() <= Keys.Z)
             {
                 // This matches the key name, for example "A", against the start of the text with a
                 // case-sensitive comparison. The first visible, enabled match wins.

@@ -90,7 +90,7 @@ namespace SolbeRia.Menus
 	        // With icons off the caption is drawn on the button, so the tooltip title is cleared
 	        // to avoid showing the text twice.
 	        if (Tip != null)
-	            if (ArtColors.ToolbarIcons == ToolbarIconStyle.NoIcons)
+	            if (ArtColors.ToolbarIcons == ToolbarIcons.IconsBigText)
 					Tip.Title = new LangText(); 
 				else
 					Tip.Title = Text;
@@ -312,7 +312,7 @@ namespace SolbeRia.Menus
 			HCRectangle IconRect = new HCRectangle();
 	        // Without icons, the bottom TextHeight + 2 pixels hold the caption and a centred
 	        // square icon fills the rest; e.g. height 40, TextHeight 12 gives a 25 pixel icon.
-	        if (ArtColors.ToolbarIcons == ToolbarIconStyle.NoIcons)
+	        if (ArtColors.ToolbarIcons == ToolbarIcons.IconsBigText)
 	        {
 	            LabelRect = new HCRectangle(Bounds.Left, Bounds.Bottom - (int)ArtTools.TextHeight - 2, Bounds.Width - 1, (int)ArtTools.TextHeight + 2);
                 int Size = Tools.RoundDouble(Bounds.Height - (int)ArtTools.TextHeight - 3);
@@ -350,7 +350,7 @@ namespace SolbeRia.Menus
                
 			}
 
-			if (ArtColors.ToolbarIcons == ToolbarIconStyle.NoIcons)
+			if (ArtColors.ToolbarIcons == ToolbarIcons.IconsBigText)
 			{
 				if (!Text.IsEmpty)
 				{

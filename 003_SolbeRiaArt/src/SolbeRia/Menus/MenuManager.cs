@@ -4,7 +4,6 @@ namespace SolbeRia.Menus
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using System.Windows.Forms;
 
     public class MenuManager : object
     {
@@ -68,7 +67,7 @@ namespace SolbeRia.Menus
         /// </summary>
         private void CyratroSettings_OnLanguageChanged()
         {
-            if (CyratroSettings.Language == Languages.Base)
+            if (CyratroSettings.Language == LanguageNames.USEnglish)
             {
                 this.Show("LanguageEditor", false);
             }
@@ -630,7 +629,7 @@ namespace SolbeRia.Menus
             this.Add("~About", "About", "", new SolbeRia.Art.Drawable(Icons.Info), group, new ShortcutKey(), false);
             // A debug machine keeps the language editor visible even in the base language. This
             // check runs last so that the entry exists before Show looks it up.
-            if ((CyratroSettings.Language == Languages.Base) && !Tools.IsDebugPC)
+            if ((CyratroSettings.Language == LanguageNames.USEnglish) && !Tools.IsDebugPC)
             {
                 this.Show("LanguageEditor", false);
             }
@@ -757,6 +756,28 @@ namespace SolbeRia.Menus
                 case CommonMenus.Transform:
                     this.Add("~Transform", "Transform", null, new SolbeRia.Art.Drawable(Icons.Resize), MenuGroup, new ShortcutKey(new Keys[] { Keys.Control, Keys.T }), false);
                     break;
+
+                case CommonMenus.Cut:
+                    this.Add("~Cut", "Cut", null, new SolbeRia.Art.Drawable(Icons.Cut), MenuGroup, new ShortcutKey(new Keys[] { Keys.Control, Keys.X }), false);
+                    break;
+
+                case CommonMenus.Copy:
+                    this.Add("~Copy", "Copy", null, new SolbeRia.Art.Drawable(Icons.Copy), MenuGroup, new ShortcutKey(new Keys[] { Keys.Control, Keys.C }), false);
+                    break;
+
+                case CommonMenus.Paste:
+                    this.Add("~Paste", "Paste", null, new SolbeRia.Art.Drawable(Icons.Paste), MenuGroup, new ShortcutKey(new Keys[] { Keys.Control, Keys.V }), false);
+                    break;
+
+                case CommonMenus.Interface:
+                    // One entry per look; the Id is the interface name plus "Interface", and the
+                    // current look is checked.
+                    this.Add("~Interface", "Interface", null, SolbeRia.Art.Drawable.None, MenuGroup, new ShortcutKey(), false);
+                    this.Add("~LightInterface", "LightInterface", null, SolbeRia.Art.Drawable.None, ".Interface", new ShortcutKey(), false);
+                    this.Add("~DarkInterface", "DarkInterface", null, SolbeRia.Art.Drawable.None, ".Interface", new ShortcutKey(), false);
+                    this.MyMenuBar["LightInterface"].Checked = ArtColors.Interface.ToString() + "Interface" == "LightInterface";
+                    this.MyMenuBar["DarkInterface"].Checked = ArtColors.Interface.ToString() + "Interface" == "DarkInterface";
+                    break;
             }
         }
 
@@ -823,6 +844,17 @@ namespace SolbeRia.Menus
 
                 case "EMail":
                     Tools.OpenWebBrowser(new Uri("mailto:info@vendor.example"));
+                    return;
+
+                // "DarkInterface" becomes "Dark", the name ArtColors.Interface.ToString() gives.
+                case "LightInterface":
+                case "DarkInterface":
+                    string name = Value2.Replace("Interface", "");
+                    ArtColors.SetInterfaceFromName(name);
+                    SoftwareSettings.SetString("Interface", name);
+                    SoftwareSettings.Save();
+                    this.SetCheck("LightInterface", Value2 == "LightInterface", false);
+                    this.SetCheck("DarkInterface", Value2 == "DarkInterface", false);
                     return;
 
                 default:

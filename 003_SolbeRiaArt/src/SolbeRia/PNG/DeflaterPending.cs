@@ -1,3 +1,5 @@
+using ICSharpCode.SharpZipLib.Zip.Compression;
+
 namespace SolbeRia.PNG
 {
     internal class DeflaterPending : PendingBuffer

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SolbeRia.Art;
-using SolbeRia.Native;
 
 namespace SolbeRia.PNG
 {

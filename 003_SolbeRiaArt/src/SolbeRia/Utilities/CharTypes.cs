@@ -14,6 +14,16 @@ namespace SolbeRia.Utilities
         Symbol,
         Word,
         CustomWord,
-        HTMLNote
+        HTMLNote,
+        String,
+        Keyword,
+        Operator,
+        Number,
+        Range,
+        Bit,
+        Comment,
+        Enumerated,
+        CodeReference,
+        Print
     }
 }

@@ -1,0 +1,51 @@
+using System;
+using System.Drawing;
+using System.IO;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+
+namespace Studio.Tests.SolbeRia
+	{
+	public class DrawingTests
+		{
+		static int Inked(HCImage Image)
+			{
+			var Count = 0;
+			for (var X = 0; X < Image.Width; X++)
+				for (var Y = 0; Y < Image.Height; Y++)
+					if (Image.GetColor(X, Y).A > 0)
+						Count++;
+			return Count;
+			}
+
+		[Fact]
+		public void IconsAndSymbolsDrawIntoABitmapAndUndrawnOnesStayBlank()
+			{
+			Assert.True(IconHelper.Contains(Icons.Save));
+			Assert.True(Inked(new Drawable(Icons.Save).GetImage(32, 32, IconDrawStyle.Dark)) > 20);
+			Assert.True(Inked(new Drawable(Symbols.ABC).GetImage(32, 32, IconDrawStyle.Dark)) > 20);
+			Icons Blank = Icons.Save;
+			foreach (Icons I in Enum.GetValues(typeof(Icons)))
+				if (!IconHelper.Contains(I)) { Blank = I; break; }
+			Assert.False(IconHelper.Contains(Blank));
+			Assert.Equal(0, Inked(new Drawable(Blank).GetImage(32, 32, IconDrawStyle.Dark)));
+			}
+
+		[Fact]
+		public void PngEncoderKeepsThePixels()
+			{
+			var Image = new HCImage(8, 4);
+			var G = HCGraphics.FromImage(Image);
+			G.FillRectangle(new HCBrush(new HCColor(255, 200, 10, 30)), new HCRectangle(0, 0, 4, 4));
+			G.Dispose();
+			var Data = Image.SavePNGToBase64(32);
+			var Bytes = Convert.FromBase64String(Data.Substring(Data.IndexOf(',') + 1));
+			using (var Back = new Bitmap(new MemoryStream(Bytes)))
+				{
+				Assert.Equal(Color.FromArgb(255, 200, 10, 30).ToArgb(), Back.GetPixel(1, 1).ToArgb());
+				Assert.Equal(0, Back.GetPixel(6, 1).A);
+				}
+			}
+		}
+	}
