@@ -14,11 +14,11 @@ namespace SolbeRia.Art
         Key,
         NewFeature,
         NewText,
-        Nothing,
         One,
         ProText,
         Tick,
         Zero,
+        Nothing = None,
     }
 
     public enum BackImageScale
@@ -84,11 +84,11 @@ namespace SolbeRia.Art
     {
         Forever,
         Temp,
-        AppThumb,
-        Cyratro,
-        FileCache,
-        Video,
-        Web,
+        AppThumb = Forever,
+        Cyratro = Forever,
+        FileCache = Forever,
+        Video = Temp,
+        Web = Forever,
     }
 
     public enum DrawColors
@@ -154,6 +154,7 @@ namespace SolbeRia.Art
         Arc,
         Start,
         Close,
+        Text,
     }
 
     /// <summary>

@@ -177,7 +177,7 @@ namespace JalveVel.Controls
                 ILibraryItem Di = (ILibraryItem)Item;
                 // Only item types outside this list show a drop outline. Other types get no copy
                 // effect here.
-                if (Di.Type != Common.Animation.LibraryItemTypes.Scene && Di.Type != Common.Animation.LibraryItemTypes.ExportAssets && Di.Type != Common.Animation.LibraryItemTypes.ExportScene && Di.Type != Common.Animation.LibraryItemTypes.Dynamic && Di.Type != Common.Animation.LibraryItemTypes.Stage)
+                if (Di.Type != QuataRex.Animation.LibraryItemTypes.Scene && Di.Type != QuataRex.Animation.LibraryItemTypes.ExportAssets && Di.Type != QuataRex.Animation.LibraryItemTypes.ExportScene && Di.Type != QuataRex.Animation.LibraryItemTypes.Dynamic && Di.Type != QuataRex.Animation.LibraryItemTypes.Stage)
                 {
                     ShowDrop = true;
                     drgevent.Effect = DragDropEffects.Copy;
@@ -316,9 +316,9 @@ namespace JalveVel.Controls
                 {
                     ILibraryItem Di = (ILibraryItem)Item;
                     bool Proceed = true;
-                    if (Di.Type == Common.Animation.LibraryItemTypes.Timeline)
+                    if (Di.Type == QuataRex.Animation.LibraryItemTypes.Timeline)
                     {
-                        if (MyMovie.ChangeName == Common.Animation.ISceneNames.Timeline)
+                        if (MyMovie.ChangeName == QuataRex.Animation.ISceneNames.Timeline)
                         {
                             // Dropping a timeline into a timeline is refused when it would make
                             // the timelines contain each other without end. A message is shown

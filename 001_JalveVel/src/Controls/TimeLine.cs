@@ -1307,7 +1307,7 @@ namespace JalveVel.Controls
 
         private void GlobalChange_OnThreadValueChanged(object Value1, string Value2)
         {
-            if (Value1 is Common.Animation.SoundItem)
+            if (Value1 is QuataRex.Animation.SoundItem)
             {
                 try
                 {

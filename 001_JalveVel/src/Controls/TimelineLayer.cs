@@ -30,7 +30,7 @@ namespace JalveVel.Controls
         private bool MyShowDrop = false;
         private bool MyDropBelow = true;
         private bool MyShowInsertDrop = false;
-        private Common.Controls.FlatButton MyMenuButton = new Common.Controls.FlatButton();
+        private QuataRex.Controls.FlatButton MyMenuButton = new QuataRex.Controls.FlatButton();
         private List<TimelineSprite> MySprites = new List<TimelineSprite>();
         private Layer MyLayer;
         private int MyIndex;
@@ -706,10 +706,10 @@ namespace JalveVel.Controls
                 ILibraryItem item = (ILibraryItem)obj;
                 // Folders, layers, scenes and textures from the library can't be dropped onto a
                 // layer row.
-                if (item.Type != Common.Animation.LibraryItemTypes.Folder
-                    && item.Type != Common.Animation.LibraryItemTypes.Layer
-                    && item.Type != Common.Animation.LibraryItemTypes.Scene
-                    && item.Type != Common.Animation.LibraryItemTypes.Texture)
+                if (item.Type != QuataRex.Animation.LibraryItemTypes.Folder
+                    && item.Type != QuataRex.Animation.LibraryItemTypes.Layer
+                    && item.Type != QuataRex.Animation.LibraryItemTypes.Scene
+                    && item.Type != QuataRex.Animation.LibraryItemTypes.Texture)
                 {
                     drgevent.Effect = DragDropEffects.Move;
                     ShowInsertDrop = true;

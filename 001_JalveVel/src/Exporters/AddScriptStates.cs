@@ -1,5 +1,4 @@
 using QuataRex.Animation;
-using QuataRex.Tools;
 
 namespace JalveVel.Exporters
 {

@@ -1,6 +1,6 @@
 using System;
 using QuataRex.Animation;
-using QuataRex.Easings;
+using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Xml;
 

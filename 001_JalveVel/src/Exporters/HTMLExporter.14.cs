@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using JalveVel.Classes;
 using JalveVel.Forms;
 using SolbeRia;
 using SolbeRia.Languages;

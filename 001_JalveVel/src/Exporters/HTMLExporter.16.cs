@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using QuataRex;
 using QuataRex.Animation;
 using QuataRex.CustomValues;
-using QuataRex.Draw;
-using JalveVel.Common;
-using Cyratro.Compiler;
-using QuataRex.Miscellaneous;
 
 namespace JalveVel.Exporters
 {

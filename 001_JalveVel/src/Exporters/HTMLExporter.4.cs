@@ -8,9 +8,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using SolbeRia.Licensing;
-using SolbeRia.Security;
-using QuataRex.License;
 
 namespace JalveVel.Exporters
 {

@@ -1,7 +1,6 @@
 using SolbeRia.Art;
 using QuataRex.Animation;
 using SolbeRia;
-using SolbeRia.Math;
 using QuataRex;
 namespace JalveVel.Exporters
 {

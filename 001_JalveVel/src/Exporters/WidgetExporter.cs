@@ -4,7 +4,6 @@ using QuataRex.Animation;
 using QuataRex.Utilities;
 using QuataRex.ZipLib.Zip;
 using SolbeRia;
-using SolbeRia.Controls;
 using SolbeRia.Art;
 using SolbeRia.Languages;
 

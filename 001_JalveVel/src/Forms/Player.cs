@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using QuataRex.Animation;
 using QuataRex.Controls;
-using QuataRex.ExchangeTypes;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;

@@ -1,18 +1,18 @@
 namespace JalveVel.Forms
 {
-    using Common.Controls;
-    using Core;
-    using Core.Art;
-    using Core.Languages;
-    using Core.Menus;
+    using QuataRex.Controls;
+    using SolbeRia;
+    using SolbeRia.Art;
+    using SolbeRia.Languages;
+    using SolbeRia.Menus;
     using System;
     using System.Collections.Generic;
-    using Common;
-    using Common.Animation;
-    using Common.CustomValues;
-    using Common.VectorDrawing;
-    using Animator.Controls;
-    using Common.Utilities;
+    using QuataRex;
+    using QuataRex.Animation;
+    using QuataRex.CustomValues;
+    using QuataRex.VectorDrawing;
+    using JalveVel.Controls;
+    using QuataRex.Utilities;
     using Math = System.Math;
 
     /// <summary>
@@ -1804,9 +1804,9 @@ namespace JalveVel.Forms
                                 // Every WAV conversion writes the same temporary file. Files are
                                 // converted one at a time, and each result is read before the next
                                 // conversion starts.
-                                string OutputFile = Core.SystemInformation.TempFolder + System.IO.Path.DirectorySeparatorChar + "Temp.mp3";
+                                string OutputFile = SolbeRia.SystemInformation.TempFolder + System.IO.Path.DirectorySeparatorChar + "Temp.mp3";
                                 string Result = null;
-                                Common.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[B], OutputFile, out Result);
+                                QuataRex.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[B], OutputFile, ref Result);
                                 Source = OutputFile;
                             }
                             NewSound = MyParentMovie.Library.AddSound(Name, HCIO.LoadBytes(Source), Dialog.FileNames[B]);

@@ -303,8 +303,8 @@ namespace QuataRex.Animation
 				if (MyHCImage != value)
 				{
 					MyHCImage = value;
-					Core.GlobalChange.ChangeValue(this, "Bitmap");
-					Core.GlobalChange.ChangeValue(this, "Size");
+					SolbeRia.GlobalChange.ChangeValue(this, "Bitmap");
+					SolbeRia.GlobalChange.ChangeValue(this, "Size");
 				}
 			}
 		}
@@ -372,7 +372,7 @@ namespace QuataRex.Animation
 				if (MyExport != value)
 				{
 					MyExport = value;
-					Core.GlobalChange.ChangeValue(this, "Export");
+					SolbeRia.GlobalChange.ChangeValue(this, "Export");
 				}
 			}
 		}
@@ -403,7 +403,7 @@ namespace QuataRex.Animation
 				if (MyJpegQuality != value)
 				{
 					MyJpegQuality = value;
-					Core.GlobalChange.ChangeValue(this, "JpegQuality");
+					SolbeRia.GlobalChange.ChangeValue(this, "JpegQuality");
 				}
 			}
 		}
@@ -423,7 +423,7 @@ namespace QuataRex.Animation
 				if (MyExportSize != value)
 				{
 					MyExportSize = value;
-					Core.GlobalChange.ChangeValue(this, "ExportSize");
+					SolbeRia.GlobalChange.ChangeValue(this, "ExportSize");
 				}
 			}
 		}
@@ -443,7 +443,7 @@ namespace QuataRex.Animation
 				if (MyExportWidth != value)
 				{
 					MyExportWidth = value;
-					Core.GlobalChange.ChangeValue(this, "ExportWidth");
+					SolbeRia.GlobalChange.ChangeValue(this, "ExportWidth");
 				}
 			}
 		}
@@ -463,7 +463,7 @@ namespace QuataRex.Animation
 				if (MyExportHeight != value)
 				{
 					MyExportHeight = value;
-					Core.GlobalChange.ChangeValue(this, "ExportHeight");
+					SolbeRia.GlobalChange.ChangeValue(this, "ExportHeight");
 				}
 			}
 		}
@@ -485,7 +485,7 @@ namespace QuataRex.Animation
 				if (MyPreload != value)
 				{
 					MyPreload = value;
-					Core.GlobalChange.ChangeValue(this, "Preload");
+					SolbeRia.GlobalChange.ChangeValue(this, "Preload");
 				}
 			}
 		}
@@ -497,7 +497,7 @@ namespace QuataRex.Animation
 		{
 			get
 			{
-				return Core.Keyboard.F5;
+				return SolbeRia.Keyboard.F5;
 			}
 		}
 
@@ -516,7 +516,7 @@ namespace QuataRex.Animation
 				if (MyEmbed != value)
 				{
 					MyEmbed = value;
-					Core.GlobalChange.ChangeValue(this, "Embed");
+					SolbeRia.GlobalChange.ChangeValue(this, "Embed");
 				}
 			}
 		}
@@ -532,7 +532,7 @@ namespace QuataRex.Animation
 				if (MyCursor != value)
 				{
 					MyCursor = value;
-					Core.GlobalChange.ChangeValue(this, "Cursor");
+					SolbeRia.GlobalChange.ChangeValue(this, "Cursor");
 				}
 			}
 			get
@@ -563,7 +563,7 @@ namespace QuataRex.Animation
 				if (MyCustomCursor != value)
 				{
 					MyCustomCursor = value;
-					Core.GlobalChange.ChangeValue(this, "CustomCursor");
+					SolbeRia.GlobalChange.ChangeValue(this, "CustomCursor");
 				}
 			}
 			get
@@ -581,7 +581,7 @@ namespace QuataRex.Animation
 			set
 			{
 				MyCSSClass = value;
-				Core.GlobalChange.ChangeValue(this, "CSSClass");
+				SolbeRia.GlobalChange.ChangeValue(this, "CSSClass");
 			}
 			get
 			{
@@ -605,7 +605,7 @@ namespace QuataRex.Animation
 				if (MyZoom != value)
 				{
 					MyZoom = value;
-					Core.GlobalChange.ChangeValue(this, "Zoom");
+					SolbeRia.GlobalChange.ChangeValue(this, "Zoom");
 				}
 			}
 		}
@@ -624,7 +624,7 @@ namespace QuataRex.Animation
 				if (MyZoomX != value)
 				{
 					MyZoomX = value;
-					Core.GlobalChange.ChangeValue(this, "ZoomX");
+					SolbeRia.GlobalChange.ChangeValue(this, "ZoomX");
 				}
 			}
 		}
@@ -643,7 +643,7 @@ namespace QuataRex.Animation
 				if (MyZoomY != value)
 				{
 					MyZoomY = value;
-					Core.GlobalChange.ChangeValue(this, "ZoomY");
+					SolbeRia.GlobalChange.ChangeValue(this, "ZoomY");
 				}
 			}
 		}

@@ -1,11 +1,8 @@
-using QuataRex.Classes;
 using QuataRex.Controls;
 using QuataRex.CustomValues;
-using QuataRex.Windows;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;
-using SolbeRia.Tweening;
 using SolbeRia.Xml;
 using System;
 using System.Collections.Generic;

@@ -241,7 +241,7 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
   /// <summary>
   ///   Returns 50, 50 as the default image size.
   /// </summary>
-  public Core.Art.HCSize DefaultSize {
+  public SolbeRia.Art.HCSize DefaultSize {
     get {return new HCSize(50, 50);}
   }
 
@@ -359,36 +359,36 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
       SolbeRia.GlobalChange.ChangeValue(this, "UseFocus");}
     }}
   
-  Core.Art.HCColor MyBackColor = HCColors.White;
+  SolbeRia.Art.HCColor MyBackColor = HCColors.White;
   [Editable(Requires=new string[] {"!UseNativeStyle"}, Help="~BackColorHelp")]
-  public Core.Art.HCColor BackColor {
+  public SolbeRia.Art.HCColor BackColor {
     get {return MyBackColor;}
     set {if (MyBackColor != value){
       MyBackColor = value;
       SolbeRia.GlobalChange.ChangeValue(this, "BackColor");}
     }}
   
-  Core.Art.HCColor MyBackOverColor = HCColors.White;
+  SolbeRia.Art.HCColor MyBackOverColor = HCColors.White;
   [Editable(Requires=new string[] {"!UseNativeStyle", "UseMouseOver"}, Help="~BackOverColorHelp")]
-  public Core.Art.HCColor BackOverColor {
+  public SolbeRia.Art.HCColor BackOverColor {
     get {return MyBackOverColor;}
     set {if (MyBackOverColor != value){
       MyBackOverColor = value;
       SolbeRia.GlobalChange.ChangeValue(this, "BackOverColor");}
     }}
   
-  Core.Art.HCColor MyBackFocusColor = HCColors.White;
+  SolbeRia.Art.HCColor MyBackFocusColor = HCColors.White;
   [Editable(Requires=new string[] {"!UseNativeStyle", "UseFocus"}, Help="~BackFocusColorHelp")]
-  public Core.Art.HCColor BackFocusColor {
+  public SolbeRia.Art.HCColor BackFocusColor {
     get {return MyBackFocusColor;}
     set {if (MyBackFocusColor != value){
       MyBackFocusColor = value;
       SolbeRia.GlobalChange.ChangeValue(this, "BackFocusColor");}
     }}
   
-  Core.BorderTypes MyBorderType;
+  SolbeRia.BorderTypes MyBorderType;
   [Editable(Requires=new string[] {"!UseNativeStyle"}, Help="~BorderTypeHelp")]
-  public Core.BorderTypes BorderType {
+  public SolbeRia.BorderTypes BorderType {
     get {return MyBorderType;}
     set {if (MyBorderType != value){
       MyBorderType = value;
@@ -666,14 +666,14 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
 
   public SolbeRia.Art.IDrawable GetEditorImage() {
     if (MyOption)
-      return new SolbeRia.Art.Drawable(Core.Art.Icons.ToolsOption);
-    return new SolbeRia.Art.Drawable(Core.Art.Icons.ToolsInputCheckbox);
+      return new SolbeRia.Art.Drawable(SolbeRia.Art.Icons.ToolsOption);
+    return new SolbeRia.Art.Drawable(SolbeRia.Art.Icons.ToolsInputCheckbox);
   }
 
-  public Core.Languages.LangText GetEditorName() {
+  public SolbeRia.Languages.LangText GetEditorName() {
     if (MyOption)
-      return new Core.Languages.LangText("~InputOption");
-    return new Core.Languages.LangText("~InputCheckbox");
+      return new SolbeRia.Languages.LangText("~InputOption");
+    return new SolbeRia.Languages.LangText("~InputCheckbox");
   }
   #endregion
   #region IXmlSource Members
@@ -684,7 +684,7 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
   /// so the XML constructor must keep the same defaults or reloaded items change.
   /// </summary>
   public string ToXml(string Name) {
-    var B = new Core.HCStringBuilder();
+    var B = new SolbeRia.HCStringBuilder();
     if (MyOption){
       B.Append("\t\t<InputOption name=\"" + Tools.AttEncode(Name) + "\"");
     }
@@ -783,7 +783,7 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
 		// The checkbox type is written even when it holds a default value, so reloading restores
 		// it whichever default the constructor applies for Option.
 		B.Append(" checkboxtype=\"" + MyCheckboxType.ToString() + "\"");
-		if (MyBorderType != Core.BorderTypes.None)
+		if (MyBorderType != SolbeRia.BorderTypes.None)
 		{
 		  B.Append(" bordertype=\"" + MyBorderType.ToString() + "\"");
 		}
@@ -835,12 +835,12 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
   #endregion
   #region IPropertyPreview Members
 
-  public void RenderPreview(Core.HCGraphics Canvas, Core.Art.HCRectangle Box, string Name, string ScriptId, Core.Art.HCBrush TextBrush, object State) {
+  public void RenderPreview(SolbeRia.HCGraphics Canvas, SolbeRia.Art.HCRectangle Box, string Name, string ScriptId, SolbeRia.Art.HCBrush TextBrush, object State) {
     // The checkbox is a square the height of the row, inset by one pixel. The name text starts
     // four pixels to its right and uses the remaining width.
     var CKBox = new HCRectangle(Box.Left + 1, Box.Top + 1, Box.Height - 1, Box.Height - 1);
-    Common.Utilities.PNGRender.DrawCheckbox(Canvas, this, CKBox, 1.0, 1.0, Checked, false, false, true);
-    Core.Art.ArtTools.DrawScriptId(Canvas, Name, ScriptId, Core.Art.ArtTools.TextHeight, TextBrush, new HCRectangle(Box.Left + Box.Height + 4, Box.Top, Box.Width - 4 - Box.Height, Box.Height));
+    QuataRex.Utilities.PNGRender.DrawCheckbox(Canvas, this, CKBox, 1.0, 1.0, Checked, false, false, true);
+    SolbeRia.Art.ArtTools.DrawScriptId(Canvas, Name, ScriptId, SolbeRia.Art.ArtTools.TextHeight, TextBrush, new HCRectangle(Box.Left + Box.Height + 4, Box.Top, Box.Width - 4 - Box.Height, Box.Height));
   }
   #endregion
   #region IIconographic Members
@@ -854,13 +854,13 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
     // A pressed button draws the unchecked state. Mouse-over draws its own state only when
     // UseMouseOver is on; otherwise the checked normal state is drawn.
     if (Mouse == SolbeRia.PushButtonState.Down){
-      Common.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, false, true, true, false);
+      QuataRex.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, false, true, true, false);
     }
     else if (Mouse == SolbeRia.PushButtonState.Over && UseMouseOver){
-      Common.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, true, true, true, false);
+      QuataRex.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, true, true, true, false);
     }
     else {
-      Common.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, true, false, false, false);
+      QuataRex.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, true, false, false, false);
     }
   }
   #endregion

@@ -1,16 +1,9 @@
 using System;
 using System.Drawing;
 using SolbeRia;
-using SolbeRia.Animation;
-using SolbeRia.Editor;
-using SolbeRia.Jobs;
 using SolbeRia.Languages;
 using SolbeRia.Art;
-using SolbeRia.Hosting;
-using QuataRex.Jobs;
 using QuataRex.CustomValues;
-using QuataRex.Editor.Dialogs;
-using QuataRex.Html;
 
 namespace QuataRex.Animation
 {

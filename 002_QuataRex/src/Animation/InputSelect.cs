@@ -1,13 +1,11 @@
 namespace QuataRex.Animation
 {
     using QuataRex.CustomValues;
-    using QuataRex.Movies;
     using SolbeRia;
     using SolbeRia.Art;
     using SolbeRia.Languages;
     using SolbeRia.Xml;
     using QuataRex;
-    using QuataRex.Properties;
     using System;
 
     /// <summary>

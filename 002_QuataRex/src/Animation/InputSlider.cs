@@ -4,7 +4,6 @@ using QuataRex.Utilities;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;
-using SolbeRia.Libraries;
 using SolbeRia.Xml;
 
 namespace QuataRex.Animation

@@ -85,7 +85,7 @@ namespace QuataRex.Animation
     /// <summary>
     /// Numeric values are explicit, 0 for Movie and 1 for Timeline.
     /// </summary>
-    public enum ISceneNames { Movie = 0, Timeline = 1 }
+    public enum ISceneNames { Movie = 0, Timeline = 1, Explicit = Movie, One = Movie, None = Movie, Auto = Movie, Animation = Timeline, Two = Timeline, FlashCS = Timeline }
 
     public interface ISceneHolder
     {
@@ -178,14 +178,14 @@ namespace QuataRex.Animation
         /// <summary>
         /// The ControlItems dictionary maps sprites to their live controls during rendering.
         /// </summary>
-        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, Core.IControl> ControlItems,
+        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, IControl> ControlItems,
             bool NewGrabbed, bool AllowTransparency, bool Edit, bool DrawBackground, SpriteBounds SBounds);
 
         /// <summary>
         /// Same as the overload above, but also reports through HasObject whether anything was
         /// drawn.
         /// </summary>
-        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, Core.IControl> ControlItems,
+        void Render(HCGraphics Canvas, HCRectangle Bounds, double Time, System.Collections.Generic.Dictionary<Sprite, IControl> ControlItems,
             bool NewGrabbed, bool AllowTransparency, bool Edit, bool DrawBackground, SpriteBounds SBounds, ref bool HasObject);
 
         void Reset();
@@ -320,35 +320,36 @@ namespace QuataRex.Animation
     {
         CursorArrow, CursorCrosshair, CursorPointer, CursorMove, CursorNSResize,
         CursorEWResize, CursorNESWResize, CursorNWSEResize, CursorText, CursorWait,
-        CursorHelping, CursorProgress, CursorNone, CursorCustom
+        CursorHelping, CursorProgress, CursorNone, CursorCustom,
+        CursorNormal, Custom, None,
     }
 
     /// <summary>
     /// The trailing commas in these enums are legal C# and have no effect on the values.
     /// </summary>
-    public enum BasicFillTypes { None, Solid, }
+    public enum BasicFillTypes { None, Solid, Fill, }
 
-    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, }
+    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, Bitmap, Color, Custom, ListBox, Text, Vector, }
 
     public enum ButtonShapes { Box, Circle, RoundBox, Star, Diamond, RegularShape, }
 
-    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, }
+    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, Accepted, }
 
-    public enum ExportSizeTypes { Automatic, Custom, }
-    public enum FillTypes { Solid, None, Gradient, RadialGradient, }
+    public enum ExportSizeTypes { Automatic, Custom, Size, }
+    public enum FillTypes { Solid, None, Gradient, RadialGradient, Color, ColorGradientRadial, GradientRadial, Linear, Radial, }
 
-    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, }
-    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center }
+    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, NoZooming, NoZoomingOrScrolling, None, StopBubble, Zoom, }
+    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center, Angle, CenterMove, Move, SideBottom, SideTop, Nothing = None, }
 
-    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, }
+    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, Diagonal, HorizontalLeft, Line, }
     public enum IconTypes { None, Image, Symbol, }
     public enum IconAligns { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, }
-    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, }
-    public enum ImageExportSizeTypes { Automatic, Original, Custom, }
+    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, Checkered, CopyToFolder, ImageExportDefault, Jpg, Lossless, Original, Png, SVG, }
+    public enum ImageExportSizeTypes { Automatic, Original, Custom, ImageExportSizeOriginal, PercentScaleExport, Percentual, }
     public enum ImageViewScale { Center, Fill, Fit, FitCenter, Stretch, }
     public enum ImageViewState { Waiting, Transition, }
-    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, }
-    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, }
+    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, CollapseHeight, CollapseWidth, Push, SplitHeight, SplitWidth, }
+    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, Bottom_To_Top, Down, Left_To_Right, Right, Right_To_Left, Top_To_Bottom, Up, }
 
     /// <summary>
     /// Members are numbered by position, so inserting or reordering them changes the numbers of the
@@ -360,16 +361,17 @@ namespace QuataRex.Animation
         YouTube, Link, Sound, HTML, Page, Vimeo, ImageViewer, ImageGrid, ImageSequence,
         TextBox, InputCheckbox, InputOption, InputText, InputSelect, InputPassword, InputHidden, InputMultilineText,
         CSSFile, ScriptFile, XMLFile, Timeline, Video, SoundLink, HotSpot, Canvas, GIF, Cursor, Ogg, InputSlider,
+        AdvanceSound, AnimatedGIF, Asset, Audio, AudioClip, Bitmap, BitmapItem, CSS, CanvasSong, CheckBox, Checkbox, ComboBox, Dynamic, Dynamic_Button, EditableText, Ellipse, EmptyField, ExportAssets, ExportScene, FileInput, Folder, Frame, GameArea, Gif, GraduatedButton, Group, HTMLItem, Hyperlink, Icon, ImageButton, ImageGallery, ImageSlider, ImageSource, ImageSwap, InputButton, InputCombo, InputRadio, InputScrubber, InputTextArea, InputVolume, Instance, Layer, LinkedSound, List, Loader, Marker, Mask, MovieClip, MusicPlaylistItem, Password, Path, Png, Polygon, RadioButton, Rectangle, Scene, Script, ScrollBar, SelectableText, SingleLineItem, Slider, SoundItem, SoundLoop, SoundMP3, SoundRecorded, SpriteComponent, Stage, StandardText, Svg, TextArea, TextButton, TextField, TextItem, Texture, TimelineItem, Toggle, TrackBar, UpdateText, VideoCanvas, VimeoVideo, XML, YouTubeVideo,
     }
 
-    public enum LinkFileTypes { None, Embedded, External, Url, }
+    public enum LinkFileTypes { None, Embedded, External, Url, Development, JavaScript, Link, NoLink, }
 
     /// <summary>
     /// A cut down form of LinkFileTypes with only None and External.
     /// </summary>
-    public enum LinkOnlyFileTypes { None, External, }
+    public enum LinkOnlyFileTypes { None, External, HtmlJavaScript, Linked, }
 
-    public enum LoaderTypes { None, Blank, Basic, Custom, }
+    public enum LoaderTypes { None, Blank, Basic, Custom, Bar, Boot, Default, GIF, HTML, Instant, NoLoader, Percent, }
 
     /// <summary>
     /// able to inner scale images by given amount
@@ -390,15 +392,16 @@ namespace QuataRex.Animation
         FitTopLeft, FitTop, FitTopRight,
         FitRight, FitBottomRight, FitBottom,
         FitBottomLeft, FitLeft,
+        AspectFit, BorderStretchMinMaxX, BorderStretchMinMaxY, BorderStretchWideMax, BorderStretchWideMin, BorderStretchWideMinMaxY, BorderStretchXYMax, BorderStretchYMinMaxX, BorderStretchYMinMaxY, DoNotBorderStretchMinMaxX, DoNotBorderStretchMinMaxY, DoNotBorderStretchWideMax, DoNotBorderStretchWideMin, DoNotBorderStretchWideMinMaxY, DoNotBorderStretchXYMax, DoNotBorderStretchYMinMaxX, DoNotBorderStretchYMinMaxY, Height, LandscapeAspectFit, MiddleNoScaling, NoBorderVUndo, NoScaling, NoScalingBottomCenter, NoScalingLeft, NoScalingLeftBottom, NoScalingRight, NoScalingRightBottom, NoScalingTop, NoScalingTopLeft, NoScalingTopRight, Pixels, Scale, ScaleBottomCenter, ScaleBottomRight, ScaleCenter, ScaleFillBottomCenter, ScaleFillBottomLeft, ScaleFillBottomRight, ScaleFillLeft, ScaleFillTop, ScaleFillTopCenter, ScaleFillTopRight, ScaleHeight, ScaleLeft, ScaleLeftBottom, ScaleRight, ScaleTop, ScaleTopCenter, ScaleTopRight, ScaleWidth, ShowAll, ShowAllCropToWindow, ShowAllFitContent, ShowAllRight, ShowAllStretchToWindow, ShowAllVUndo, StretchMin, StretchWide, StretchWideMax, StretchWideMin, StretchX, StretchXYMax, StretchYMax, StretchYMin, StretchYMinMaxX, Width,
     }
 
-    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, }
+    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Animate, Animation, Basic, Browser, IPhone, Narrative, VectorDisc, VectorImage, }
 
-    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, };
+    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, Inwards, Quickest, };
 
     public enum TextEffects { None, Shadow, Cutout, }
 
-    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone }
+    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone, Adjust, Fit, Letters, None, Width, }
 
     #endregion Enums
     #endregion Interfaces

@@ -54,7 +54,7 @@ namespace QuataRex.Animation
 			{
 				if (Overwrite==0)
 				{
-					if (MessageForm.Show(NewOwner,Languages.Lang.Get("LibraryImportReplace")+"\r\n\r\n"+Name,Languages.Lang.Get("Import"),Icons.Question,MessageBoxButtons.YesNo)==DialogResult.Yes)
+					if (MessageForm.Show(NewOwner,SolbeRia.Languages.Lang.Get("LibraryImportReplace")+"\r\n\r\n"+Name,SolbeRia.Languages.Lang.Get("Import"),Icons.Question,MessageBoxButtons.YesNo)==DialogResult.Yes)
 						Overwrite=1;
 					else
 						Overwrite=-1;
@@ -459,7 +459,7 @@ namespace QuataRex.Animation
 			
 			if (HadPro)
 			{
-				MessageForm.Show(NewOwner,Languages.Lang.Get("ErrorFreeVersionItems"),Languages.Lang.Get("Open"),Icons.Warning,MessageBoxButtons.OK);
+				MessageForm.Show(NewOwner,SolbeRia.Languages.Lang.Get("ErrorFreeVersionItems"),SolbeRia.Languages.Lang.Get("Open"),Icons.Warning,MessageBoxButtons.OK);
 			}
 		}
 		
@@ -597,7 +597,7 @@ namespace QuataRex.Animation
 			var Enu=MyItems.GetEnumerator();
 			while (Enu.MoveNext())
 				if (Enu.Current.Value.Type==LibraryItemTypes.XMLFile)
-					if ((Enu.Current.Value as XMLFile).LinkFile!=LinkFileTypes.None)
+					if ((Enu.Current.Value as XMLFile).LinkFile!=LinkOnlyFileTypes.None)
 						H.Add(Enu.Current.Key,(Enu.Current.Value as XMLFile));
 			
 			return H;
@@ -1222,12 +1222,12 @@ namespace QuataRex.Animation
 		}
 		
 		/// Adds a new timeline
-		public Timeline AddTimeline(Movie NewParent,out string NewName)
+		public Timeline AddTimeline(ISceneHolder NewParent,out string NewName)
 		{
 			Timeline T=null;
 			int TnameId=0;
 			do{TnameId++;}while(MyItemNames.Contains("Timeline"+TnameId));
-			T=new Timeline(NewParent);
+			T=new Timeline((Movie)NewParent);
 			MyItems.Add("Timeline"+TnameId,T);
 			MyItemNames.Insert(0,"Timeline"+TnameId);
 			NewName="Timeline"+TnameId;
@@ -1719,7 +1719,7 @@ namespace QuataRex.Animation
 				try{if (TempWorkingFolder!=null && Directory.Exists(TempWorkingFolder)) Directory.Delete(TempWorkingFolder,true);}catch{}
 				
 				Tools.TrackError("Save Timeline "+S.ToString());
-				MessageForm.Show(Owner,Languages.Lang.Get("ErrorSave")+"\r\n\r\n"+S.Message,Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
+				MessageForm.Show(Owner,SolbeRia.Languages.Lang.Get("ErrorSave")+"\r\n\r\n"+S.Message,SolbeRia.Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
 			}
 		}
 		
@@ -1797,7 +1797,7 @@ namespace QuataRex.Animation
 				try{if (TempWorkingFolder!=null && Directory.Exists(TempWorkingFolder)) Directory.Delete(TempWorkingFolder,true);}catch{}
 				
 				Tools.TrackError("Save Timeline "+S.ToString());
-				MessageForm.Show(Owner,Languages.Lang.Get("ErrorSave")+"\r\n\r\n"+S.Message,Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
+				MessageForm.Show(Owner,SolbeRia.Languages.Lang.Get("ErrorSave")+"\r\n\r\n"+S.Message,SolbeRia.Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
 			}			
 		}
 		
@@ -1807,7 +1807,7 @@ namespace QuataRex.Animation
 			HCStringBuilder Str=new HCStringBuilder();
 
 			Str.Append("<Movie version=\""+Tools.Version+"\" ");
-			if (MyMovie.ChangeName==ChangeAlgorithmNames.None)
+			if (MyMovie.ChangeName==ISceneNames.None)
 			{
 				Movie ThisMovie=(Movie)MyMovie;
 				
@@ -1981,7 +1981,7 @@ namespace QuataRex.Animation
 			catch(Exception S)
 			{
 				Tools.TrackError("Save Media "+S.ToString()+" "+Filename);
-				MessageForm.Show(null,Languages.Lang.Get("ErrorSaveMedia",Path.GetFileNameWithoutExtension(Filename),Path.GetDirectoryName(Filename))+"\r\n\r\n"+S.Message,Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
+				MessageForm.Show((HCControl)null,SolbeRia.Languages.Lang.Get("ErrorSaveMedia",Path.GetFileNameWithoutExtension(Filename),Path.GetDirectoryName(Filename))+"\r\n\r\n"+S.Message,SolbeRia.Languages.Lang.Get("Save"),Icons.Failed,MessageBoxButtons.OK);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace QuataRex.Animation
         /// <summary>
         /// Missing attributes keep the defaults, so a folder saved without "open" loads expanded.
         /// </summary>
-        public LibraryFolder(Core.Xml.XmlNode N)
+        public LibraryFolder(SolbeRia.Xml.XmlNode N)
         {
             if (N["name"] != null)
             {
@@ -57,7 +57,7 @@ namespace QuataRex.Animation
         /// </summary>
         public string ToXml()
         {
-            return "\t\t<Folder name=\"" + Core.Tools.AttEncode(Name) + "\" open=\"" + Open + "\" />\r\n";
+            return "\t\t<Folder name=\"" + SolbeRia.Tools.AttEncode(Name) + "\" open=\"" + Open + "\" />\r\n";
         }
     }
 }

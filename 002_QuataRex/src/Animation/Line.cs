@@ -24,7 +24,7 @@ namespace QuataRex.Animation
         /// Each attribute is optional; absent ones keep the field defaults, which match what ToXml
         /// omits.
         /// </summary>
-        public Line(Core.Xml.XmlNode N)
+        public Line(SolbeRia.Xml.XmlNode N)
         {
             if (N["folder"] != null)
             {
@@ -243,7 +243,7 @@ namespace QuataRex.Animation
         /// </summary>
         public string ToXml(string Name)
         {
-            Core.HCStringBuilder SB = new Core.HCStringBuilder();
+            SolbeRia.HCStringBuilder SB = new SolbeRia.HCStringBuilder();
             SB.Append("\t\t<Line name=\"" + Tools.AttEncode(Name) + "\"");
             if (!string.IsNullOrEmpty(MyFolder))
             {

@@ -40,7 +40,7 @@ namespace QuataRex.Animation
         {
             MyText = NewLink;
         }
-        public Link(Core.Xml.XmlNode N)
+        public Link(SolbeRia.Xml.XmlNode N)
         {
             // The link text is the element's inner text, not an attribute.
             MyText = N.InnerText;
@@ -530,7 +530,7 @@ namespace QuataRex.Animation
         /// </summary>
         public string ToXml(string Name)
         {
-            Core.HCStringBuilder SB = new Core.HCStringBuilder();
+            SolbeRia.HCStringBuilder SB = new SolbeRia.HCStringBuilder();
             SB.Append("\t\t<Link name=\"" + Tools.AttEncode(Name) + "\"");
             if (!string.IsNullOrEmpty(MyFolder))
             {

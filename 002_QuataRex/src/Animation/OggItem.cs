@@ -4,7 +4,6 @@ namespace QuataRex.Animation
 	using SolbeRia;
 	using SolbeRia.Art;
 	using SolbeRia.Xml;
-	using QuataRex.Dialogs;
 	using QuataRex.Controls;
 	using SolbeRia.Languages;
 	using QuataRex.CustomValues;

@@ -6,7 +6,6 @@ namespace QuataRex.Animation
 	using SolbeRia.Art;
 	using SolbeRia.Xml;
 	using QuataRex.Controls;
-	using QuataRex.Dialogs;
 	using SolbeRia.Languages;
 	using QuataRex.CustomValues;
 	

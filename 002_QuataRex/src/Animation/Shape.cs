@@ -5,7 +5,6 @@ using QuataRex.Controls;
 using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Art;
-using SolbeRia.Flash;
 using SolbeRia.Languages;
 using SolbeRia.Xml;
 
@@ -448,7 +447,7 @@ namespace QuataRex.Animation
 
         public virtual IDrawable GetEditorImage()
         {
-            return Core.Art.Drawable.None;
+            return SolbeRia.Art.Drawable.None;
         }
 
         public LangText GetEditorName()

@@ -4,7 +4,6 @@ using QuataRex.Controls;
 using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Art;
-using SolbeRia.Flash;
 using SolbeRia.Languages;
 using SolbeRia.Xml;
 
@@ -192,7 +191,7 @@ namespace QuataRex.Animation
 
         public virtual IDrawable GetEditorImage()
         {
-            return Core.Art.Drawable.None;
+            return SolbeRia.Art.Drawable.None;
         }
 
         public LangText GetEditorName()

@@ -6,7 +6,6 @@ using SolbeRia.Languages;
 using SolbeRia.Xml;
 using QuataRex.CustomValues;
 using QuataRex.Controls;
-using QuataRex.Initializers;
 using QuataRex.Utilities;
 
 namespace QuataRex.Animation

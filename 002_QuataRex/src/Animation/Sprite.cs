@@ -1835,7 +1835,7 @@ namespace QuataRex.Animation
                     }
                     else if (Item.Type == LibraryItemTypes.Canvas)
                     {
-                        DrawCanvas(Canvas, (QuataRex.CustomValues.Canvas)Item, Lib, M, End, Time, SBounds, Edit);
+                        DrawCanvas(Canvas, (QuataRex.Animation.Canvas)Item, Lib, M, End, Time, SBounds, Edit);
                     }
                     else if (Item.Type == LibraryItemTypes.Drawing)
                     {
@@ -2920,7 +2920,7 @@ namespace QuataRex.Animation
             GetGrabs2(Canvas, M, Angle, HotSpotItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
-        private void DrawCanvas(HCGraphics Canvas, QuataRex.CustomValues.Canvas CanvasItem, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, bool Edit)
+        private void DrawCanvas(HCGraphics Canvas, QuataRex.Animation.Canvas CanvasItem, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, bool Edit)
         {
             IsInteractive = true;
             double W = 0;
@@ -4823,7 +4823,7 @@ namespace QuataRex.Animation
                     // Tran is the transition progress from 0 to 1, eased when an easing type is
                     // set.
                     float Tran = (float)(A.CurrentStateTime / NewImageViewer.TransitionLength);
-                    if (NewImageViewer.EasingType != EaseTypes.easeNone)
+                    if (NewImageViewer.EasingType != EasingTypes.Linear)
                     {
                         Tran = (float)(EasingFunctions.Calculate(NewImageViewer.EasingType, Tran, (double)NewImageViewer.EasingStrength));
                     }

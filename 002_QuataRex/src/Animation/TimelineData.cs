@@ -404,7 +404,7 @@ namespace QuataRex.Animation
 			{
 				GrabDetails Details = CurrentFrame.Parent.OnMouseMove(this, Lib, Edit, X, Y);
 
-				if (Details != null && Details.Type != GrabDetailsType.None)
+				if (Details != null && Details.Type != GrabType.Nothing)
 				{
 					return Details; //no point checking the other sprites...
 				}

@@ -1,5 +1,4 @@
 using SolbeRia;
-using SolbeRia.Animation;
 using SolbeRia.Art;
 using QuataRex.Controls;
 using SolbeRia.Languages;

@@ -1,5 +1,3 @@
-using QuartzTypeLib;
-
 namespace QuataRex.AudioVideo
 {
     /// <summary>

@@ -6,12 +6,12 @@ namespace QuataRex.Controls
     /// Round dial that edits an angle in degrees by dragging or by keys; the pointer is drawn from
     /// the dial centre at that angle.
     /// </summary>
-    public class DegreeBox : Core.HCControl, Core.IKeyControl
+    public class DegreeBox : SolbeRia.HCControl, SolbeRia.IKeyControl
     {
 
         #region Events
 
-        public event Core.VObject OnChanged;
+        public event SolbeRia.VObject OnChanged;
 
         #endregion
 
@@ -36,7 +36,7 @@ namespace QuataRex.Controls
         public DegreeBox()
         {
             this.Selectable = true;
-            this.Cursor = Core.HCCursor.Hand;
+            this.Cursor = SolbeRia.HCCursor.Hand;
         }
 
         #endregion
@@ -103,7 +103,7 @@ namespace QuataRex.Controls
             Invalidate();
         }
 
-        public override void OnMouseDown(Core.HCMouseEvent e)
+        public override void OnMouseDown(SolbeRia.HCMouseEvent e)
         {
             // Taking focus on press lets the arrow keys adjust the dial right after a click.
             this.Focus();
@@ -112,7 +112,7 @@ namespace QuataRex.Controls
 
         }
 
-        public override void OnMouseMove(Core.HCMouseEvent e)
+        public override void OnMouseMove(SolbeRia.HCMouseEvent e)
         {
             if (Pressed)
             {
@@ -125,12 +125,12 @@ namespace QuataRex.Controls
                 if (Math.Sqrt((CentX - e.X) * (CentX - e.X) + (CentY - e.Y) * (CentY - e.Y)) > CentX * 0.3)
                 {
                     double ang = GetAng(CentX, CentY, e.X, e.Y);
-                    Value = new CustomValues.Degrees(Core.Tools.RoundDouble(ang));
+                    Value = new CustomValues.Degrees(SolbeRia.Tools.RoundDouble(ang));
                 }
             }
         }
 
-        public override bool ProcessCmdKey(Core.Menus.ShortcutKey keyData)
+        public override bool ProcessCmdKey(SolbeRia.Menus.ShortcutKey keyData)
         {
             if (keyData.IsShiftLeft || keyData.IsShiftUp)
             {
@@ -150,13 +150,13 @@ namespace QuataRex.Controls
             {
                 // Whole-degree step; no wrap is applied here, so going below 0 or above 360
                 // depends on Degrees itself.
-                Value = new CustomValues.Degrees(Core.Tools.RoundDouble(Value.Value - 1));
+                Value = new CustomValues.Degrees(SolbeRia.Tools.RoundDouble(Value.Value - 1));
                 Invalidate();
                 return true;
             }
             else if (keyData.IsRight || keyData.IsDown)
             {
-                Value = new CustomValues.Degrees(Core.Tools.RoundDouble(Value.Value + 1));
+                Value = new CustomValues.Degrees(SolbeRia.Tools.RoundDouble(Value.Value + 1));
                 Invalidate();
                 return true;
             }
@@ -226,7 +226,7 @@ namespace QuataRex.Controls
             return ang;
         }
 
-        public override void OnMouseUp(Core.HCMouseEvent e)
+        public override void OnMouseUp(SolbeRia.HCMouseEvent e)
         {
             Pressed = false;
             Invalidate();
@@ -244,11 +244,11 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnRender(Core.HCEvent e)
+        public override void OnRender(SolbeRia.HCEvent e)
         {
             // The dial is a square of side Height-1 at the left, so any extra width stays free for
             // the marker drawn below.
-            Core.Art.HCRectangle R = new Core.Art.HCRectangle(0, 0, Height - 1, Height - 1);
+            SolbeRia.Art.HCRectangle R = new SolbeRia.Art.HCRectangle(0, 0, Height - 1, Height - 1);
             double CentX = (R.Width - 1) / 2.0;
             double CentY = (R.Height - 1) / 2.0;
             double radius = CentX;
@@ -256,30 +256,30 @@ namespace QuataRex.Controls
             {
                 if (Pressed)
                 {
-                    Core.Art.ArtTools.DrawCircleButton(e.Graphics, R, Core.PushButtonState.Pressed);
+                    SolbeRia.Art.ArtTools.DrawCircleButton(e.Graphics, R, SolbeRia.PushButtonState.Pressed);
                 }
                 else if (Focused)
                 {
-                    Core.Art.ArtTools.DrawCircleButton(e.Graphics, R, Core.PushButtonState.Focussed);
+                    SolbeRia.Art.ArtTools.DrawCircleButton(e.Graphics, R, SolbeRia.PushButtonState.Focussed);
                 }
                 else if (MyOver)
                 {
-                    Core.Art.ArtTools.DrawCircleButton(e.Graphics, R, Core.PushButtonState.Over);
+                    SolbeRia.Art.ArtTools.DrawCircleButton(e.Graphics, R, SolbeRia.PushButtonState.Over);
                 }
                 else
                 {
-                    Core.Art.ArtTools.DrawCircleButton(e.Graphics, R, Core.PushButtonState.Normal);
+                    SolbeRia.Art.ArtTools.DrawCircleButton(e.Graphics, R, SolbeRia.PushButtonState.Normal);
                 }
             }
             else
             {
-                Core.Art.ArtTools.DrawCircleButton(e.Graphics, R, Core.PushButtonState.Disabled);
+                SolbeRia.Art.ArtTools.DrawCircleButton(e.Graphics, R, SolbeRia.PushButtonState.Disabled);
             }
             double ang;
             float X1, Y1, X2, Y2;
             // Eight ticks spaced PI/4 apart mark every 45 degrees.
             double DA = Math.PI / 4;
-            Core.Art.HCPen Ptr;
+            SolbeRia.Art.HCPen Ptr;
             for (int i = 0; i < 8; i++)
             {
                 ang = DA * i;
@@ -287,9 +287,9 @@ namespace QuataRex.Controls
                 Y1 = (float)(CentY + (radius * 0.95) * Math.Sin(ang));
                 X2 = (float)(CentX + (radius * 0.75) * Math.Cos(ang));
                 Y2 = (float)(CentY + (radius * 0.75) * Math.Sin(ang));
-                e.Graphics.DrawLineD(Core.Art.ArtColors.CurrentGUI.GetAdjustPen(0), X1, Y1, X2, Y2);
+                e.Graphics.DrawLineD(SolbeRia.Art.ArtColors.CurrentGUI.GetAdjustPen(0), X1, Y1, X2, Y2);
             }
-            Ptr = new Core.Art.HCPen(Core.Art.ArtColors.GetText(MyOver || Focused, Pressed, !Enabled), 2);
+            Ptr = new SolbeRia.Art.HCPen(SolbeRia.Art.ArtColors.GetText(MyOver || Focused, Pressed, !Enabled), 2);
             // Same screen convention as GetAng: 90 degrees points down because Y grows downward.
             ang = Math.PI * MyValue.Value / 180;
             X1 = (float)(CentX + radius * Math.Cos(ang));
@@ -304,7 +304,7 @@ namespace QuataRex.Controls
                 // Marker diameter is the width left to the right of the dial minus 2, centred
                 // vertically on the dial.
                 int X0 = Width - R.Right - 2;
-                e.Graphics.FillEllipse(Core.Art.IconColors.RedBrush, R.Right + 1, R.Top + R.Height / 2 - X0 / 2, X0, X0);
+                e.Graphics.FillEllipse(SolbeRia.Art.IconColors.RedBrush, R.Right + 1, R.Top + R.Height / 2 - X0 / 2, X0, X0);
             }
         }
 
@@ -312,9 +312,9 @@ namespace QuataRex.Controls
 
         #region IKeyControl Members
 
-        public Core.KeyControlTypes AllowedKeyTypes
+        public SolbeRia.KeyControlTypes AllowedKeyTypes
         {
-            get { return Core.KeyControlTypes.BaseClasses; }
+            get { return SolbeRia.KeyControlTypes.BaseClasses; }
         }
 
         public bool RunShortcut(string NewId)
@@ -325,12 +325,12 @@ namespace QuataRex.Controls
                 case "MoveUp":
                     // Shortcut ids map to the same steps as the arrow keys in ProcessCmdKey, with
                     // the Fast variants using the 0.1 step.
-                    Value = new CustomValues.Degrees(Core.Tools.RoundDouble(Value.Value - 1));
+                    Value = new CustomValues.Degrees(SolbeRia.Tools.RoundDouble(Value.Value - 1));
                     Invalidate();
                     return true;
                 case "MoveRight":
                 case "MoveDown":
-                    Value = new CustomValues.Degrees(Core.Tools.RoundDouble(Value.Value + 1));
+                    Value = new CustomValues.Degrees(SolbeRia.Tools.RoundDouble(Value.Value + 1));
                     Invalidate();
                     return true;
                 case "MoveFastLeft":

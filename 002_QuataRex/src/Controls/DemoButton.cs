@@ -7,12 +7,12 @@ namespace QuataRex.Controls
     /// Thumbnail button for a sample project built from an XML node; samples in the pro category
     /// are disabled unless Core.Keyboard.F5 is set.
     /// </summary>
-    public class DemoButton : Core.HCControl
+    public class DemoButton : SolbeRia.HCControl
     {
 
         #region Events
 
-        public event Core.VObject Click;
+        public event SolbeRia.VObject Click;
 
         #endregion
 
@@ -29,10 +29,10 @@ namespace QuataRex.Controls
 
         #region Constructor
 
-        public DemoButton(Core.Xml.XmlNode N)
+        public DemoButton(SolbeRia.Xml.XmlNode N)
         {
             // Unknown child elements are skipped; a repeated element overwrites the earlier value.
-            for (Core.Xml.XmlNode NN = N.FirstChild; NN != null; NN = NN.NextSibling)
+            for (SolbeRia.Xml.XmlNode NN = N.FirstChild; NN != null; NN = NN.NextSibling)
             {
                 switch (NN.Name)
                 {
@@ -57,16 +57,16 @@ namespace QuataRex.Controls
             }
             // A locked sample is disabled and not selectable, so no handler below reacts to it and
             // it renders with the key mark.
-            if (Pro && !Core.Keyboard.F5)
+            if (Pro && !SolbeRia.Keyboard.F5)
             {
                 this.Enabled = false;
                 this.Selectable = false;
-                this.Cursor = Core.HCCursor.Busy;
+                this.Cursor = SolbeRia.HCCursor.Busy;
             }
             else
             {
                 this.Selectable = true;
-                this.Cursor = Core.HCCursor.Hand;
+                this.Cursor = SolbeRia.HCCursor.Hand;
             }
             IsSolid = true;
         }
@@ -147,7 +147,7 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnMouseDown(Core.HCMouseEvent e)
+        public override void OnMouseDown(SolbeRia.HCMouseEvent e)
         {
             if (Enabled)
             {
@@ -156,7 +156,7 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnMouseUp(Core.HCMouseEvent e)
+        public override void OnMouseUp(SolbeRia.HCMouseEvent e)
         {
             if (Enabled)
             {
@@ -164,7 +164,7 @@ namespace QuataRex.Controls
                 Invalidate();
                 // Click fires only when the release is inside the button, so dragging off before
                 // release cancels it.
-                if (new Core.Art.HCRectangle(0, 0, Width, Height).Contains(e.Location) && Click != null)
+                if (new SolbeRia.Art.HCRectangle(0, 0, Width, Height).Contains(e.Location) && Click != null)
                 {
                     Click(this);
                 }
@@ -183,7 +183,7 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnKeyDown(Core.HCKeyEvent e)
+        public override void OnKeyDown(SolbeRia.HCKeyEvent e)
         {
             if (Enabled)
             {
@@ -200,7 +200,7 @@ namespace QuataRex.Controls
             base.OnKeyDown(e);
         }
 
-        public override void OnKeyUp(Core.HCKeyEvent e)
+        public override void OnKeyUp(SolbeRia.HCKeyEvent e)
         {
             if (Enabled)
             {
@@ -218,43 +218,43 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnRender(Core.HCEvent e)
+        public override void OnRender(SolbeRia.HCEvent e)
         {
-            Core.Art.HCRectangle R0 = new Core.Art.HCRectangle(0, 0, Width, Height);
-            e.Graphics.FillFlatRectangle(Core.Art.ArtColors.WindowBrush, R0);
+            SolbeRia.Art.HCRectangle R0 = new SolbeRia.Art.HCRectangle(0, 0, Width, Height);
+            e.Graphics.FillFlatRectangle(SolbeRia.Art.ArtColors.WindowBrush, R0);
 
             // Inner area is inset 2 pixels and shortened by the shadow offset so content stays
             // clear of the drawn button edge and shadow.
-            Core.Art.HCRectangleD R = new Core.Art.HCRectangleD(2, 2, Width - 4 - Core.Art.ArtTools.ShadowOffset, Height - 4 - Core.Art.ArtTools.ShadowOffset);
+            SolbeRia.Art.HCRectangleD R = new SolbeRia.Art.HCRectangleD(2, 2, Width - 4 - SolbeRia.Art.ArtTools.ShadowOffset, Height - 4 - SolbeRia.Art.ArtTools.ShadowOffset);
 
             if (Enabled)
             {
                 if (Pressed)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Pressed);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Pressed);
                 }
                 else if (Focused)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Focussed);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Focussed);
                 }
                 else if (MyOver)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Over);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Over);
                 }
                 else
                 {
-                    e.Graphics.FillFlatRectangle(Core.Art.ArtColors.WindowBrush, R0);
+                    e.Graphics.FillFlatRectangle(SolbeRia.Art.ArtColors.WindowBrush, R0);
                 }
             }
             // The bottom quarter holds the title and the top three quarters hold the thumbnail.
-            Core.Art.HCRectangle R1 = new Core.Art.HCRectangle((int)R.Left, (int)R.Top + (int)(R.Height * 0.75), (int)R.Width, (int)(R.Height * 0.25));
-            Core.Art.HCRectangle R2 = new Core.Art.HCRectangle((int)R.Left, (int)R.Top, (int)R.Width, (int)(R.Height * 0.75));
+            SolbeRia.Art.HCRectangle R1 = new SolbeRia.Art.HCRectangle((int)R.Left, (int)R.Top + (int)(R.Height * 0.75), (int)R.Width, (int)(R.Height * 0.25));
+            SolbeRia.Art.HCRectangle R2 = new SolbeRia.Art.HCRectangle((int)R.Left, (int)R.Top, (int)R.Width, (int)(R.Height * 0.75));
 
             if (!String.IsNullOrEmpty(Image))
             {
                 // The image name is URL-encoded under a Content\Files\ path and requested from the
                 // gallery service; the file cache keeps it from being fetched on every paint.
-                Core.HCImage I = GetDemoImage("http://www.demo-gallery.example/Image.aspx?Zoom=150px&Quality=80&Url=" + Core.Tools.UrlEncode("Content\\Files\\" + Image));
+                SolbeRia.HCImage I = GetDemoImage("http://www.demo-gallery.example/Image.aspx?Zoom=150px&Quality=80&Url=" + SolbeRia.Tools.UrlEncode("Content\\Files\\" + Image));
                 // A null image, for instance before it is cached or when it cannot be loaded, just
                 // leaves the thumbnail area blank.
                 if(I != null)
@@ -263,19 +263,19 @@ namespace QuataRex.Controls
                     // labelled with a key and the professional edition text.
                     if (!Enabled)
                     {
-                        Core.Art.ArtTools.DrawImageCentredDisabled(e.Graphics, I, R2, 0.3f);
-                        Core.Art.ArtTools.DrawAddition(e.Graphics, Core.Art.Additions.Key, new Core.Art.HCRectangle(R2.Left + 2, R2.Top + 2, 20, 20));
-                        Core.Art.ArtTools.DrawTextInCenterLeft(e.Graphics, Core.Languages.Lang.Get("ProfessionalEdition"), Core.Art.ArtTools.TextHeight * 0.75, Core.Art.ArtColors.TextBrush, new Core.Art.HCRectangle(R2.Left + 24, R2.Top + 2, R2.Width - 26, 20));
+                        SolbeRia.Art.ArtTools.DrawImageCentredDisabled(e.Graphics, I, R2, 0.3f);
+                        SolbeRia.Art.ArtTools.DrawAddition(e.Graphics, SolbeRia.Art.Additions.Key, new SolbeRia.Art.HCRectangle(R2.Left + 2, R2.Top + 2, 20, 20));
+                        SolbeRia.Art.ArtTools.DrawTextInCenterLeft(e.Graphics, SolbeRia.Languages.Lang.Get("ProfessionalEdition"), SolbeRia.Art.ArtTools.TextHeight * 0.75, SolbeRia.Art.ArtColors.TextBrush, new SolbeRia.Art.HCRectangle(R2.Left + 24, R2.Top + 2, R2.Width - 26, 20));
                     }
                     else
                     {
-                        Core.Art.ArtTools.DrawImageInCentre(e.Graphics, I, R2);
+                        SolbeRia.Art.ArtTools.DrawImageInCentre(e.Graphics, I, R2);
                     }
                 }
             }
             if (!String.IsNullOrEmpty(Title))
             {
-                Core.Art.ArtTools.DrawTextInCenter(e.Graphics, Title, Core.Art.ArtTools.TextHeight, Core.Art.ArtColors.GetTextBrush((MyOver || Focused), Pressed, !Enabled), R1);
+                SolbeRia.Art.ArtTools.DrawTextInCenter(e.Graphics, Title, SolbeRia.Art.ArtTools.TextHeight, SolbeRia.Art.ArtColors.GetTextBrush((MyOver || Focused), Pressed, !Enabled), R1);
             }
         }
 
@@ -283,9 +283,9 @@ namespace QuataRex.Controls
 
         #region Functions
 
-        private static Core.HCImage GetDemoImage(string DemoImage)
+        private static SolbeRia.HCImage GetDemoImage(string DemoImage)
         {
-            Core.HCImage Ptr = Core.Art.ImageCache.GetImage(DemoImage, Core.Art.CacheTypes.FileCache);
+            SolbeRia.HCImage Ptr = SolbeRia.Art.ImageCache.GetImage(DemoImage, SolbeRia.Art.CacheTypes.FileCache);
             return Ptr;
         }
 

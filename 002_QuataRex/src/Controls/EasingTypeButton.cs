@@ -6,12 +6,12 @@ namespace QuataRex.Controls
     /// <summary>
     /// Button that plots the curve of one easing type and shows its localized name below it.
     /// </summary>
-    public class EasingTypeButton : Core.HCControl
+    public class EasingTypeButton : SolbeRia.HCControl
     {
 
         #region Events
 
-        public event Core.VObject Click;
+        public event SolbeRia.VObject Click;
 
         #endregion
 
@@ -29,7 +29,7 @@ namespace QuataRex.Controls
         public EasingTypeButton(CustomValues.EasingTypes NewEasingType)
         {
             this.Selectable = true;
-            this.Cursor = Core.HCCursor.Hand;
+            this.Cursor = SolbeRia.HCCursor.Hand;
             this.MyEasingType = NewEasingType;
             IsSolid = true;
         }
@@ -100,18 +100,18 @@ namespace QuataRex.Controls
             Invalidate();
         }
 
-        public override void OnMouseDown(Core.HCMouseEvent e)
+        public override void OnMouseDown(SolbeRia.HCMouseEvent e)
         {
             Pressed = true;
             Invalidate();
         }
 
-        public override void OnMouseUp(Core.HCMouseEvent e)
+        public override void OnMouseUp(SolbeRia.HCMouseEvent e)
         {
             Pressed = false;
             Invalidate();
             // Click fires only when the mouse is released over the button.
-            if (new Core.Art.HCRectangle(0, 0, Width, Height).Contains(e.Location) && Click != null)
+            if (new SolbeRia.Art.HCRectangle(0, 0, Width, Height).Contains(e.Location) && Click != null)
             {
                 Click(this);
             }
@@ -129,7 +129,7 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnKeyDown(Core.HCKeyEvent e)
+        public override void OnKeyDown(SolbeRia.HCKeyEvent e)
         {
             if (e.Key.IsReturn)
             {
@@ -139,7 +139,7 @@ namespace QuataRex.Controls
             base.OnKeyDown(e);
         }
 
-        public override void OnKeyUp(Core.HCKeyEvent e)
+        public override void OnKeyUp(SolbeRia.HCKeyEvent e)
         {
             if (e.Key.IsReturn)
             {
@@ -152,41 +152,41 @@ namespace QuataRex.Controls
             }
         }
 
-        public override void OnRender(Core.HCEvent e)
+        public override void OnRender(SolbeRia.HCEvent e)
         {
-            Core.Art.HCRectangle R0 = new Core.Art.HCRectangle(0, 0, Width, Height);
+            SolbeRia.Art.HCRectangle R0 = new SolbeRia.Art.HCRectangle(0, 0, Width, Height);
             if (Enabled)
             {
                 // Highlight takes precedence over focus and hover so the selected type stays
                 // visibly pressed.
                 if (Pressed || Highlight)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Pressed);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Pressed);
                 }
                 else if (Focused)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Focussed);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Focussed);
                 }
                 else if (MyOver)
                 {
-                    Core.Art.ArtTools.DrawButton(e.Graphics, R0, Core.PushButtonState.Over);
+                    SolbeRia.Art.ArtTools.DrawButton(e.Graphics, R0, SolbeRia.PushButtonState.Over);
                 }
                 else
                 {
-                    e.Graphics.FillFlatRectangle(Core.Art.ArtColors.WindowBrush, R0);
+                    e.Graphics.FillFlatRectangle(SolbeRia.Art.ArtColors.WindowBrush, R0);
                 }
             }
             // Plot area is inset by Gap on all sides and leaves one text line plus a gap at the
             // bottom for the name.
-            Core.Art.HCRectangle R = new Core.Art.HCRectangle(Core.Art.ArtTools.Gap, Core.Art.ArtTools.Gap, Width - Core.Art.ArtTools.Gap - Core.Art.ArtTools.Gap, 
-                Height - Core.Art.ArtTools.Gap - Core.Art.ArtTools.Gap - (int)Core.Art.ArtTools.TextHeight - Core.Art.ArtTools.Gap);
+            SolbeRia.Art.HCRectangle R = new SolbeRia.Art.HCRectangle(SolbeRia.Art.ArtTools.Gap, SolbeRia.Art.ArtTools.Gap, Width - SolbeRia.Art.ArtTools.Gap - SolbeRia.Art.ArtTools.Gap, 
+                Height - SolbeRia.Art.ArtTools.Gap - SolbeRia.Art.ArtTools.Gap - (int)SolbeRia.Art.ArtTools.TextHeight - SolbeRia.Art.ArtTools.Gap);
             // The curve band is the middle 52% of the plot starting 24% down, leaving shaded
             // margins so curves that overshoot 0 or 1 stay inside the plot.
-            Core.Art.HCRectangle R3 = new Core.Art.HCRectangle(R.Left, R.Top + (int)(R.Height * 0.24), R.Width, (int)(R.Height * 0.52));
-            e.Graphics.FillRectangle(Core.Art.ArtColors.InputBrush, R);
-            e.Graphics.FillRectangle(Core.Art.ArtColors.LightShadowBrush, R.Left, R.Top, R.Width, R3.Top - R.Top);
-            e.Graphics.FillRectangle(Core.Art.ArtColors.LightShadowBrush, R.Left, R3.Bottom, R.Width, R.Bottom - R3.Bottom);
-            e.Graphics.DrawRectangle(Core.Art.ArtColors.InputEdgePen, R);
+            SolbeRia.Art.HCRectangle R3 = new SolbeRia.Art.HCRectangle(R.Left, R.Top + (int)(R.Height * 0.24), R.Width, (int)(R.Height * 0.52));
+            e.Graphics.FillRectangle(SolbeRia.Art.ArtColors.InputBrush, R);
+            e.Graphics.FillRectangle(SolbeRia.Art.ArtColors.LightShadowBrush, R.Left, R.Top, R.Width, R3.Top - R.Top);
+            e.Graphics.FillRectangle(SolbeRia.Art.ArtColors.LightShadowBrush, R.Left, R3.Bottom, R.Width, R.Bottom - R3.Bottom);
+            e.Graphics.DrawRectangle(SolbeRia.Art.ArtColors.InputEdgePen, R);
 
             // One hundred line segments from T=0 to 1; floating-point accumulation of 0.01 may
             // stop the loop just short of T=1.
@@ -197,15 +197,15 @@ namespace QuataRex.Controls
             {
                 Val1 = CustomValues.EasingFunctions.Calculate(this.EasingType, T);
                 // Y is flipped so value 0 sits at the band bottom and 1 at its top.
-                e.Graphics.DrawLineD(Core.Art.IconColors.RedPen, R3.Left + (float)((T - DeltaT) * R3.Width), R3.Bottom - (float)(Val0 * R3.Height),
+                e.Graphics.DrawLineD(SolbeRia.Art.IconColors.RedPen, R3.Left + (float)((T - DeltaT) * R3.Width), R3.Bottom - (float)(Val0 * R3.Height),
                     R3.Left + (float)(T * R3.Width), R3.Bottom - (float)(Val1 * R3.Height));
                 Val0 = Val1;
             }
-            Core.Art.HCRectangle R2 = new Core.Art.HCRectangle(Core.Art.ArtTools.Gap, Height - Core.Art.ArtTools.Gap - (int)Core.Art.ArtTools.TextHeight, Width - Core.Art.ArtTools.Gap - Core.Art.ArtTools.Gap,
-                (int)Core.Art.ArtTools.TextHeight + 1);
+            SolbeRia.Art.HCRectangle R2 = new SolbeRia.Art.HCRectangle(SolbeRia.Art.ArtTools.Gap, Height - SolbeRia.Art.ArtTools.Gap - (int)SolbeRia.Art.ArtTools.TextHeight, Width - SolbeRia.Art.ArtTools.Gap - SolbeRia.Art.ArtTools.Gap,
+                (int)SolbeRia.Art.ArtTools.TextHeight + 1);
             // The enum name is used as the language key, so renaming an easing type needs a
             // matching translation entry.
-            Core.Art.ArtTools.DrawTextInCenter(e.Graphics, Core.Languages.Lang.Get(this.EasingType.ToString()), Core.Art.ArtTools.TextHeight, Core.Art.ArtColors.GetTextBrush((MyOver || Focused), Pressed, !Enabled), R2);
+            SolbeRia.Art.ArtTools.DrawTextInCenter(e.Graphics, SolbeRia.Languages.Lang.Get(this.EasingType.ToString()), SolbeRia.Art.ArtTools.TextHeight, SolbeRia.Art.ArtColors.GetTextBrush((MyOver || Focused), Pressed, !Enabled), R2);
         }
 
         #endregion

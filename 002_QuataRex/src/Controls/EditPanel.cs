@@ -723,12 +723,14 @@ namespace QuataRex.Controls
         int S = Box.Left + Left;
         if (HasFocus)
         {
-          HCSizeD TextSize = ArtTools.DrawBoldTextInCenterLeft(e.Graphics, " " + (string)Text, ArtTools.PanelTitleHeight * 0.65f, ArtColors.CurrentGUI.PanelActiveTextBrush, new HCRectangle(S, Box.Top, 5000, Box.Height));
+          ArtTools.DrawBoldTextInCenterLeft(e.Graphics, " " + (string)Text, ArtTools.PanelTitleHeight * 0.65f, ArtColors.CurrentGUI.PanelActiveTextBrush, new HCRectangle(S, Box.Top, 5000, Box.Height));
+          HCSizeD TextSize = e.Graphics.MeasureString(" " + (string)Text, ArtTools.GetFontBold(ArtTools.PanelTitleHeight * 0.65f), 5000, ArtTools.SFormat);
           S += (int)TextSize.Width + 5;
         }
         else
         {
-          HCSizeD TextSize = ArtTools.DrawBoldTextInCenterLeft(e.Graphics, " " + (string)Text, ArtTools.PanelTitleHeight * 0.65f, ArtColors.CurrentGUI.PanelInactiveTextBrush, new HCRectangle(S, Box.Top, 5000, Box.Height));
+          ArtTools.DrawBoldTextInCenterLeft(e.Graphics, " " + (string)Text, ArtTools.PanelTitleHeight * 0.65f, ArtColors.CurrentGUI.PanelInactiveTextBrush, new HCRectangle(S, Box.Top, 5000, Box.Height));
+          HCSizeD TextSize = e.Graphics.MeasureString(" " + (string)Text, ArtTools.GetFontBold(ArtTools.PanelTitleHeight * 0.65f), 5000, ArtTools.SFormat);
           S += (int)TextSize.Width + 5;
         }
         if (!SubIcon.IsNone)

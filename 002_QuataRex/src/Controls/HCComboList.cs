@@ -124,7 +124,7 @@ namespace QuataRex.Controls
 					// Jumps to the first entry whose Text starts with the key's letter name. The
 					// comparison is case-sensitive, and repeated presses stay on that first match
 					// rather than cycling.
-					if (keyData.GetFirstKey() >= ShortcutKeys.A && keyData.GetFirstKey() <= ShortcutKeys.Z) // a-z
+					if (keyData.GetFirstKey() >= Keys.A && keyData.GetFirstKey() <= Keys.Z) // a-z
 					{
 						string Letter = keyData.GetFirstKey().ToString();
 						for (int i = 0; i < Choice.Length; i++)

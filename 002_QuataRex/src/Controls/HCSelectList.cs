@@ -170,7 +170,7 @@ public class HCSelectList : HCControl, IPopupControlList, IKeyControl
         {
             // A letter key jumps to the first item whose text starts with that letter, compared
             // case-sensitively against the key name.
-            if (keyData.GetFirstKey() >= HCKey.A && keyData.GetFirstKey() <= HCKey.Z)
+            if (keyData.GetFirstKey() >= Keys.A && keyData.GetFirstKey() <= Keys.Z)
             {
                 string ts = keyData.GetFirstKey().ToString();
                 for (int n = 0; n < Choice.Length; n++)

@@ -384,7 +384,7 @@ namespace QuataRex.Controls
         public override void OnMouseDown(HCMouseEvent e)
         {
             Tools.WriteLine(e.Button);
-            if (e.Button == MouseButton.Right)
+            if (e.Button == HCMouseButtons.Right)
             {
                 Rendering = false;
                 if (Focused == false)

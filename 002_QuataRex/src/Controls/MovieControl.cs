@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using SolbeRia;
 using SolbeRia.Art;
-using SolbeRia.Controls;
 using SolbeRia.Menus;
 using QuataRex.Animation;
 
@@ -64,16 +63,16 @@ namespace QuataRex.Controls
 			ClipBounds = true;
 
 			Controls.Add(MyRestart);
-			MyRestart.Help = new Languages.LangText("~Restart");
+			MyRestart.Help = new SolbeRia.Languages.LangText("~Restart");
 			MyRestart.Icon = new Drawable(Symbols.RotateCW);
 
 			Controls.Add(MyPause);
-			MyPause.Help = new Languages.LangText("~Pause");
+			MyPause.Help = new SolbeRia.Languages.LangText("~Pause");
 			MyPause.Icon = new Drawable(Symbols.Pause);
 			MyPause.Click += this.MyPause_Click;
 
 			Controls.Add(MyRefresh);
-			MyRefresh.Help = new Languages.LangText("~Refresh");
+			MyRefresh.Help = new SolbeRia.Languages.LangText("~Refresh");
 			MyRefresh.Icon = new Drawable(Symbols.Refresh);
 			MyRefresh.Click += this.MyRefresh_Click;
 			MyRefresh.Visible = false;
@@ -82,7 +81,7 @@ namespace QuataRex.Controls
 
 			Controls.Add(MyScenes);
 			MyScenes.Visible = false;
-			MyScenes.Help = new Languages.LangText("~Edit");
+			MyScenes.Help = new SolbeRia.Languages.LangText("~Edit");
 			MyScenes.Icon = new Drawable(Symbols.DropDown);
 			MyScenes.Click += this.MyScenes_Click;
 
@@ -95,7 +94,7 @@ namespace QuataRex.Controls
 			MyAddress.ReadOnly = true;
 
 			Controls.Add(MyAudio);
-			MyAudio.Help = new Languages.LangText("~Volume");
+			MyAudio.Help = new SolbeRia.Languages.LangText("~Volume");
 			MyAudio.Icon = new Drawable(Symbols.SpeakerMute);
 			MyAudio.Click += this.MyAudio_Click;
 			MyAudio.Visible = false;
@@ -107,7 +106,7 @@ namespace QuataRex.Controls
 			MyAudioProgress.Value = 100;
 
 			Controls.Add(MyFullscreen);
-			MyFullscreen.Help = new Languages.LangText("~Fullscreen");
+			MyFullscreen.Help = new SolbeRia.Languages.LangText("~Fullscreen");
 			MyFullscreen.Icon = new Drawable(Symbols.Fullscreen);
 			MyFullscreen.Click += this.MyFullscreen_Click;
 		}

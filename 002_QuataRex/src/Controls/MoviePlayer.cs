@@ -1408,7 +1408,7 @@ namespace QuataRex.Controls {
 		
 		protected override void OnResize() {
 			if (MyResizeFunction != null && MyEngine != null) {
-				MyEngine.RunFunction(MyResizeFunction);
+				MyEngine.RunFunction(MyResizeFunction, null);
 			}
 		}
 		
@@ -1742,7 +1742,7 @@ namespace QuataRex.Controls {
 						}
 					} else if (LI.Type==LibraryItemTypes.Video) {
 						System.Console.WriteLine("Video click!");
-						ImageViewerState IVS = ((Video)LI).GetIdDetails(CurrentOver.Sprite);
+						VideoState IVS = ((Video)LI).GetIdDetails(CurrentOver.Sprite);
 						IVS.CurrentPlaying = true;
 					} else if (LI.Type==LibraryItemTypes.Image) {
 						Handled = true;

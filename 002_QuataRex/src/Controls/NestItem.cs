@@ -485,7 +485,7 @@ namespace QuataRex.Controls {
                     ArtTools.DrawCheck(e.Graphics, true, new HCRectangle(Width - 4 - Size, (Height - Size) / 2, Size, Size), Font);
                 } else {
                     int Size = (int)(Height * 0.7);
-                    ArtTools.DrawAddition(e.Graphics, Addition, new HCRectangleD(Width - 4 - Size, (Height - Size) / 2, Size, Size));
+                    ArtTools.DrawAddition(e.Graphics, Addition, new HCRectangle(Width - 4 - Size, (Height - Size) / 2, Size, Size));
                 }
             }
             if (ShowDrop == true) {

@@ -52,6 +52,11 @@ namespace QuataRex.Controls
             HSplitRight.OnComplete += new VEmpty(Split_OnComplete);
         }
 
+		/// <summary>The main movie tab's panels, saved under the name "Animator".</summary>
+		public PanelManager() : this("Animator")
+		{
+		}
+
 		public PanelManager(string NewName)
 		{
 			MyName = NewName;

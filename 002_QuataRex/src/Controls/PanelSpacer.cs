@@ -22,7 +22,7 @@ namespace QuataRex.Controls
 			// are 17×17, and the left edge is at (Width-18)/2.
 			int t = Tools.RoundDouble(Face.Height * 0.75f);
 			IconBounds = new HCRectangle(Face.Left + (Face.Width - t) / 2, Face.Top + (Face.Height - t) / 2, t - 1, t - 1);
-            IDrawable MyIcon = SymbolHelper.Get(Symbols.Spacer);
+            IVSymbol MyIcon = SymbolHelper.Get(Symbols.Spacer);
             // Parent is dereferenced, so the spacer must be added to a parent before it renders.
             // The icon lights up while the parent holds focus.
             MyIcon.Draw(e.Graphics, ArtColors.GetTextBrush(false, Parent.ContainsFocus(), false), IconBounds);

@@ -207,7 +207,7 @@ namespace QuataRex.Controls
             int iIconSize = (int)(Height * 0.5);
 			ArtTools.DrawTextInCenterLeft(e.Graphics, Text, Face.Height * 0.75f, MyTextBrush, new HCRectangle(1, 2, Width - 3 - iIconSize, Height - 4));
 
-            IDrawable MyDropDownIcon = SymbolHelper.Get(Symbols.DropDownMenu);
+            IVSymbol MyDropDownIcon = SymbolHelper.Get(Symbols.DropDownMenu);
             MyDropDownIcon.Draw(e.Graphics, MyTextBrush, new HCRectangle(Width - 3 - iIconSize, (Height - iIconSize) / 2, iIconSize, iIconSize));
 		}
 	}

@@ -86,9 +86,9 @@ namespace QuataRex.Controls
             if (MyOriginalWords == null || CyratroSettings.Language != MyLastLanguage)
             {
                 MyLastLanguage = CyratroSettings.Language;
-                MyOriginalWords = Core.Languages.Lang.LoadOriginal(MyLastLanguage);
+                MyOriginalWords = SolbeRia.Languages.Lang.LoadOriginal(MyLastLanguage);
             }
-            string[] Values = Core.Languages.Lang.GetValues();
+            string[] Values = SolbeRia.Languages.Lang.GetValues();
             if (String.IsNullOrEmpty(MyQuery))
             {
                 for (int x = 0; x < Values.Length; x++)
@@ -156,7 +156,7 @@ namespace QuataRex.Controls
             NestItem Item = FindNearest(Index);
             if (Item != null)
             {
-                if (MyOriginalWords != null && MyOriginalWords.Contains(CurrentID) && Core.Languages.Lang.Get(CurrentID) != MyOriginalWords.Get(CurrentID))
+                if (MyOriginalWords != null && MyOriginalWords.Contains(CurrentID) && SolbeRia.Languages.Lang.Get(CurrentID) != MyOriginalWords.Get(CurrentID))
                 {
 
                     if (Item.Addition != Additions.Error)
@@ -176,6 +176,19 @@ namespace QuataRex.Controls
             }
         }
 
+
+        /// <summary>
+        /// Selects the first phrase in the list and returns it, or null when the list is empty.
+        /// </summary>
+        public NestItem SelectFirst()
+        {
+            NestItem First = FindNearest(0);
+            if (First != null)
+            {
+                Select(First, false);
+            }
+            return First;
+        }
 
         /// <summary>
         /// Returns Default when no original words are loaded or the id is missing from them.

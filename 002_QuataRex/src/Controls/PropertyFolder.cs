@@ -49,7 +49,7 @@ namespace QuataRex.Controls
         public LangText Name { get { return MyName.Text; } set { MyName.Text = value; } }
         private void MyMore_Click(object State)
         {
-            FolderBrowserDialog F = new FolderBrowserDialog();
+            System.Windows.Forms.FolderBrowserDialog F = new System.Windows.Forms.FolderBrowserDialog();
             try
             {
                 // Creating a missing folder first lets the dialog open on it; an empty or invalid
@@ -65,7 +65,7 @@ namespace QuataRex.Controls
                 F.SelectedPath = SystemInformation.MyDocumentsFolder;
             }
             F.Description = Name;
-            if (F.ShowDialog(Controls.HostForm) == DialogResult.OK)
+            if (F.ShowDialog(Controls.HostForm) == System.Windows.Forms.DialogResult.OK)
             {
                 MyTextBox.Text = F.SelectedPath;
                 // Called directly so OnChanged fires even if the TextChanged event is not raised

@@ -41,10 +41,10 @@ namespace QuataRex.Controls
 		/// </summary>
 		public ScrollPlusControl()
 		{
-			this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
-			this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-			this.SetStyle(ControlStyles.ResizeRedraw, true);
-			this.SetStyle(ControlStyles.UserPaint, true);
+			this.SetStyle(System.Windows.Forms.ControlStyles.AllPaintingInWmPaint, true);
+			this.SetStyle(System.Windows.Forms.ControlStyles.OptimizedDoubleBuffer, true);
+			this.SetStyle(System.Windows.Forms.ControlStyles.ResizeRedraw, true);
+			this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint, true);
 		}
 
 		/// <summary>

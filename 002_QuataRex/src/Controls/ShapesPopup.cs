@@ -1,4 +1,5 @@
 using System;
+using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Menus;
 

@@ -1,7 +1,6 @@
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Menus;
-using SolbeRia.InputControls;
 
 namespace QuataRex.Controls
 {

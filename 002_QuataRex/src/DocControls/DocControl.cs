@@ -150,7 +150,7 @@ public class DocControl : HCControl
 	    bool PC = Tools.IsDebugPC;
 
             // Allow edit all
-	    if (CyratroSettings.Language != Languages.None) PC = true;
+	    if (CyratroSettings.Language != LanguageNames.USEnglish) PC = true;
 
 	    for (int n = 0; n < NewMenu.Count; n++)
                 {
@@ -165,7 +165,7 @@ public class DocControl : HCControl
 		    "Copy",
 		    new Drawable(Icons.Copy),
 		    OnMenuPress,
-		    HCShortcutKeys.None);
+		    new ShortcutKey());
 
         NewMenu.AddItem(NM);
 	return NM;
@@ -177,7 +177,7 @@ public class DocControl : HCControl
 		    "Save",
 		    new Drawable(Icons.Save),
 		    OnMenuPress,
-		    HCShortcutKeys.None);
+		    new ShortcutKey());
 
         NewMenu.AddItem(NM);
 	return NM;
@@ -189,7 +189,7 @@ public class DocControl : HCControl
 		    "Translation",
 		    new Drawable(Icons.MenuLang),
 		    OnMenuPress,
-		    HCShortcutKeys.None);
+		    new ShortcutKey());
 
         NewMenu.AddItem(NM);
 	return NM;
@@ -201,7 +201,7 @@ public class DocControl : HCControl
 		    Id,
 		    new Drawable(Icons.MenuLang),
 		    OnMenuPress,
-		    HCShortcutKeys.None);
+		    new ShortcutKey());
 
         NewMenu.AddItem(NM);
 	return NM;

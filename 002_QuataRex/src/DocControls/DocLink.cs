@@ -8,7 +8,6 @@ namespace QuataRex.DocControls
 {
 using SolbeRia;
 using SolbeRia.Art;
-using SolbeRia.Doc;
 using SolbeRia.Languages;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ namespace QuataRex.DocControls
 {
     using SolbeRia;
     using SolbeRia.Art;
-    using SolbeRia.Doc;
     using SolbeRia.Languages;
     using SolbeRia.Menus;
     using SolbeRia.Xml;

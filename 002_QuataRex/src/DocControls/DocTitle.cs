@@ -1,6 +1,5 @@
 using SolbeRia;
 using SolbeRia.Art;
-using SolbeRia.Doc;
 using SolbeRia.Languages;
 using SolbeRia.Menus;
 using SolbeRia.Xml;

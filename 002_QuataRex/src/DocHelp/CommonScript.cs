@@ -55,7 +55,7 @@ internal class HelpTimelineSprite
 	// Convert.ToBoolean accepts only "True" or "False" in any case; any other text such as "1" or
 	// "yes" throws FormatException.
 	if (N["usetimeline"] != null) MyUseTimeline = Convert.ToBoolean(N["usetimeline"].Value);
-	if (N["color"] != null) MyColor = N["color"].Value.ToColor(HCColors.White);
+	if (N["color"] != null) MyColor = Tools.ToColor(N["color"].Value, HCColors.White);
 
 	// A later "Menu" child replaces an earlier one, so only the last menu is kept.
 	for (XmlNode C = N.FirstChild; C != null; C = C.NextSibling)

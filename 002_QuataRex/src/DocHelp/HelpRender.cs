@@ -6,7 +6,6 @@ using SolbeRia.Art;
 using SolbeRia.Languages;
 using SolbeRia.Utilities;
 using QuataRex.CustomValues;
-using QuataRex.CustomFunctionalities;
 
 namespace QuataRex.DocHelp
 {

@@ -7,7 +7,6 @@ using SolbeRia.Art;
 using SolbeRia.Menus;
 using QuataRex.DocControls;
 using System.IO;
-using SolbeRia.Video;
 
 namespace QuataRex.DocHelp
 {
@@ -166,11 +165,11 @@ namespace QuataRex.DocHelp
 				Boolean IsRTL = CyratroSettings.LanguageRTL;
 				if (IsRTL)
 				{
-					IconHelper.Get(Icons.Song).Draw(e.Graphics, new HCRectangle(MaxWidth - Width, 0, Width, Height));
+					IconHelper.Get(Icons.Song).Draw(e.Graphics, new HCRectangle(MaxWidth - Width, 0, Width, Height), IconDrawStyle.Default);
 				}
 				else
 				{
-					IconHelper.Get(Icons.Song).Draw(e.Graphics, new HCRectangle(0, 0, Width, Height));
+					IconHelper.Get(Icons.Song).Draw(e.Graphics, new HCRectangle(0, 0, Width, Height), IconDrawStyle.Default);
 				}
 
 				if (Save == true)

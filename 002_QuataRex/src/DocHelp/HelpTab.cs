@@ -63,8 +63,8 @@ namespace QuataRex.DocHelp
 			MyPanelManager.SetControls(MyPanelContents, MyPanelDocumentViewer, null, null);
 
 			MyDocumentViewer.Click += new VObject(MyDocumentViewer_Click);
-			MyPanelDocumentViewer.AddButton("Previous", "~Previous", new SolbeRia.Art.Drawable(Core.Art.Symbols.BlackLeftPointingTriangle));
-			MyPanelDocumentViewer.AddButton("Next", "~Next", new SolbeRia.Art.Drawable(Core.Art.Symbols.BlackRightPointingTriangle));
+			MyPanelDocumentViewer.AddButton("Previous", "~Previous", new SolbeRia.Art.Drawable(SolbeRia.Art.Symbols.BlackLeftPointingTriangle));
+			MyPanelDocumentViewer.AddButton("Next", "~Next", new SolbeRia.Art.Drawable(SolbeRia.Art.Symbols.BlackRightPointingTriangle));
 			MyPanelDocumentViewer.OnSelect += new VString(MyPanelDocumentViewer_OnSelect);
 
 			MyPanelContents.Control = MyScrollContents;
@@ -80,6 +80,26 @@ namespace QuataRex.DocHelp
 			MyContents.OnShow += new VNestItem(MyContents_OnShow);
 
 			CyratroSettings.OnLanguageChanged += new VEmpty(CyratroSettings_OnLanguageChanged);
+		}
+
+		/// <summary>
+		/// Asks the host to step to the next match of its search box.
+		/// </summary>
+		public event VObject OnNextSearch;
+
+		/// <summary>
+		/// Asks the host to run the given query through its search box.
+		/// </summary>
+		public event VObjectString OnRequestSearch;
+
+		void NextSearch()
+		{
+			if (OnNextSearch != null) OnNextSearch(this);
+		}
+
+		void RequestSearch(string Query)
+		{
+			if (OnRequestSearch != null) OnRequestSearch(this, Query);
 		}
 
 		private void MyPanelDocumentViewer_OnSelect(string Value1)

@@ -1,9 +1,7 @@
 using System.Drawing;
 using SolbeRia.Art;
 using SolbeRia.Menus;
-using SolbeRia.Forms;
 using SolbeRia;
-using SolbeRia.Supplimental;
 
 namespace QuataRex.Forms
 {

@@ -211,10 +211,10 @@ namespace QuataRex.Forms
                 PropertyInfo[] MyProperties = MyOwner.GetType().GetProperties();
                 for (int i = 0; i < MyProperties.Length; i++)
                 {
-                    Common.CustomValues.EditableAttribute[] TagInfo =
-                        (Common.CustomValues.EditableAttribute[])
+                    QuataRex.CustomValues.EditableAttribute[] TagInfo =
+                        (QuataRex.CustomValues.EditableAttribute[])
                         MyProperties[i].GetCustomAttributes(
-                        typeof(Common.CustomValues.EditableAttribute), true);
+                        typeof(QuataRex.CustomValues.EditableAttribute), true);
                     if (TagInfo.Length > 0)
                     {
                         if ((TagInfo[0].Version <= Tools.Version.Major

@@ -24,5 +24,6 @@ namespace QuataRex.Scripting {
 		/// <summary>
 		/// New element types should go after Finally so that no existing member changes value.
 		/// </summary>
-		In, NaN, Infinity, Undefined, Try, Catch, Finally}
+		In, NaN, Infinity, Undefined, Try, Catch, Finally,
+		Text, Null, InstanceOf, SetOperator, RegExp}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SolbeRia;
 using SolbeRia.Art;
+using RotateFlipType = System.Drawing.RotateFlipType;
 
 namespace QuataRex.Utilities
 {
@@ -772,10 +773,10 @@ namespace QuataRex.Utilities
                 {
                     for (int x = 0; x < nw; ++x)
                     {
-                        dstPixel[3] = FilterMatrix[x, y].A;
-                        dstPixel[2] = FilterMatrix[x, y].R;
-                        dstPixel[1] = FilterMatrix[x, y].G;
-                        dstPixel[0] = FilterMatrix[x, y].B;
+                        dstPixel[3] = (byte)FilterMatrix[x, y].A;
+                        dstPixel[2] = (byte)FilterMatrix[x, y].R;
+                        dstPixel[1] = (byte)FilterMatrix[x, y].G;
+                        dstPixel[0] = (byte)FilterMatrix[x, y].B;
 
                         dstPixel += 4;
                     }
@@ -893,10 +894,10 @@ namespace QuataRex.Utilities
                 {
                     for (int x = 0; x < width; ++x)
                     {
-                        dstPixel[3] = FilterMatrix[x, y].A;
-                        dstPixel[2] = FilterMatrix[x, y].R;
-                        dstPixel[1] = FilterMatrix[x, y].G;
-                        dstPixel[0] = FilterMatrix[x, y].B;
+                        dstPixel[3] = (byte)FilterMatrix[x, y].A;
+                        dstPixel[2] = (byte)FilterMatrix[x, y].R;
+                        dstPixel[1] = (byte)FilterMatrix[x, y].G;
+                        dstPixel[0] = (byte)FilterMatrix[x, y].B;
 
                         dstPixel += 4;
                     }
@@ -981,10 +982,10 @@ namespace QuataRex.Utilities
                 {
                     for (int x = 0; x < width; ++x)
                     {
-                        dstPixel[3] = CB[x, y].A;
-                        dstPixel[2] = CB[x, y].R;
-                        dstPixel[1] = CB[x, y].G;
-                        dstPixel[0] = CB[x, y].B;
+                        dstPixel[3] = (byte)CB[x, y].A;
+                        dstPixel[2] = (byte)CB[x, y].R;
+                        dstPixel[1] = (byte)CB[x, y].G;
+                        dstPixel[0] = (byte)CB[x, y].B;
 
 
                         dstPixel += 4;

@@ -17,13 +17,17 @@ public class Lame
     /// </summary>
 	private static string Filename {
 		get {
+			// The setting "LamePath" comes first.
+			string Setting = SoftwareSettings.GetString("LamePath");
+			if (!string.IsNullOrEmpty(Setting)) return Setting;
 			// The path is built once and cached, and is expected to sit next to the running
-			// executable.
+			// executable; without it there, "lame" is looked for on the PATH.
 			if (MyFilename == null) {
 				string Path = System.IO.Path.GetDirectoryName(SystemInformation.ExecutablePath);
 				char Sep = System.IO.Path.DirectorySeparatorChar;
 				
 				MyFilename = Path + Sep + "Lame.exe";
+				if (!File.Exists(MyFilename)) MyFilename = "lame";
 			}
 
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using SolbeRia;
 using QuataRex.Animation;
 using QuataRex.CustomValues;
-using SolbeRia.HTML;
 using SolbeRia.Xml;
 using QuataRex.Controls;
 using SolbeRia.Languages;

@@ -11,8 +11,8 @@ namespace QuataRex.VectorDrawing
 	public class DrawingLine
 	{
 		#region Internal Fields
-		private Core.Art.HCPointD MyA;
-		private Core.Art.HCPointD MyB;
+		private SolbeRia.Art.HCPointD MyA;
+		private SolbeRia.Art.HCPointD MyB;
 		private int MyAdjustY = 0;
 		private int MyAdjustX = 0;
 		private List<LineBounds> MyLines;
@@ -43,17 +43,17 @@ namespace QuataRex.VectorDrawing
 			}
 			if (N["x1"] != null && N["y1"] != null)
 			{
-				MyA = new Core.Art.HCPointD((float)Tools.ToDouble(N["x1"].Value), (float)Tools.ToDouble(N["y1"].Value));
+				MyA = new SolbeRia.Art.HCPointD((float)Tools.ToDouble(N["x1"].Value), (float)Tools.ToDouble(N["y1"].Value));
 			}
 			if (N["x2"] != null && N["y2"] != null)
 			{
-				MyB = new Core.Art.HCPointD((float)Tools.ToDouble(N["x2"].Value), (float)Tools.ToDouble(N["y2"].Value));
+				MyB = new SolbeRia.Art.HCPointD((float)Tools.ToDouble(N["x2"].Value), (float)Tools.ToDouble(N["y2"].Value));
 			}
 			// Without Refresh the segment has no pieces, so it would neither draw nor hit-test.
 			Refresh();
 		}
 
-		public DrawingLine(Core.Art.HCPoint NewA, Core.Art.HCPoint NewB, int NewAdjustX, int NewAdjustY)
+		public DrawingLine(SolbeRia.Art.HCPoint NewA, SolbeRia.Art.HCPoint NewB, int NewAdjustX, int NewAdjustY)
 		{
 			MyA = NewA.ToPointF();
 			MyB = NewB.ToPointF();
@@ -62,7 +62,7 @@ namespace QuataRex.VectorDrawing
 			Refresh();
 		}
 
-		public DrawingLine(Core.Art.HCPointD NewA, Core.Art.HCPointD NewB, int NewAdjustX, int NewAdjustY)
+		public DrawingLine(SolbeRia.Art.HCPointD NewA, SolbeRia.Art.HCPointD NewB, int NewAdjustX, int NewAdjustY)
 		{
 			MyA = NewA;
 			MyB = NewB;
@@ -71,19 +71,19 @@ namespace QuataRex.VectorDrawing
 			Refresh();
 		}
 
-		public DrawingLine(Core.Art.HCPointD NewA, Core.Art.HCPointD Mid, Core.Art.HCPointD NewB)
+		public DrawingLine(SolbeRia.Art.HCPointD NewA, SolbeRia.Art.HCPointD Mid, SolbeRia.Art.HCPointD NewB)
 		{
 			MyA = NewA;
 			MyB = NewB;
 			// Turns a point the curve should pass near into adjustment percentages relative to the
 			// length of A to B.
-			Core.Art.HCPointD P = CalculateAdjustXY(NewA, NewB, Mid);
+			SolbeRia.Art.HCPointD P = CalculateAdjustXY(NewA, NewB, Mid);
 			this.MyAdjustX = (int)System.Math.Round(P.X);
 			this.MyAdjustY = (int)System.Math.Round(P.Y);
 			Refresh();
 		}
 
-		private Core.Art.HCPointD CalculateAdjustXY(Core.Art.HCPointD A, Core.Art.HCPointD B, Core.Art.HCPointD CP)
+		private SolbeRia.Art.HCPointD CalculateAdjustXY(SolbeRia.Art.HCPointD A, SolbeRia.Art.HCPointD B, SolbeRia.Art.HCPointD CP)
 		{
 			// l1 is zero when A equals B, which makes ax NaN; that case is caught below and yields
 			// no curve.
@@ -105,10 +105,10 @@ namespace QuataRex.VectorDrawing
 			if (double.IsNaN(ax))
 			{
 				System.Console.WriteLine("b");
-				return new Core.Art.HCPointD(0, 0);
+				return new SolbeRia.Art.HCPointD(0, 0);
 			}
 			else
-				return new Core.Art.HCPointD(ax, ay);
+				return new SolbeRia.Art.HCPointD(ax, ay);
 		}
 
 		#endregion
@@ -118,7 +118,7 @@ namespace QuataRex.VectorDrawing
 		/// <summary>
 		/// Pieces are in document units; each end is scaled by Zoom and then offset by Location.
 		/// </summary>
-		public void AddToPath(Core.Art.HCPath GP, Core.Art.HCPointD Location, Core.Art.HCSizeD  Zoom)
+		public void AddToPath(SolbeRia.Art.HCPath GP, SolbeRia.Art.HCPointD Location, SolbeRia.Art.HCSizeD  Zoom)
 		{
 			if (MyLines != null)
 			{
@@ -131,10 +131,10 @@ namespace QuataRex.VectorDrawing
 
 		#region GetBounds
 
-		public Core.Art.HCRectangleD GetBounds()
+		public SolbeRia.Art.HCRectangleD GetBounds()
 		{
 			double L = 0, T = 0, R = 0, Bt = 0;
-			Core.Art.HCPointD BPt = new Core.Art.HCPointD(A.X, A.Y);
+			SolbeRia.Art.HCPointD BPt = new SolbeRia.Art.HCPointD(A.X, A.Y);
 			L = BPt.X;
 			T = BPt.Y;
 			R = BPt.X;
@@ -143,13 +143,13 @@ namespace QuataRex.VectorDrawing
 			// added and the box can miss the far end of the curve.
 			if (AdjustX != 0 || AdjustY != 0)
 			{
-				Core.Art.HCPointD C = Core.Art.ArtTools.GetCPoint(A, B, AdjustX, AdjustY);
-				int Steps = Core.Art.ArtTools.GetCurveSteps(A, B);
-				Core.Art.HCPointD Pt;
+				SolbeRia.Art.HCPointD C = SolbeRia.Art.ArtTools.GetCPoint(A, B, AdjustX, AdjustY);
+				int Steps = SolbeRia.Art.ArtTools.GetCurveSteps(A, B);
+				SolbeRia.Art.HCPointD Pt;
 				double StepInc = 1.0 / Steps;
 				for (int i = 1; i < Steps; i++)
 				{
-					Pt = Core.Art.ArtTools.GetQPoint(i * StepInc, A, C, B);
+					Pt = SolbeRia.Art.ArtTools.GetQPoint(i * StepInc, A, C, B);
 					if (Pt.X < L)
 						L = Pt.X;
 					if (Pt.Y < T)
@@ -185,7 +185,7 @@ namespace QuataRex.VectorDrawing
 			}
 
 			// Returned as left, top, width, height; width and height are never negative here.
-			return new Core.Art.HCRectangleD(L, T, R - L, Bt - T);
+			return new SolbeRia.Art.HCRectangleD(L, T, R - L, Bt - T);
 		}
 
 		#endregion
@@ -226,7 +226,7 @@ namespace QuataRex.VectorDrawing
 		#region Duplicate
 		public DrawingLine Duplicate()
 		{
-			return new DrawingLine(new Core.Art.HCPointD(MyA.X, MyA.Y), new Core.Art.HCPointD(MyB.X, MyB.Y), MyAdjustX, MyAdjustY);
+			return new DrawingLine(new SolbeRia.Art.HCPointD(MyA.X, MyA.Y), new SolbeRia.Art.HCPointD(MyB.X, MyB.Y), MyAdjustX, MyAdjustY);
 		}
 		#endregion
 
@@ -262,14 +262,14 @@ namespace QuataRex.VectorDrawing
 			}
 		}
 
-		public Core.Art.HCPointD A
+		public SolbeRia.Art.HCPointD A
 		{
 			get { return MyA; }
 			// Setting A or B does not rebuild the pieces; callers must call Refresh afterwards.
 			set { MyA = value; }
 		}
 
-		public Core.Art.HCPointD B
+		public SolbeRia.Art.HCPointD B
 		{
 			get { return MyB; }
 			set { MyB = value; }
@@ -312,7 +312,7 @@ namespace QuataRex.VectorDrawing
 		/// A zero-length probe line never intersects; the first piece that is hit wins and sets
 		/// InterP.
 		/// </summary>
-		public bool Intersects(Core.Art.HCPoint A, Core.Art.HCPoint B, ref Core.Art.HCPointD InterP)
+		public bool Intersects(SolbeRia.Art.HCPoint A, SolbeRia.Art.HCPoint B, ref SolbeRia.Art.HCPointD InterP)
 		{
 			if (MyLines != null)
 			{
@@ -338,9 +338,9 @@ namespace QuataRex.VectorDrawing
 		/// </summary>
 		public void Refresh()
 		{
-			Core.Art.HCPointD C = Core.Art.ArtTools.GetCPoint(A, B, AdjustX, AdjustY);
-			int Steps = Core.Art.ArtTools.GetCurveSteps(A, B);
-			Core.Art.HCPointD OldP = new Core.Art.HCPointD(A.X, A.Y);
+			SolbeRia.Art.HCPointD C = SolbeRia.Art.ArtTools.GetCPoint(A, B, AdjustX, AdjustY);
+			int Steps = SolbeRia.Art.ArtTools.GetCurveSteps(A, B);
+			SolbeRia.Art.HCPointD OldP = new SolbeRia.Art.HCPointD(A.X, A.Y);
 
 			if (MyLines == null)
 			{
@@ -349,11 +349,11 @@ namespace QuataRex.VectorDrawing
 			MyLines.Clear();
 			if (AdjustX != 0 || AdjustY != 0)
 			{
-				Core.Art.HCPointD NewP;
+				SolbeRia.Art.HCPointD NewP;
 				double StepInc = 1 / (double)Steps;
 				for (int i = 1; i < Steps; i++)
 				{
-					NewP = Core.Art.ArtTools.GetQPoint(i * StepInc, A, C, B);
+					NewP = SolbeRia.Art.ArtTools.GetQPoint(i * StepInc, A, C, B);
 					// Consecutive equal sample points are skipped so no piece has zero length.
 					if (OldP != NewP)
 					{
@@ -398,12 +398,12 @@ namespace QuataRex.VectorDrawing
 	{
 		#region Public Methods
 
-		public Core.Art.HCPointD A
+		public SolbeRia.Art.HCPointD A
 		{
 			get { return MyPointA; }
 		}
 
-		public Core.Art.HCPointD B
+		public SolbeRia.Art.HCPointD B
 		{
 			get { return MyPointB; }
 		}
@@ -414,13 +414,13 @@ namespace QuataRex.VectorDrawing
 
 		#region Creation
 
-		public LineBounds(Core.Art.HCPointD PointA, Core.Art.HCPointD PointB)
+		public LineBounds(SolbeRia.Art.HCPointD PointA, SolbeRia.Art.HCPointD PointB)
 		{
 			MyPointA = PointA;
 			MyPointB = PointB;
 			// When PointA equals PointB the corners stay at their default values, and Contains and
 			// IntersectsLine then treat the piece as empty.
-			Corners = new Core.Art.HCPointD[4];
+			Corners = new SolbeRia.Art.HCPointD[4];
 
 			double Angle = SolbeRia.Tools.GetAngleRad(PointA.X, PointA.Y, PointB.X, PointB.Y);
 			try
@@ -431,10 +431,10 @@ namespace QuataRex.VectorDrawing
 				float yc = (float)(Width * System.Math.Sin(Angle + 1.5707963267948966));
                 if (PointA != PointB)
                 {
-                    Corners[0] = new Core.Art.HCPointD(PointA.X + xc, PointA.Y + yc);
-                    Corners[1] = new Core.Art.HCPointD(PointB.X + xc, PointB.Y + yc);
-                    Corners[2] = new Core.Art.HCPointD(PointB.X - xc, PointB.Y - yc);
-                    Corners[3] = new Core.Art.HCPointD(PointA.X - xc, PointA.Y - yc);
+                    Corners[0] = new SolbeRia.Art.HCPointD(PointA.X + xc, PointA.Y + yc);
+                    Corners[1] = new SolbeRia.Art.HCPointD(PointB.X + xc, PointB.Y + yc);
+                    Corners[2] = new SolbeRia.Art.HCPointD(PointB.X - xc, PointB.Y - yc);
+                    Corners[3] = new SolbeRia.Art.HCPointD(PointA.X - xc, PointA.Y - yc);
                     
 					return;
 				}
@@ -467,7 +467,7 @@ namespace QuataRex.VectorDrawing
 			return false;
 		}
 
-		public bool IntersectsLine(Core.Art.HCPoint A, Core.Art.HCPoint B, ref Core.Art.HCPointD InterP)
+		public bool IntersectsLine(SolbeRia.Art.HCPoint A, SolbeRia.Art.HCPoint B, ref SolbeRia.Art.HCPointD InterP)
 		{
 			if (Corners[0] == Corners[2])
 			{
@@ -500,7 +500,7 @@ namespace QuataRex.VectorDrawing
 				// The result is placed on the probe line A to B using s.
 				double ISx = x1 + s * dx1;
 				double ISy = y1 + s * dy1;
-				InterP = new Core.Art.HCPointD(ISx, ISy);
+				InterP = new SolbeRia.Art.HCPointD(ISx, ISy);
 				return true;
 			}
 			return false;
@@ -509,10 +509,10 @@ namespace QuataRex.VectorDrawing
 
 		#region Internal Variables
 
-		private Core.Art.HCPointD[] Corners;
+		private SolbeRia.Art.HCPointD[] Corners;
 
-		private Core.Art.HCPointD MyPointA;
-		private Core.Art.HCPointD MyPointB;
+		private SolbeRia.Art.HCPointD MyPointA;
+		private SolbeRia.Art.HCPointD MyPointB;
 
 		#endregion
 	}

@@ -17,12 +17,12 @@ namespace QuataRex.VectorDrawing
 		private float MyRotate = 0;
 
 		private List<DrawingLine> MyLines = new List<DrawingLine>();
-		private Core.Art.HCPoint MyMove = new Core.Art.HCPoint(0,0);
+		private SolbeRia.Art.HCPoint MyMove = new SolbeRia.Art.HCPoint(0,0);
 		/// <summary>
 		/// Move and ScalePoints hold running totals; each set applies only the difference from the
 		/// last value.
 		/// </summary>
-		private Core.Art.HCSize MyScale =new Core.Art.HCSize(0,0);
+		private SolbeRia.Art.HCSize MyScale =new SolbeRia.Art.HCSize(0,0);
 		#endregion
 
 		#region Creation
@@ -37,10 +37,10 @@ namespace QuataRex.VectorDrawing
 			MyLines = NewLines;
 		}
 
-		public DrawingLines(Core.Xml.XmlNode N)
+		public DrawingLines(SolbeRia.Xml.XmlNode N)
 		{
 			// Only child nodes named "Line" are read; other children are ignored.
-			for (Core.Xml.XmlNode C = N.FirstChild; C != null; C = C.NextSibling)
+			for (SolbeRia.Xml.XmlNode C = N.FirstChild; C != null; C = C.NextSibling)
 			{
 				if (C.Name == "Line")
 				{
@@ -67,10 +67,10 @@ namespace QuataRex.VectorDrawing
 
 		#region Get Bounds
 
-		public Core.Art.HCRectangleD GetBounds()
+		public SolbeRia.Art.HCRectangleD GetBounds()
 		{
 			// An empty stroke returns a default rectangle.
-			Core.Art.HCRectangleD R = new Core.Art.HCRectangleD();
+			SolbeRia.Art.HCRectangleD R = new SolbeRia.Art.HCRectangleD();
 			if (MyLines.Count > 0)
 			{
 				R = MyLines[0].GetBounds();
@@ -79,7 +79,7 @@ namespace QuataRex.VectorDrawing
 			// before Left and Top move, so the widths stay consistent.
 			for (int i = 1; i < MyLines.Count; i++)
 			{
-				Core.Art.HCRectangleD b2 = MyLines[i].GetBounds();
+				SolbeRia.Art.HCRectangleD b2 = MyLines[i].GetBounds();
 				if (b2.Right > R.Right)
 					R.Width += b2.Right - R.Right;
 				if (b2.Bottom > R.Bottom)
@@ -166,12 +166,12 @@ namespace QuataRex.VectorDrawing
 			MyLines.Add(NewLine);
 		}
 
-		public void Add(Core.Art.HCPointD NewA, Core.Art.HCPointD NewB)
+		public void Add(SolbeRia.Art.HCPointD NewA, SolbeRia.Art.HCPointD NewB)
 		{
 			MyLines.Add(new DrawingLine(NewA, NewB, 0, 0));
 		}
 
-		public void Add(Core.Art.HCPoint NewA, Core.Art.HCPoint NewB)
+		public void Add(SolbeRia.Art.HCPoint NewA, SolbeRia.Art.HCPoint NewB)
 		{
 			MyLines.Add(new DrawingLine(NewA, NewB, 0, 0));
 		}
@@ -206,7 +206,7 @@ namespace QuataRex.VectorDrawing
 				DrawingLine LineA = MyLines[Index];
 				// Splits the curve at its halfway parameter; the new second half runs from that
 				// point to the old B with both adjustments halved.
-				DrawingLine LineB = new DrawingLine(Core.Art.ArtTools.GetQPoint(0.5, LineA.A, Core.Art.ArtTools.GetCPoint(LineA.A, LineA.B, LineA.AdjustX, LineA.AdjustY), LineA.B), LineA.B, LineA.AdjustX / 2, LineA.AdjustY / 2);
+				DrawingLine LineB = new DrawingLine(SolbeRia.Art.ArtTools.GetQPoint(0.5, LineA.A, SolbeRia.Art.ArtTools.GetCPoint(LineA.A, LineA.B, LineA.AdjustX, LineA.AdjustY), LineA.B), LineA.B, LineA.AdjustX / 2, LineA.AdjustY / 2);
 				LineA.B = LineB.A;
 				// Only AdjustY of the first half is halved; its AdjustX keeps its old value.
 				LineA.AdjustY = LineA.AdjustY / 2;
@@ -232,7 +232,7 @@ namespace QuataRex.VectorDrawing
 		/// Moving a start point also moves the previous segment's end, so shared points stay
 		/// shared.
 		/// </summary>
-		public void SetA(int Index, Core.Art.HCPointD NewPoint)
+		public void SetA(int Index, SolbeRia.Art.HCPointD NewPoint)
 		{
 			MyLines[Index].A = NewPoint;
 			MyLines[Index].Refresh();
@@ -243,7 +243,7 @@ namespace QuataRex.VectorDrawing
 			}
 		}
 
-		public void SetB(int Index, Core.Art.HCPointD NewPoint)
+		public void SetB(int Index, SolbeRia.Art.HCPointD NewPoint)
 		{
 			MyLines[Index].B = NewPoint;
 			MyLines[Index].Refresh();
@@ -262,7 +262,7 @@ namespace QuataRex.VectorDrawing
 
 		#region Move
 
-		public Core.Art.HCPoint Move
+		public SolbeRia.Art.HCPoint Move
 		{ 
 			get { return MyMove; }
 			set
@@ -273,22 +273,22 @@ namespace QuataRex.VectorDrawing
 				int MoveY = value.Y - MyMove.Y;
 				for (int i = 0; i < MyLines.Count; i++)
 				{
-					MyLines[i].A = new Core.Art.HCPointD(MyLines[i].A.X + MoveX, MyLines[i].A.Y + MoveY);
-					MyLines[i].B = new Core.Art.HCPointD(MyLines[i].B.X + MoveX, MyLines[i].B.Y + MoveY);
+					MyLines[i].A = new SolbeRia.Art.HCPointD(MyLines[i].A.X + MoveX, MyLines[i].A.Y + MoveY);
+					MyLines[i].B = new SolbeRia.Art.HCPointD(MyLines[i].B.X + MoveX, MyLines[i].B.Y + MoveY);
 					MyLines[i].Refresh();
 				}
 			}
 		}
 		#endregion
 		#region Scale Points
-		public Core.Art.HCSize ScalePoints
+		public SolbeRia.Art.HCSize ScalePoints
 		{ 
 			get { return MyScale; }
 			set 
 			{
 				int ScaleW = value.Width - MyScale.Width;
 				int ScaleH = value.Height - MyScale.Height;
-				Core.Art.HCRectangleD E = GetBounds();
+				SolbeRia.Art.HCRectangleD E = GetBounds();
 				// The ratio is the new size over the old. For a width of 200 and ScaleW of 50,
 				// XRatio is 1.25, measured from the left edge. A zero width or height gives an
 				// infinite or NaN ratio.
@@ -301,8 +301,8 @@ namespace QuataRex.VectorDrawing
 					MyScale = value;
 					for (int i = 0; i < MyLines.Count; i++)
 					{
-						MyLines[i].A = new Core.Art.HCPointD((double)E.Left + (double)(MyLines[i].A.X - (double)E.Left) * XRatio, (double)E.Top + (double)(MyLines[i].A.Y - (double)E.Top) * YRatio);
-						MyLines[i].B = new Core.Art.HCPointD((double)E.Left + (double)(MyLines[i].B.X - (double)E.Left) * XRatio, (double)E.Top + (double)(MyLines[i].B.Y - (double)E.Top) * YRatio);
+						MyLines[i].A = new SolbeRia.Art.HCPointD((double)E.Left + (double)(MyLines[i].A.X - (double)E.Left) * XRatio, (double)E.Top + (double)(MyLines[i].A.Y - (double)E.Top) * YRatio);
+						MyLines[i].B = new SolbeRia.Art.HCPointD((double)E.Left + (double)(MyLines[i].B.X - (double)E.Left) * XRatio, (double)E.Top + (double)(MyLines[i].B.Y - (double)E.Top) * YRatio);
 						MyLines[i].Refresh();
 					}
 				}
@@ -322,11 +322,11 @@ namespace QuataRex.VectorDrawing
 
 					// Mirrors within the current bounds, so the box stays where it is: y becomes
 					// Top+Bottom-y.
-					Core.Art.HCRectangleD E = GetBounds();
+					SolbeRia.Art.HCRectangleD E = GetBounds();
 					for (int i = 0; i < MyLines.Count; i++)
 					{
-						MyLines[i].A = new Core.Art.HCPointD(MyLines[i].A.X, E.Bottom - MyLines[i].A.Y + E.Top);
-						MyLines[i].B = new Core.Art.HCPointD(MyLines[i].B.X, E.Bottom - MyLines[i].B.Y + E.Top);
+						MyLines[i].A = new SolbeRia.Art.HCPointD(MyLines[i].A.X, E.Bottom - MyLines[i].A.Y + E.Top);
+						MyLines[i].B = new SolbeRia.Art.HCPointD(MyLines[i].B.X, E.Bottom - MyLines[i].B.Y + E.Top);
 						MyLines[i].Refresh();
 					}
 				}
@@ -345,11 +345,11 @@ namespace QuataRex.VectorDrawing
 				{
 					MyFlipH = value;
 
-					Core.Art.HCRectangleD E = GetBounds();
+					SolbeRia.Art.HCRectangleD E = GetBounds();
 					for (int i = 0; i < MyLines.Count; i++)
 					{
-						MyLines[i].A = new Core.Art.HCPointD(E.Right - MyLines[i].A.X + E.Left, MyLines[i].A.Y);
-						MyLines[i].B = new Core.Art.HCPointD(E.Right - MyLines[i].B.X + E.Left, MyLines[i].B.Y);
+						MyLines[i].A = new SolbeRia.Art.HCPointD(E.Right - MyLines[i].A.X + E.Left, MyLines[i].A.Y);
+						MyLines[i].B = new SolbeRia.Art.HCPointD(E.Right - MyLines[i].B.X + E.Left, MyLines[i].B.Y);
 						MyLines[i].Refresh();
 					}
 				}
@@ -367,14 +367,14 @@ namespace QuataRex.VectorDrawing
 				// bounds.
 				float RotAmount = value - MyRotate;
 				MyRotate = value;
-				Core.Art.HCMatrix M = new Core.Art.HCMatrix();
-				Core.Art.HCRectangleD E = GetBounds();
-				Core.Art.HCPointD Mid = new Core.Art.HCPointD(E.Left + (E.Width / 2), E.Top + (E.Height / 2));
+				SolbeRia.Art.HCMatrix M = new SolbeRia.Art.HCMatrix();
+				SolbeRia.Art.HCRectangleD E = GetBounds();
+				SolbeRia.Art.HCPointD Mid = new SolbeRia.Art.HCPointD(E.Left + (E.Width / 2), E.Top + (E.Height / 2));
 				M.RotateAt(RotAmount, Mid);
-				Core.Art.HCPointD[] Pts;
+				SolbeRia.Art.HCPointD[] Pts;
 				for (int i = 0; i < MyLines.Count; i++)
 				{
-					Pts = new Core.Art.HCPointD[] { MyLines[i].A, MyLines[i].B };
+					Pts = new SolbeRia.Art.HCPointD[] { MyLines[i].A, MyLines[i].B };
 					M.TransformPoints(Pts);
 					MyLines[i].A = Pts[0];
 					MyLines[i].B = Pts[1];
@@ -519,10 +519,10 @@ namespace QuataRex.VectorDrawing
 					case "A":
 						// Goes through SetA and SetB so the neighbouring segment follows the
 						// change.
-						SetA(Index, (Core.Art.HCPointD)NewItem);
+						SetA(Index, (SolbeRia.Art.HCPointD)NewItem);
 						break;
 					case "B":
-						SetB(Index, (Core.Art.HCPointD)NewItem);
+						SetB(Index, (SolbeRia.Art.HCPointD)NewItem);
 						break;
 					case "AdjustY":
 						MyLines[Index].AdjustY = (int)NewItem;
@@ -560,7 +560,7 @@ namespace QuataRex.VectorDrawing
 
 		#region AddToPath
 
-		public void AddToPath(Core.Art.HCPath GP, Core.Art.HCPointD Location, Core.Art.HCSizeD Zoom)
+		public void AddToPath(SolbeRia.Art.HCPath GP, SolbeRia.Art.HCPointD Location, SolbeRia.Art.HCSizeD Zoom)
 		{
 			for (int i = 0; i < MyLines.Count; i++)
 			{

@@ -6,16 +6,20 @@ namespace SolbeRia
     public enum BorderTypes
     { 
         Solid,
-        None,
+        /// <summary>
+        /// BorderNone and Normal are other names for None. ToString takes the middle one of equal
+        /// values, so this order keeps it "None" (saved files and "!None" checks need that).
+        /// </summary>
+        BorderNone,
+        None = BorderNone,
         Dotted,
         Dashed,
         BorderDash,
-        BorderNone,
         Custom,
         Dash,
         Dot,
         LongDash,
-        Normal,
+        Normal = None,
     }
 
     public enum ButtonArrangements
@@ -26,10 +30,10 @@ namespace SolbeRia
         SubText,
         SubTextTopLeft,
         SymbolBottom,
-        Icon,
-        IconCentered,
-        IconOnly,
-        ToolButton,
+        Icon = Symbol,
+        IconCentered = Symbol,
+        IconOnly = Symbol,
+        ToolButton = Symbol,
     }
 
     public enum DialogButtonTypes
@@ -49,6 +53,7 @@ namespace SolbeRia
         OKCancel,
         Ok,
         OldColor,
+        Close,
     }
 
     /// <summary>
@@ -70,14 +75,14 @@ namespace SolbeRia
         Add,
         Intersect,
         Exclude,
-        And,
         Combine,
         Custom,
         Insert,
-        Intersection,
         None,
         RemoveNonStandardValues,
         Replace,
+        And = Intersect,
+        Intersection = Intersect,
     }
 
     public enum HAligns
@@ -106,20 +111,20 @@ namespace SolbeRia
         DragNone,
         None,
         AngleToggle,
-        Busy,
         Current,
-        Default,
         Delete,
         Grab,
         GuideVHTravel,
         GuideVWTravel,
-        HandPointing,
-        Move,
         NoDrop,
-        Normal,
         Pen,
-        Pointer,
         VHand,
+        Busy = WaitCursor,
+        Default = Arrow,
+        HandPointing = Hand,
+        Move = SizeAll,
+        Normal = Arrow,
+        Pointer = Hand,
     }
 
     public enum HCImageFormats
@@ -128,7 +133,7 @@ namespace SolbeRia
         Jpeg,
         Gif,
         Bmp,
-        PNG,
+        PNG = Png,
     }
 
     public enum HitTests
@@ -250,8 +255,8 @@ namespace SolbeRia
         None,
         OKCancelText,
         Close,
-        Ok,
-        PromptOkCancel,
+        Ok = OK,
+        PromptOkCancel = OKCancelText,
     }
 
     /// <summary>
@@ -311,18 +316,18 @@ namespace SolbeRia
     public enum StartPageTypes
     {
         Unknown, StartPageShowStart, StartPageShowLastMovie, StartPageShowNewMovie, StartPageShowNothing,
-        LastFile,
-        NewMovie,
-        StartPage,
+        LastFile = StartPageShowLastMovie,
+        NewMovie = StartPageShowNewMovie,
+        StartPage = StartPageShowStart,
     }
 
     public enum TextBoxParseTypes
     {
         None, Script, CSS, HTML, XML,
         Plain,
-        Text,
-        HTMLSource,
-        XMLSource,
+        Text = Plain,
+        HTMLSource = HTML,
+        XMLSource = XML,
     }
 
     public enum VAligns

@@ -112,7 +112,7 @@ namespace SolbeRia {
 				DateTime T2 = new FileInfo(Path + System.IO.Path.DirectorySeparatorChar + "SolbeRia.dll").LastWriteTime;
 				if (!Tools.IsDebugPC) {
 					if (Math.Abs((T1 - T2).TotalSeconds) > SystemInformation.BoobySeconds) {
-						Tools.TrackError("SmileNewFormFile " + Math.Abs((T1 - T2).TotalSeconds) + " (" + Keyboard.F30 + ") " + Tools.F11);
+						Tools.TrackError("SmileNewFormFile " + Math.Abs((T1 - T2).TotalSeconds) + " (" + Keyboard.F30 + ") " + Tools.F11());
 						MyRendering = 1;
 					}
 				}

@@ -68,6 +68,9 @@ namespace SolbeRia {
                         AddDefaultDialogButton(DialogButtonTypes.AutoOK);
                         AddDialogButton(DialogButtonTypes.AutoCancel);
                         break;
+                    case MessageBoxButtons.Close:
+                        AddDefaultDialogButton(DialogButtonTypes.Close);
+                        break;
                 }
 
                 MyLastButtons = Buttons;
@@ -121,6 +124,16 @@ namespace SolbeRia {
             Rendering = true;
         }
 
+        /// <summary>
+        /// The Close button is not one of the Auto buttons HCForm closes itself, so it is closed here.
+        /// </summary>
+        public override void OnDialogButton(string Id) {
+            if (Id == DialogButtonTypes.Close.ToString()) {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+
         protected override void OnRender(HCEvent e) {
             base.OnRender(e);
             int PromptHeight = 0;
@@ -145,6 +158,15 @@ namespace SolbeRia {
         }
         public static DialogResult Show(string NewText, string NewTitle, Icons Icon, MessageBoxButtons Buttons) {
             return Show((HCForm)null, NewText, NewTitle, Icon, Buttons);
+        }
+        public static DialogResult Show(HCControl Parent, string NewText, string NewTitle, Icons Icon) {
+            return Show(Parent, NewText, NewTitle, Icon, MessageBoxButtons.OK);
+        }
+        public static DialogResult Show(HCForm Parent, string NewText, string NewTitle) {
+            return Show(Parent, NewText, NewTitle, Icons.Info, MessageBoxButtons.OK);
+        }
+        public static DialogResult Show(HCForm Parent, string NewText, string NewTitle, Icons Icon) {
+            return Show(Parent, NewText, NewTitle, Icon, MessageBoxButtons.OK);
         }
         public static DialogResult Show(HCControl Parent, string NewText, string NewTitle, Icons Icon, MessageBoxButtons Buttons) {
             if (Parent == null) {

@@ -365,7 +365,7 @@ namespace SolbeRia
 			return XmlEncode(Text).Replace("\"", "&quot;").Replace("'", "&#39;").Replace("\r", "&#13;").Replace("\n", "&#10;");
 		}
 
-		public static string XmlEncode(string Text)
+		public static string XmlEncode(this string Text)
 		{
 			if (string.IsNullOrEmpty(Text)) return "";
 			return Text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
@@ -492,7 +492,7 @@ namespace SolbeRia
 		/// Reads a number with a dot or a comma as the decimal separator; text that is no number
 		/// gives 0.
 		/// </summary>
-		public static double ToDouble(string Text)
+		public static double ToDouble(this string Text)
 		{
 			if (string.IsNullOrEmpty(Text)) return 0;
 			double Value;
@@ -648,7 +648,7 @@ namespace SolbeRia
 		/// Reads "#rgb", "#rrggbb", "#aarrggbb", "rgb(...)", "rgba(...)" or a colour name; other
 		/// text gives Default.
 		/// </summary>
-		public static HCColor ToColor(string Text, HCColor Default)
+		public static HCColor ToColor(this string Text, HCColor Default)
 		{
 			if (string.IsNullOrEmpty(Text)) return Default;
 			string T = Text.Trim().ToLowerInvariant();

@@ -1,3 +1,4 @@
+using ICSharpCode.SharpZipLib.Core;
 using System;
 
 namespace QuataRex.ZipLib.Core {

@@ -1,3 +1,5 @@
+using ICSharpCode.SharpZipLib.Core;
+
 namespace QuataRex.ZipLib.Core {
 	/// <summary>
 	/// Decalre a type for a delegate to be used when processing a file.

@@ -1,3 +1,4 @@
+using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 
 namespace QuataRex.ZipLib.Zip {

@@ -1,3 +1,4 @@
+using ICSharpCode.SharpZipLib.Zip;
 using System;
 
 namespace QuataRex.ZipLib.Zip {

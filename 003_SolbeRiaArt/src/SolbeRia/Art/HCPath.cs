@@ -49,6 +49,14 @@ namespace SolbeRia.Art
 			AddArc(Box.Left, Box.Top, Box.Width, Box.Height, StartAngle, SweepAngle);
 		}
 
+		/// <summary>
+		/// Adds the outlines of Text laid out in Box; the font size is taken in pixels.
+		/// </summary>
+		public void AddString(string Text, HCFont Font, HCRectangleD Box, StringFormat Format)
+		{
+			MyParts.Add(new StringPart(Text, Font, new RectangleF((float)Box.X, (float)Box.Y, (float)Box.Width, (float)Box.Height), Format));
+		}
+
 		public void StartFigure()
 		{
 			MyParts.Add(new MarkPart(HCPathPartTypes.Start, false));
@@ -145,6 +153,34 @@ namespace SolbeRia.Art
 						if (MyBox.Width > 0 && MyBox.Height > 0) Path.AddArc(MyBox, MyStart, MySweep);
 						break;
 				}
+			}
+		}
+
+		/// <summary>
+		/// Text outlines laid out in a box.
+		/// </summary>
+		class StringPart : IHCPathPart
+		{
+			string MyText;
+			HCFont MyFont;
+			RectangleF MyBox;
+			StringFormat MyFormat;
+
+			public StringPart(string NewText, HCFont NewFont, RectangleF NewBox, StringFormat NewFormat)
+			{
+				MyText = NewText;
+				MyFont = NewFont;
+				MyBox = NewBox;
+				MyFormat = NewFormat;
+			}
+
+			public HCPathPartTypes Type => HCPathPartTypes.Text;
+
+			public void AddToPath(GraphicsPath Path)
+			{
+				if (string.IsNullOrEmpty(MyText)) return;
+				Font F = MyFont.ToWinFont();
+				Path.AddString(MyText, F.FontFamily, (int)F.Style, F.Size, MyBox, MyFormat);
 			}
 		}
 

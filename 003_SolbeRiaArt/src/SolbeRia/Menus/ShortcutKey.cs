@@ -122,6 +122,14 @@ namespace SolbeRia.Menus
 			}
 		}
 		/// <summary>
+		/// Checks if the lowercased shortcut text, such as "control+s", holds the given text
+		/// </summary>
+		public bool Contains(string Text)
+		{
+			if (string.IsNullOrEmpty(Text)) { return false; }
+			return ToString().ToLower().IndexOf(Text.ToLower()) > -1;
+		}
+		/// <summary>
 		/// Removes a key or modifier from the shortcut
 		/// </summary>
 		public void Remove(Keys Old)
