@@ -25,7 +25,7 @@ namespace QuataRex.Animation
 		private double MyCRadius;
 		private bool MyVisible = true;
 		private bool MyTransition;
-		private double MyCurve;
+		private Easing MyCurve;
 		private EasingTypes MyEasingType = EasingTypes.Linear;
 		private Percent MyEasingStrength = new Percent(100);
 		private int MyRotations;
@@ -65,7 +65,7 @@ namespace QuataRex.Animation
 			if (N["cradius"] != null) { MyCRadius = Tools.ToDouble(N["cradius"].Value); }
 			if (N["visible"] != null) { MyVisible = Convert.ToBoolean(N["visible"].Value); }
 			if (N["transition"] != null) { MyTransition = Convert.ToBoolean(N["transition"].Value); }
-			if (N["curve"] != null) { MyCurve = Tools.ToDouble(N["curve"].Value); }
+			if (N["curve"] != null) { MyCurve = new Easing(Tools.ToDouble(N["curve"].Value)); }
 			if (N["easingtype"] != null)
 			{
 				try { MyEasingType = (EasingTypes)Enum.Parse(typeof(EasingTypes), N["easingtype"].Value, true); }
@@ -317,7 +317,7 @@ namespace QuataRex.Animation
 		/// <summary>
 		/// Bend of the path to the next keyframe; 0 is a straight line.
 		/// </summary>
-		public double Curve
+		public Easing Curve
 		{
 			get { return MyCurve; }
 			set { if (MyCurve != value) { MyCurve = value; GlobalChange.ChangeValue(this, "Curve"); } }
@@ -406,7 +406,7 @@ namespace QuataRex.Animation
 			if (MyCRadius != 0) { Xml.Append(" cradius=\"" + Tools.ToDoubleOrInt(MyCRadius) + "\""); }
 			if (!MyVisible) { Xml.Append(" visible=\"" + MyVisible + "\""); }
 			if (MyTransition) { Xml.Append(" transition=\"" + MyTransition + "\""); }
-			if (MyCurve != 0) { Xml.Append(" curve=\"" + Tools.ToDoubleOrInt(MyCurve) + "\""); }
+			if (MyCurve.Value != 0) { Xml.Append(" curve=\"" + Tools.ToDoubleOrInt(MyCurve.Value) + "\""); }
 			if (MyEasingType != EasingTypes.Linear) { Xml.Append(" easingtype=\"" + MyEasingType + "\""); }
 			if ((int)MyEasingStrength != 100) { Xml.Append(" easingstrength=\"" + (int)MyEasingStrength + "\""); }
 			if (MyRotations != 0) { Xml.Append(" rotations=\"" + MyRotations + "\""); }
