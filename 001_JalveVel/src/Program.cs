@@ -1,5 +1,7 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
+using JalveVel.Forms;
 
 namespace JalveVel
 	{
@@ -10,7 +12,16 @@ namespace JalveVel
 		[STAThread]
 		static void Main(string[] Args)
 			{
+			// Errors nothing else catches are reported by ErrorForm, which then lets the main form
+			// offer to save.
+			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+			Application.ThreadException += Application_ThreadException;
 			Application.Run(new AnimatorForm(Args.Length > 0 ? Args[0] : null));
+			}
+
+		static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+			{
+			ErrorForm.ShowError(e.Exception);
 			}
 		}
 	}

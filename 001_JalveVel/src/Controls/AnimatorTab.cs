@@ -39,7 +39,7 @@ namespace JalveVel.Controls
         /// Static, so one popup is shared by every tab instance. Each tab must unsubscribe in
         /// Dispose, or the popup keeps a reference to a closed tab and goes on calling its handler.
         /// </summary>
-        static Common.Controls.ShapesPopup MyShapesPopup = new Common.Controls.ShapesPopup();
+        static QuataRex.Controls.ShapesPopup MyShapesPopup = new QuataRex.Controls.ShapesPopup();
         PanelZoom ZoomLabel;
         int TimelineScrollOffsetX;
         /// <summary>
@@ -619,10 +619,10 @@ namespace JalveVel.Controls
             else
             {
                 MyPropertyTitle.Id = NewId;
-                if (Value1 is Common.CustomValues.IEditableObject)
+                if (Value1 is QuataRex.CustomValues.IEditableObject)
                 {
-                    MyPropertyTitle.Icon = ((Common.CustomValues.IEditableObject)Value1).GetEditorImage();
-                    MyPropertyTitle.Name = ((Common.CustomValues.IEditableObject)Value1).GetEditorName();
+                    MyPropertyTitle.Icon = ((QuataRex.CustomValues.IEditableObject)Value1).GetEditorImage();
+                    MyPropertyTitle.Name = ((QuataRex.CustomValues.IEditableObject)Value1).GetEditorName();
                 }
                 else
                 {
@@ -675,14 +675,14 @@ namespace JalveVel.Controls
                     SetPropertyObject(Value1, ((ITimelineFrame)Value1).Time.ToString());
                 }
             }
-            else if (Value1 is Common.CustomValues.Guide)
+            else if (Value1 is QuataRex.CustomValues.Guide)
             {
-                Common.CustomValues.Guide Current = (Common.CustomValues.Guide)Value1;
+                QuataRex.CustomValues.Guide Current = (QuataRex.CustomValues.Guide)Value1;
                 MyScrollMovie.MoveGuide(Current);
             }
-            else if (Value1 is Common.Controls.GuideDrag)
+            else if (Value1 is QuataRex.Controls.GuideDrag)
             {
-                Common.Controls.GuideDrag Current = (Common.Controls.GuideDrag)Value1;
+                QuataRex.Controls.GuideDrag Current = (QuataRex.Controls.GuideDrag)Value1;
                 MyScrollMovie.MoveGuide(Current);
             }
             else if (Value2 == "MovieType")
@@ -909,7 +909,7 @@ namespace JalveVel.Controls
             MyMovie.Movie.Scale = NewTemplate.MovieScale;
             MyMovie.Movie.Width = NewTemplate.Size.Width;
             MyMovie.Movie.Height = NewTemplate.Size.Height;
-            NewTemplate.SetupMovie(MyMovie.Movie);
+            NewTemplate.SetupMovie((Movie)MyMovie.Movie);
             LocalChange.Saved = false;
             LocalChange.Get(MyMovie.Movie).Time = 0;
             MyMovie.AddLayer();
@@ -1144,8 +1144,8 @@ namespace JalveVel.Controls
                     case "Drawing":
                         {
                             string NewName = MyMovie.Movie.Library.GetNewDrawingName();
-                            Common.VectorDrawing.DrawingData NewDrawing = new Common.VectorDrawing.DrawingData(MyMovie.Movie);
-                            Common.VectorDrawing.DrawingLayer NewLayer = new Common.VectorDrawing.DrawingLayer();
+                            QuataRex.VectorDrawing.DrawingData NewDrawing = new QuataRex.VectorDrawing.DrawingData(MyMovie.Movie);
+                            QuataRex.VectorDrawing.DrawingLayer NewLayer = new QuataRex.VectorDrawing.DrawingLayer();
                             // A new drawing starts with one layer whose name is the localised
                             // "Shape" followed by 1.
                             NewLayer.Name = Lang.Get("Shape") + "1";
@@ -1502,7 +1502,7 @@ namespace JalveVel.Controls
                 Graphics.Rough();
                 Graphics.Clear(Form.NewColor);
                 Graphics.Dispose();
-                Common.Animation.BitmapItem NewItem = MyMovie.Movie.Library.AddImage(NewImage, null);
+                QuataRex.Animation.BitmapItem NewItem = MyMovie.Movie.Library.AddImage(NewImage, null);
                 NewItem.Folder = MyLibrary.CurrentFolderName;
                 Rendering = false;
                 GlobalChange.ChangeItem("Library");
@@ -1568,7 +1568,7 @@ namespace JalveVel.Controls
                 // with the next file. Afterwards the last imported item is selected and shown, and
                 // with none the panel is emptied.
                 bool bImport = false;
-                Common.Animation.GIFItem BestItem = null;
+                QuataRex.Animation.GIFItem BestItem = null;
                 string BestId = null;
                 for (int i = 0; i < Dialog.FileNames.Length; i++)
                 {
@@ -1631,7 +1631,7 @@ namespace JalveVel.Controls
                     SoftwareSettings.Save();
                 }
                 bool bImport = false;
-                Common.Animation.CursorItem BestItem = null;
+                QuataRex.Animation.CursorItem BestItem = null;
                 string BestId = null;
                 for (int i = 0; i < Dialog.FileNames.Length; i++)
                 {
@@ -1692,7 +1692,7 @@ namespace JalveVel.Controls
                     SoftwareSettings.Save();
                 }
                 bool bImport = false;
-                Common.Animation.SoundItem BestItem = null;
+                QuataRex.Animation.SoundItem BestItem = null;
                 string BestId = null;
                 for (int i = 0; i < Dialog.FileNames.Length; i++)
                 {
@@ -1714,8 +1714,8 @@ namespace JalveVel.Controls
                             {
                                 string InputFileName = Dialog.FileNames[i];
                                 SoundFileName = SystemInformation.TempFolder + System.IO.Path.DirectorySeparatorChar + "Temp" + ".mp3";
-                                string Results;
-                                Common.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[i], SoundFileName, out Results);
+                                string Results = null;
+                                QuataRex.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[i], SoundFileName, ref Results);
                             }
                             BestItem = MyMovie.Movie.Library.AddSound(BestId, HCIO.LoadBytes(SoundFileName), Dialog.FileNames[i]);
                             BestItem.Folder = MyLibrary.CurrentFolderName;
@@ -1764,7 +1764,7 @@ namespace JalveVel.Controls
                     SoftwareSettings.Save();
                 }
                 bool bImport = false;
-                Common.Animation.OggItem BestItem = null;
+                QuataRex.Animation.OggItem BestItem = null;
                 string BestId = null;
                 for (int i = 0; i < Dialog.FileNames.Length; i++)
                 {
@@ -1802,7 +1802,7 @@ namespace JalveVel.Controls
         void AddSoundLink()
         {
             string Id = null;
-            Common.Animation.SoundItem NewItem = null;
+            QuataRex.Animation.SoundItem NewItem = null;
             NewItem = MyMovie.Movie.Library.AddSoundLink(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
@@ -1820,7 +1820,7 @@ namespace JalveVel.Controls
         void AddScriptFile()
         {
             string Id = null;
-            Common.Animation.ScriptFile NewItem = MyMovie.Movie.Library.AddScriptFile(out Id);
+            QuataRex.Animation.ScriptFile NewItem = MyMovie.Movie.Library.AddScriptFile(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1834,7 +1834,7 @@ namespace JalveVel.Controls
         void AddCSSFile()
         {
             string Id = null;
-            Common.Animation.CSSFile NewItem = MyMovie.Movie.Library.AddCSSFile(out Id);
+            QuataRex.Animation.CSSFile NewItem = MyMovie.Movie.Library.AddCSSFile(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1847,7 +1847,7 @@ namespace JalveVel.Controls
         void AddXMLFile()
         {
             string Id = null;
-            Common.Animation.XMLFile NewItem = MyMovie.Movie.Library.AddXMLFile(out Id);
+            QuataRex.Animation.XMLFile NewItem = MyMovie.Movie.Library.AddXMLFile(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1861,7 +1861,7 @@ namespace JalveVel.Controls
         void AddText()
         {
             string Id = null;
-            Common.Animation.Text NewItem = MyMovie.Movie.Library.AddText("Text", out Id);
+            QuataRex.Animation.Text NewItem = MyMovie.Movie.Library.AddText("Text", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1874,7 +1874,7 @@ namespace JalveVel.Controls
         void AddTextBox()
         {
             string Id = null;
-            Common.Animation.TextBox NewItem = MyMovie.Movie.Library.AddTextBox("Text", out Id);
+            QuataRex.Animation.TextBox NewItem = MyMovie.Movie.Library.AddTextBox("Text", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1887,7 +1887,7 @@ namespace JalveVel.Controls
         void AddInputText()
         {
             string Id = null;
-            Common.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputText("", out Id);
+            QuataRex.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputText("", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1900,7 +1900,7 @@ namespace JalveVel.Controls
         void AddInputSelect()
         {
             string Id = null;
-            Common.Animation.InputSelect NewItem = MyMovie.Movie.Library.AddInputSelect(out Id);
+            QuataRex.Animation.InputSelect NewItem = MyMovie.Movie.Library.AddInputSelect(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1913,7 +1913,7 @@ namespace JalveVel.Controls
         void AddInputCheckbox()
         {
             string Id = null;
-            Common.Animation.InputCheckbox NewItem = MyMovie.Movie.Library.AddInputCheckbox(true, out Id);
+            QuataRex.Animation.InputCheckbox NewItem = MyMovie.Movie.Library.AddInputCheckbox(true, out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1926,7 +1926,7 @@ namespace JalveVel.Controls
         void AddInputOption()
         {
             string Id = null;
-            Common.Animation.InputCheckbox NewItem = MyMovie.Movie.Library.AddInputOption(true, out Id);
+            QuataRex.Animation.InputCheckbox NewItem = MyMovie.Movie.Library.AddInputOption(true, out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1939,7 +1939,7 @@ namespace JalveVel.Controls
         void AddInputMultilineText()
         {
             string Id = null;
-            Common.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputMultilineText("", out Id);
+            QuataRex.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputMultilineText("", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1952,7 +1952,7 @@ namespace JalveVel.Controls
         void AddTimeline()
         {
             string Id = null;
-            Common.Animation.Timeline NewItem = MyMovie.Movie.Library.AddTimeline(MyMovie.Movie, out Id);
+            QuataRex.Animation.Timeline NewItem = MyMovie.Movie.Library.AddTimeline(MyMovie.Movie, out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             NewItem.TimelineData.CurrentScene.AddLayer();
             Rendering = false;
@@ -1966,7 +1966,7 @@ namespace JalveVel.Controls
         void AddInputPassword()
         {
             string Id = null;
-            Common.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputPassword("", out Id);
+            QuataRex.Animation.InputText NewItem = MyMovie.Movie.Library.AddInputPassword("", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1979,7 +1979,7 @@ namespace JalveVel.Controls
         void AddInputHidden()
         {
             string Id = null;
-            Common.Animation.InputHidden NewItem = MyMovie.Movie.Library.AddInputHidden("", out Id);
+            QuataRex.Animation.InputHidden NewItem = MyMovie.Movie.Library.AddInputHidden("", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -1992,7 +1992,7 @@ namespace JalveVel.Controls
         void AddLink()
         {
             string Id = null;
-            Common.Animation.Link NewItem = MyMovie.Movie.Library.AddLink("Link", out Id);
+            QuataRex.Animation.Link NewItem = MyMovie.Movie.Library.AddLink("Link", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2005,7 +2005,7 @@ namespace JalveVel.Controls
         void AddLine()
         {
             string Id = null;
-            Common.Animation.Line NewItem = MyMovie.Movie.Library.AddLine(out Id);
+            QuataRex.Animation.Line NewItem = MyMovie.Movie.Library.AddLine(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2015,9 +2015,9 @@ namespace JalveVel.Controls
             Rendering = true;
         }
 
-        void AddDrawing(Common.VectorDrawing.DrawingData NewData, string NewName)
+        void AddDrawing(QuataRex.VectorDrawing.DrawingData NewData, string NewName)
         {
-            Common.Animation.Drawing NewItem = MyMovie.Movie.Library.AddDrawing(NewData, NewName);
+            QuataRex.Animation.Drawing NewItem = MyMovie.Movie.Library.AddDrawing(NewData, NewName);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2030,7 +2030,7 @@ namespace JalveVel.Controls
         void AddHotSpot()
         {
             string Id = null;
-            Common.Animation.HotSpot NewItem = MyMovie.Movie.Library.AddHotSpot(out Id);
+            QuataRex.Animation.HotSpot NewItem = MyMovie.Movie.Library.AddHotSpot(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2043,7 +2043,7 @@ namespace JalveVel.Controls
         void AddCanvas()
         {
             string Id = null;
-            Common.Animation.Canvas NewItem = MyMovie.Movie.Library.AddCanvas(out Id);
+            QuataRex.Animation.Canvas NewItem = MyMovie.Movie.Library.AddCanvas(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2056,7 +2056,7 @@ namespace JalveVel.Controls
         void AddButton()
         {
             string Id = null;
-            Common.Animation.Button NewItem = MyMovie.Movie.Library.AddButton("Text", out Id);
+            QuataRex.Animation.Button NewItem = MyMovie.Movie.Library.AddButton("Text", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2069,7 +2069,7 @@ namespace JalveVel.Controls
         void AddToggleButton()
         {
             string Id = null;
-            Common.Animation.Button NewItem = MyMovie.Movie.Library.AddToggleButton("Text", out Id);
+            QuataRex.Animation.Button NewItem = MyMovie.Movie.Library.AddToggleButton("Text", out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2082,7 +2082,7 @@ namespace JalveVel.Controls
         void AddYouTube()
         {
             string Id = null;
-            Common.Animation.YouTube NewItem = MyMovie.Movie.Library.AddYouTube(out Id);
+            QuataRex.Animation.YouTube NewItem = MyMovie.Movie.Library.AddYouTube(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2095,7 +2095,7 @@ namespace JalveVel.Controls
         void AddVimeo()
         {
             string Id = null;
-            Common.Animation.Vimeo NewItem = MyMovie.Movie.Library.AddVimeo(out Id);
+            QuataRex.Animation.Vimeo NewItem = MyMovie.Movie.Library.AddVimeo(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2108,7 +2108,7 @@ namespace JalveVel.Controls
         void AddImageViewer()
         {
             string Id = null;
-            Common.Animation.ImageViewer NewItem = MyMovie.Movie.Library.AddImageViewer(out Id);
+            QuataRex.Animation.ImageViewer NewItem = MyMovie.Movie.Library.AddImageViewer(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2121,7 +2121,7 @@ namespace JalveVel.Controls
         void AddInputSlider()
         {
             string Id = null;
-            Common.Animation.InputSlider NewItem = MyMovie.Movie.Library.AddInputSlider(out Id);
+            QuataRex.Animation.InputSlider NewItem = MyMovie.Movie.Library.AddInputSlider(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2135,7 +2135,7 @@ namespace JalveVel.Controls
         void AddImageSequence()
         {
             string Id = null;
-            Common.Animation.ImageSequence NewItem = MyMovie.Movie.Library.AddImageSequence(out Id);
+            QuataRex.Animation.ImageSequence NewItem = MyMovie.Movie.Library.AddImageSequence(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2148,7 +2148,7 @@ namespace JalveVel.Controls
         void AddImageGrid()
         {
             string Id = null;
-            Common.Animation.ImageGrid NewItem = MyMovie.Movie.Library.AddImageGrid(out Id);
+            QuataRex.Animation.ImageGrid NewItem = MyMovie.Movie.Library.AddImageGrid(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2161,7 +2161,7 @@ namespace JalveVel.Controls
         void AddPage()
         {
             string Id = null;
-            Common.Animation.Page NewItem = MyMovie.Movie.Library.AddPage(out Id);
+            QuataRex.Animation.Page NewItem = MyMovie.Movie.Library.AddPage(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2174,7 +2174,7 @@ namespace JalveVel.Controls
         void AddHTML()
         {
             string Id = null;
-            Common.Animation.HTMLItem NewItem = MyMovie.Movie.Library.AddHTML(out Id);
+            QuataRex.Animation.HTMLItem NewItem = MyMovie.Movie.Library.AddHTML(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2187,7 +2187,7 @@ namespace JalveVel.Controls
         void AddVideo()
         {
             string Id = null;
-            Common.Animation.Video NewItem = MyMovie.Movie.Library.AddVideo(out Id);
+            QuataRex.Animation.Video NewItem = MyMovie.Movie.Library.AddVideo(out Id);
             NewItem.Folder = MyLibrary.CurrentFolderName;
             Rendering = false;
             GlobalChange.ChangeItem("Library");
@@ -2247,7 +2247,7 @@ namespace JalveVel.Controls
                     try
                     {
                         HCImage Picture = HCClipboard.GetImage();
-                        Common.Animation.BitmapItem NewItem = MyMovie.Movie.Library.AddImage(Picture, null);
+                        QuataRex.Animation.BitmapItem NewItem = MyMovie.Movie.Library.AddImage(Picture, null);
                         Picture.Dispose();
 
                         GlobalChange.ChangeItem("Library");

@@ -466,7 +466,7 @@ namespace JalveVel.Controls
                     MyDrawing.DrawingData.Add(NewD);
                     MyCurrentLayer = NewD;
                     // Name the layer with the localized word "Shape" followed by 1.
-                    NewD.Name = Languages.Lang.Get("Shape") + "1";
+                    NewD.Name = SolbeRia.Languages.Lang.Get("Shape") + "1";
                     // The undo entry uses index 0, but Add appends the layer. The two match only
                     // when the drawing had no layers.
                     UndoHistory.AddItem(MyDrawing.DrawingData, 0, NewD);
@@ -505,7 +505,7 @@ namespace JalveVel.Controls
                     Grabbed = true;
                     break;
                 case DrawTools.Draw:
-                    if (e.Button != MouseButtonType.Right)
+                    if (e.Button != SolbeRia.MouseButtons.Right)
                     {
                         DrawingLine = true;
                         CurrentPoint = NewP;
@@ -513,7 +513,7 @@ namespace JalveVel.Controls
                     }
                     break;
                 case DrawTools.Polygon:
-                    if (e.Button == MouseButtonType.Right)
+                    if (e.Button == SolbeRia.MouseButtons.Right)
                     {
                         // This flag tells OnMouseUp not to open the context menu for the right
                         // click that ends a polygon.
@@ -561,7 +561,7 @@ namespace JalveVel.Controls
                 case DrawTools.Move:
                 case DrawTools.Rotate:
                 case DrawTools.Scale:
-                    if (e.Button != MouseButtonType.Right)
+                    if (e.Button != SolbeRia.MouseButtons.Right)
                     {
                         if (Over != LineGrabs.None)
                         {
@@ -572,7 +572,7 @@ namespace JalveVel.Controls
                     }
                     break;
                 case DrawTools.Erase:
-                    if (e.Button != MouseButtonType.Right)
+                    if (e.Button != SolbeRia.MouseButtons.Right)
                     {
                         Erasing = true;
                         // Pressing erase immediately erases under the cursor, without waiting for
@@ -617,7 +617,7 @@ namespace JalveVel.Controls
             // right click over any shape in the current layer opens the menu and ends handling.
             if (!SkipRightClick)
             {
-                if (e.Button == MouseButtonType.Right)
+                if (e.Button == SolbeRia.MouseButtons.Right)
                 {
 
                     DrawingLayer DrawingLayer = GetLayer;

@@ -5,7 +5,6 @@ using QuataRex.CustomValues;
 using QuataRex.Animation;
 using SolbeRia.Languages;
 using SolbeRia.Art;
-using SolbeRia.Controls;
 using SolbeRia;
 
 namespace JalveVel.Controls

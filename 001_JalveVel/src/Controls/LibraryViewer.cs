@@ -479,7 +479,7 @@ namespace JalveVel.Controls
                                 // Rendering stays off until the new bitmap is added, listed and
                                 // selected, so the tree does not repaint halfway through.
                                 Form.Rendering = false;
-                                BitmapItem NewItem = new BitmapItem(Common.Utilities.PNGRender.ShapeImage((Shape)CurrentItem, Dialog.NewWidth, Dialog.NewHeight));
+                                BitmapItem NewItem = new BitmapItem(QuataRex.Utilities.PNGRender.ShapeImage((Shape)CurrentItem, Dialog.NewWidth, Dialog.NewHeight));
                                 if (NewItem != null)
                                 {
                                     // The converted image is placed in the same folder as its
@@ -509,7 +509,7 @@ namespace JalveVel.Controls
                             // The Drawing renderer takes the library as well, presumably to
                             // resolve the items the drawing refers to. The output size is taken
                             // from AllBounds.Size.
-                            BitmapItem NewItem = new BitmapItem(Common.Utilities.PNGRender.Drawing(Library, (Drawing)CurrentItem, ((Drawing)CurrentItem).AllBounds.Size));
+                            BitmapItem NewItem = new BitmapItem(QuataRex.Utilities.PNGRender.Drawing(Library, (Drawing)CurrentItem, ((Drawing)CurrentItem).AllBounds.Size));
                             if (NewItem != null)
                             {
                                 NewItem.Folder = CurrentItem.Folder;
@@ -760,7 +760,7 @@ namespace JalveVel.Controls
                                 {
                                     Source = SystemInformation.TempFolder + Path.DirectorySeparatorChar + "Temp.mp3";
                                     string ConversionError = null;
-                                    Common.Utilities.FFMPEG.WavToMp3(Item.Source, Source, ref ConversionError);
+                                    QuataRex.Utilities.FFMPEG.WavToMp3(Item.Source, Source, ref ConversionError);
                                 }
                                 // The original WAV path is passed as the source, so later reloads
                                 // convert from the WAV again rather than from the temp file.
@@ -847,7 +847,7 @@ namespace JalveVel.Controls
                             {
                                 SoftwareSettings.SetString("LastSaveDir", Path.GetDirectoryName(Dialog.FileName));
                                 SoftwareSettings.Save();
-                                MyLibrary.SaveTimeline(FindForm(), CurrentId, (Common.Animation.Timeline)CurrentItem, Dialog.FileName);
+                                MyLibrary.SaveTimeline(FindForm(), CurrentId, (QuataRex.Animation.Timeline)CurrentItem, Dialog.FileName);
                             }
 
                         }
@@ -966,7 +966,7 @@ namespace JalveVel.Controls
                         {
                             // Script, CSS and XML items hold their text in a Value wrapper. Only
                             // that text is written out.
-                            Common.CustomValues.Script NewValue = (Common.CustomValues.Script)CurrentItem.Value;
+                            QuataRex.CustomValues.Script NewValue = (QuataRex.CustomValues.Script)CurrentItem.Value;
 
                             SaveFileDialog Dialog = new SaveFileDialog();
                             Dialog.Filter = "JavaScript (*.js)|*.js;";
@@ -992,7 +992,7 @@ namespace JalveVel.Controls
                         }
                         else if (CurrentItem.Type == LibraryItemTypes.CSS)
                         {
-                            Common.CustomValues.CSS NewValue = (Common.CustomValues.CSS)CurrentItem.Value;
+                            QuataRex.CustomValues.CSS NewValue = (QuataRex.CustomValues.CSS)CurrentItem.Value;
 
                             SaveFileDialog Dialog = new SaveFileDialog();
                             Dialog.Filter = "CSS (*.css)|*.css;";
@@ -1018,7 +1018,7 @@ namespace JalveVel.Controls
                         }
                         else if (CurrentItem.Type == LibraryItemTypes.XML)
                         {
-                            Common.CustomValues.XMLSource NewValue = (Common.CustomValues.XMLSource)CurrentItem.Value;
+                            QuataRex.CustomValues.XMLSource NewValue = (QuataRex.CustomValues.XMLSource)CurrentItem.Value;
 
                             SaveFileDialog Dialog = new SaveFileDialog();
                             Dialog.Filter = "XML (*.xml)|*.xml;";
@@ -1157,7 +1157,7 @@ namespace JalveVel.Controls
                                     HCIO.SaveBytes(TempFile, NewBytes);
                                     string ConversionError = null;
                                     // The ConversionError output is not inspected afterwards.
-                                    Common.Utilities.FFMPEG.MP3ToWav(TempFile, Dialog.FileName, ref ConversionError);
+                                    QuataRex.Utilities.FFMPEG.MP3ToWav(TempFile, Dialog.FileName, ref ConversionError);
                                 }
                                 else
                                 {
@@ -1455,13 +1455,13 @@ namespace JalveVel.Controls
                             else
                             {
                                 Item = new NestItem(Drawable.None, new LangText(Id));
-                                if (NewItem is Common.CustomValues.IEditableObject)
+                                if (NewItem is QuataRex.CustomValues.IEditableObject)
                                 {
                                     // Items whose editor image is not square shift the rename box
                                     // by their extra height. For example, with a ratio of 1.5 and
                                     // a NestItemHeight of 20, RenameAdjust is (int)(20 × 0.5) =
                                     // 10, and with a ratio of 0.5 it is -10.
-                                    double Ratio = ((Common.CustomValues.IEditableObject)NewItem).GetEditorImageRatio();
+                                    double Ratio = ((QuataRex.CustomValues.IEditableObject)NewItem).GetEditorImageRatio();
                                     if (Ratio != 1)
                                     {
                                         Item.RenameAdjust = (int)(ArtTools.NestItemHeight * (Ratio - 1));
@@ -1511,9 +1511,9 @@ namespace JalveVel.Controls
                             else
                             {
                                 Item = new NestItem(Drawable.None, new LangText(Id2));
-                                if (NewItem is Common.CustomValues.IEditableObject)
+                                if (NewItem is QuataRex.CustomValues.IEditableObject)
                                 {
-                                    double Ratio = ((Common.CustomValues.IEditableObject)NewItem).GetEditorImageRatio();
+                                    double Ratio = ((QuataRex.CustomValues.IEditableObject)NewItem).GetEditorImageRatio();
                                     if (Ratio != 1)
                                     {
                                         Item.RenameAdjust = (int)(ArtTools.NestItemHeight * (Ratio - 1));
@@ -1571,9 +1571,9 @@ namespace JalveVel.Controls
             object DropItem = null;
             object Value = Arguments.GetData(Formats[0]);
 
-            if (Value is Common.CustomValues.NamedObject)
+            if (Value is QuataRex.CustomValues.NamedObject)
             {
-                DropItem = ((Common.CustomValues.NamedObject)Value).Object;
+                DropItem = ((QuataRex.CustomValues.NamedObject)Value).Object;
             }
 
             if (DropItem is ILibraryItem)
@@ -1610,9 +1610,9 @@ namespace JalveVel.Controls
             object DropItem = null;
             object Value = Arguments.GetData(Formats[0]);
 
-            if (Value is Common.CustomValues.NamedObject)
+            if (Value is QuataRex.CustomValues.NamedObject)
             {
-                DropItem = ((Common.CustomValues.NamedObject)Value).Object;
+                DropItem = ((QuataRex.CustomValues.NamedObject)Value).Object;
             }
 
             if (DropItem is ILibraryItem)

@@ -325,7 +325,7 @@ namespace JalveVel.Controls
                             // instead.
                             if (!TimelineLoopChecker.AllowAddTimeline(((TimelineData)MyMovie).ParentMovie, (Timeline)Di, (TimelineData)MyMovie))
                             {
-                                MessageForm.Show(this, Languages.Lang.Get("ErrorTimelineInfinite", new object[] { ((NamedObject)o1).Name }), Languages.Lang.Get("Timeline"), Icons.TimeLine, MessageBoxButtons.Ok);
+                                MessageForm.Show(this, SolbeRia.Languages.Lang.Get("ErrorTimelineInfinite", new object[] { ((NamedObject)o1).Name }), SolbeRia.Languages.Lang.Get("Timeline"), Icons.TimeLine, MessageBoxButtons.Ok);
                                 Proceed = false;
                             }
                         }
@@ -1068,7 +1068,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.TopLeft:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1111,7 +1111,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.Top:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1144,7 +1144,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.TopRight:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1179,7 +1179,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.Right:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1207,7 +1207,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.BottomRight:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1242,7 +1242,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.Bottom:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1271,7 +1271,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.BottomLeft:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1306,7 +1306,7 @@ namespace JalveVel.Controls
                                 break;
                             case GrabType.Left:
                                 LocalChange.Get(MyMovie).Undo.ChangeProperty((object[])Frames, "CenterBounds");
-                                if (Utilities.KeyboardInfo.IsAddPressed)
+                                if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed)
                                 {
                                     for (int i = 0; i < Frames.Length; i++)
                                     {
@@ -1596,7 +1596,7 @@ namespace JalveVel.Controls
                 GrabbedGuide = true;
                 GlobalChange.ChangeValue(CurrentGuideOver, "Value");
             }
-            else if ((CurrentOver != null) && (CurrentOver.Sprite != null) && Utilities.KeyboardInfo.IsRemovePressed)
+            else if ((CurrentOver != null) && (CurrentOver.Sprite != null) && SolbeRia.Utilities.KeyboardInfo.IsRemovePressed)
             {
                 //Remove from selection
                 Rendering = false;
@@ -1643,7 +1643,7 @@ namespace JalveVel.Controls
                         // With the add modifier, or when the frame is already in a
                         // multi-selection, the frame is added to the selection. Otherwise it
                         // replaces the selection.
-                        if (Utilities.KeyboardInfo.IsAddPressed || LocalChange.Get(MyMovie).HasSelectedFrame(CurrentOver.Sprite.CurrentFrame))
+                        if (SolbeRia.Utilities.KeyboardInfo.IsAddPressed || LocalChange.Get(MyMovie).HasSelectedFrame(CurrentOver.Sprite.CurrentFrame))
                         {
                             LocalChange.Get(MyMovie).SelectFrame(CurrentOver.Sprite.CurrentFrame);
                         }
@@ -1677,10 +1677,10 @@ namespace JalveVel.Controls
                 }
                 else
                 {
-                    bool Add = Utilities.KeyboardInfo.IsAddPressed;
+                    bool Add = SolbeRia.Utilities.KeyboardInfo.IsAddPressed;
                     // Remove applies only when add is not also held, so add wins when both
                     // modifiers are pressed.
-                    bool Remove = !Add && Utilities.KeyboardInfo.IsRemovePressed;
+                    bool Remove = !Add && SolbeRia.Utilities.KeyboardInfo.IsRemovePressed;
                     bool Selected = false;
                     if (!Add && !Remove && LocalChange.Get(MyMovie).SelectedFrame != null)
                     {
@@ -1789,7 +1789,7 @@ namespace JalveVel.Controls
             // swapped so the rectangle is built from the top-left whichever way it was dragged.
             if (StartGrab.X != EndGrab.X && StartGrab.Y != EndGrab.Y)
             {
-                bool Remove = !Utilities.KeyboardInfo.IsAddPressed && Utilities.KeyboardInfo.IsRemovePressed;
+                bool Remove = !SolbeRia.Utilities.KeyboardInfo.IsAddPressed && SolbeRia.Utilities.KeyboardInfo.IsRemovePressed;
                 if (StartGrab.X > EndGrab.X)
                 {
                     int Temp = StartGrab.X;

@@ -10,7 +10,6 @@ using SolbeRia.Art;
 using SolbeRia.Languages;
 using SolbeRia.Menus;
 using SolbeRia.Xml;
-using QuataRex.Heosl;
 
 namespace JalveVel.Controls
 {

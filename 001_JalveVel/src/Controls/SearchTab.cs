@@ -280,7 +280,7 @@ namespace JalveVel.Controls
 								{
 									NewResult.Title = Movie.Library.GetName((ILibraryItem)Item) + " " + '\u2022' + " " + Lang.Get(TheProperties[i].Name);
 								}
-								else if (Item is Common.Animation.Movie)
+								else if (Item is QuataRex.Animation.Movie)
 								{
 									NewResult.Title = Lang.Get("Movie") + " " + '\u2022' + " " + Lang.Get(TheProperties[i].Name);
 								}
@@ -322,7 +322,7 @@ namespace JalveVel.Controls
 										{
 											NewResult.Title = Movie.Library.GetName((ILibraryItem)Item);
 										}
-										else if (Item is Common.Animation.Movie)
+										else if (Item is QuataRex.Animation.Movie)
 										{
 											NewResult.Title = Lang.Get("Movie");
 										}
@@ -354,7 +354,7 @@ namespace JalveVel.Controls
 			{
 				MyScene = Movie[i];
 				//Check the scene name
-				if (Movie.ChangeName == Common.Animation.ISceneNames.Explicit)
+				if (Movie.ChangeName == QuataRex.Animation.ISceneNames.Explicit)
 				{ 
 					// Scene names are searched only when the holder uses explicit names; otherwise
 					// the timeline name is used in titles instead.
@@ -378,7 +378,7 @@ namespace JalveVel.Controls
 						MyResult = new MovieSearchResult(SearchResultTypes.ScriptFrame, MyScript);
 						MyResult.Keywords = Query;
 						MyResult.References = Times;
-						if (Movie.ChangeName == Common.Animation.ISceneNames.Explicit)
+						if (Movie.ChangeName == QuataRex.Animation.ISceneNames.Explicit)
 							MyResult.Title = MyScene.Name + " (" + MyScript.Time + ")";
 						else
 							MyResult.Title = TimelineName + " (" + MyScript.Time + ")";
@@ -396,7 +396,7 @@ namespace JalveVel.Controls
 						MyResult = new MovieSearchResult(SearchResultTypes.Layer, MyLayer);
 						MyResult.Keywords = Query;
 						MyResult.References = Times;
-						if (Movie.ChangeName == Common.Animation.ISceneNames.Explicit)
+						if (Movie.ChangeName == QuataRex.Animation.ISceneNames.Explicit)
 							MyResult.Title = MyScene.Name + " " + '\u2022' + " " + MyLayer.Name;
 						else
 							MyResult.Title = TimelineName + " " + '\u2022' + " " + MyLayer.Name;
@@ -412,7 +412,7 @@ namespace JalveVel.Controls
 							MyResult = new MovieSearchResult(SearchResultTypes.Timeline, MySprite);
 							MyResult.Keywords = Query;
 							MyResult.References = Times;
-							if (Movie.ChangeName == Common.Animation.ISceneNames.Explicit)
+							if (Movie.ChangeName == QuataRex.Animation.ISceneNames.Explicit)
 								MyResult.Title = MyScene.Name + " " + '\u2022' + " " + MyLayer.Name;
 							else
 								MyResult.Title = TimelineName + " " + '\u2022' + " " + MyLayer.Name;
@@ -432,7 +432,7 @@ namespace JalveVel.Controls
 								MyResult = new MovieSearchResult(SearchResultTypes.Frame, MyFrame);
 								MyResult.Keywords = Query;
 								MyResult.References = Times;
-								if (Movie.ChangeName == Common.Animation.ISceneNames.Explicit)
+								if (Movie.ChangeName == QuataRex.Animation.ISceneNames.Explicit)
 									MyResult.Title = MyScene.Name + " " + '\u2022' + " " + MyLayer.Name + " " + '\u2022' + " " + MyFrame.Label + " (" + MyFrame.Time + ")";
 								else
 									MyResult.Title = TimelineName + " " + '\u2022' + " " + MyLayer.Name + " " + '\u2022' + " " + MyFrame.Label + " (" + MyFrame.Time + ")";

@@ -670,7 +670,7 @@ namespace JalveVel.Controls
 
                 // A right click in empty space only moves the playhead there, then falls through
                 // to the context menus below.
-                if (e.Button == ButtonTypes.Right)
+                if (e.Button == HCMouseButtons.Right)
                 {
                     LocalChange.Get(this.MyMovie).Time = Tools.RoundDouble((e.X - 20.0) / this.FrameWidth);
                 }
@@ -771,7 +771,7 @@ namespace JalveVel.Controls
 
             // Context menus open after the selection change above, so their items reflect the
             // frame that was just clicked.
-            if (e.Button == ButtonTypes.Right)
+            if (e.Button == HCMouseButtons.Right)
             {
                 if (FoundFrame == true)
                 {

@@ -131,7 +131,7 @@ namespace JalveVel.Controls
 						}
 						catch (Exception err)
 						{
-							MessageForm.Show(this, err.Message, Languages.Lang.Get("Error"), Icons.Warning, MessageBoxButtons.OK);
+							MessageForm.Show(this, err.Message, SolbeRia.Languages.Lang.Get("Error"), Icons.Warning, MessageBoxButtons.OK);
 						}
 						// Ctrl+C is reported as handled even when the copy fails, while Ctrl+V
 						// still returns false after pasting.
@@ -322,7 +322,7 @@ namespace JalveVel.Controls
 		{
             int i = 0;
             bool found = false;
-            string addName = Languages.Lang.Get("Layer");
+            string addName = SolbeRia.Languages.Lang.Get("Layer");
 
 			Layer l;
 

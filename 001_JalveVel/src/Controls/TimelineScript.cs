@@ -290,11 +290,11 @@ namespace JalveVel.Controls
 			Invalidate();
 			// A null event comes from the keyboard and counts as a left press; a right click opens
 			// the menu at the pointer instead.
-			if (e == null || e.Button != KeyEventArgs.Buttons.Right)
+			if (e == null || e.Button != HCMouseButtons.Right)
 			{
 				Pressed = true;
 			}
-			else if (e.Button == KeyEventArgs.Buttons.Right)
+			else if (e.Button == HCMouseButtons.Right)
 			{
 				ShowSpriteMenu(e.X, e.Y);
 			}
@@ -316,7 +316,7 @@ namespace JalveVel.Controls
 			// the menu button.
 			if (e == null)
 				ShowSpriteMenu(MyMenuButton.Left + MyMenuButton.Width / 2, MyMenuButton.Top + MyMenuButton.Height / 2);
-			else if (e.Button == KeyEventArgs.Buttons.Right)
+			else if (e.Button == HCMouseButtons.Right)
 				ShowSpriteMenu(e.X, e.Y);
 
 			if (form != null)

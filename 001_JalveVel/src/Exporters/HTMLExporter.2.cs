@@ -1,4 +1,5 @@
 using QuataRex.Animation;
+using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;

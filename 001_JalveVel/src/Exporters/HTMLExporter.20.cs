@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using QuataRex.Animation;
+using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;

@@ -204,7 +204,7 @@ namespace JalveVel.Exporters {
                 // double-quoted B string. The closing script tag is split so that it does not end
                 // the outer script early.
                 B.Append("B+=\"<script type=\\\"text/javascript\\\">var " + GetVariableName("StackTrace", HED) + "=\\\"Initialize\\\";try{window."
-                    +"onerror=function(message,url,lineNo){alert('"+Languages.Lang.Get("Error").Replace("'","\\\\'")+" ('+"
+                    +"onerror=function(message,url,lineNo){alert('"+SolbeRia.Languages.Lang.Get("Error").Replace("'","\\\\'")+" ('+"
                     +GetVariableName("StackTrace", HED)
                     +"+') : '+message+' '+lineNo);return true;}} catch (e) {}<\"+\"/script>" + HED.ER + "\";" + HED.E);
 			}

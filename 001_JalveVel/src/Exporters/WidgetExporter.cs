@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using QuataRex.Animation;
+using QuataRex.CustomValues;
 using QuataRex.Utilities;
 using QuataRex.ZipLib.Zip;
 using SolbeRia;

@@ -57,15 +57,15 @@ namespace JalveVel.Forms
 			//Languages
 			MyLanguages.Sort = true;
 			{
-				string[] Choices = Lang.GetLoadedNames();
+				LangText[] Choices = Lang.GetLoadedNames();
 				for (int i = 0; i < Choices.Length; i++)
-					Choices[i] = Choices[i].Replace("JalveVel.Languages", "");
+					Choices[i] = new LangText(Choices[i].Value.Replace("JalveVel.Languages", ""));
 				MyLanguages.Choice = Choices;
 			}
 			
 			MyLanguages.Name = new LangText(this, "Language");
 			MyLanguages.Help = new LangText(this, "LanguageHelp");
-			MyLanguages.Value = Core.CyratroSettings.Language.ToString();
+			MyLanguages.Value = SolbeRia.CyratroSettings.Language.ToString();
 			MyBox.Controls.Add(MyLanguages);
 			LM.AddInput(MyLanguages);
 			MyLanguages.OnChanged +=new VObject(MyLanguages_OnChanged);
@@ -566,7 +566,7 @@ namespace JalveVel.Forms
 			{
 				// Spaces are removed because enum member names cannot hold them. A name that still
 				// does not parse is only logged, and the language stays as it was.
-				CyratroSettings.Language = (Core.LanguageNames)System.Enum.Parse(typeof(Core.LanguageNames), MyLanguages.Value.Replace(" ", ""));
+				CyratroSettings.Language = (SolbeRia.LanguageNames)System.Enum.Parse(typeof(SolbeRia.LanguageNames), MyLanguages.Value.Replace(" ", ""));
 				Tools.WriteLine("New Language " + CyratroSettings.Language);
 			}
 			catch (System.Exception zError)

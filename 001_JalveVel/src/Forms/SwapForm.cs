@@ -93,7 +93,7 @@ public SwapForm(Library NewLibrary, bool IsSound, bool IsTimeline) : base(false,
   Rendering = false;
   MyChooser.IsTimeline = IsTimeline;
   Text = Lang.Get("Swap");
-  Icon = ImageManager.GetIconFromImage(Core.Art.Icons.Swap);
+  Icon = ImageManager.GetIconFromImage(SolbeRia.Art.Icons.Swap);
 
   Controls.Add(MyScroll);
   MyScroll.Control = MyChooser;
@@ -102,10 +102,10 @@ public SwapForm(Library NewLibrary, bool IsSound, bool IsTimeline) : base(false,
   MyChooser.Refresh();
   MyChooser.OnSelectItem += new VString(MyChooser_OnSelect);
 
-  AddDefaultDialogButton(Core.DialogButtonTypes.OK);
+  AddDefaultDialogButton(SolbeRia.DialogButtonTypes.OK);
   // The inner height adds the dialog button height so the chooser area stays 300 high above the
   // buttons.
-  SetInnerSize(new Core.Art.HCSize(300, 300 + ArtTools.DialogButtonHeight));
+  SetInnerSize(new SolbeRia.Art.HCSize(300, 300 + ArtTools.DialogButtonHeight));
 
   CenterParent();
   LoadMax(true);
@@ -124,7 +124,7 @@ public SwapForm(Library NewLibrary, bool IsSound, bool IsTimeline) : base(false,
 
 private void Art_OnInterfaceSizeChanged() {
 
-  SetInnerSize(new Core.Art.HCSize(300, 300 + ArtTools.DialogButtonHeight));
+  SetInnerSize(new SolbeRia.Art.HCSize(300, 300 + ArtTools.DialogButtonHeight));
 }
 
 /* ******************************************************************************
@@ -138,7 +138,7 @@ private void MyChooser_OnSelect(System.String Value1) {
   // Picking an item stores its value, sets the result to OK and closes at once, so a single
   // selection ends the dialog.
   MyValue = Value1;
-  this.DialogResult = Core.DialogResult.OK;
+  this.DialogResult = SolbeRia.DialogResult.OK;
   Close();
 }
 
@@ -162,13 +162,13 @@ public string Value {
 
 protected override void OnResize(System.EventArgs e) {
 
-  Core.Art.HCRectangle R;
+  SolbeRia.Art.HCRectangle R;
 
   Rendering = false;
 
   R = InnerBounds;
   // The scroll area leaves a dialog gap at the bottom.
-  MyScroll.Bounds = new Core.Art.HCRectangle(R.Left, R.Top, R.Width, R.Height - ArtTools.DialogGap);
+  MyScroll.Bounds = new SolbeRia.Art.HCRectangle(R.Left, R.Top, R.Width, R.Height - ArtTools.DialogGap);
   base.OnResize(e);
   Rendering = true;
 }

@@ -214,11 +214,12 @@ namespace QuataRex.Controls
 			return null;
 		}
 
-		/// <summary>Selects the row at Index, or the nearest one left.</summary>
-		public void SelectNearest(int Index)
+		/// <summary>Selects the row at Index, or the nearest one left, and returns it.</summary>
+		public NestItem SelectNearest(int Index)
 		{
 			NestItem Item = FindNearest(Index);
 			if (Item != null) Select(Item, false);
+			return Item;
 		}
 
 		/// <summary>Selects the row that holds the object (or the row itself).</summary>

@@ -18,5 +18,7 @@ namespace QuataRex.CustomValues
         ScaleShape,
         Erase,
         AddPoint,
+        /// <summary>Other names of the tools above.</summary>
+        Select = Adjust, Move = MoveShape, Rotate = RotateShape, Scale = ScaleShape, Line = DrawLine, Polygon = DrawLine, Shapes = DrawShape, Shape = DrawShape, Insert = AddPoint,
     }
 }

@@ -13,5 +13,9 @@ namespace QuataRex.CustomValues {
 		/// Draw and DrawLine also appear in ImageCuts, but the two enums are separate types and
 		/// their numbers differ, so they cannot be cast between each other.
 		/// </summary>
-		DrawShape, Erase, FloodFill}
+		DrawShape, Erase, FloodFill,
+		/// <summary>Tools of the image tool panel.</summary>
+		Paint, Brush, Cut, CutPaste, Ellipse, Rectangle, Pointer,
+		/// <summary>Other names of the tools above.</summary>
+		Paintbrush = PaintBrush, CutOut = Cutout, Eyedropper = ColorDropper, Pipette = ColorDropper, Fill = FloodFill, Shapes = DrawShape, Polygon = DrawShape}
 }

@@ -7,7 +7,7 @@ namespace QuataRex.Forms
 {
     // Header strip with a caption and a button that opens a menu
     // of other properties.
-    class CSSVariableList : HCControl
+    public class CSSVariableList : HCControl
     {
         private PopupMenu MyOtherMenu;
         private QuataRex.Controls.PanelButton MyOtherEvents;

@@ -11,7 +11,7 @@ namespace QuataRex.Forms
     /// Signature strip: Text plus a bracketed parameter list, with a menu button at each end sized
     /// from the control's height.
     /// </summary>
-    class ScriptVariableList: HCControl
+    public class ScriptVariableList: HCControl
     {
         string[] MyVariables;
         PanelButton MyFunctions, MyOtherEvents;

@@ -38,12 +38,15 @@ namespace QuataRex.Scripting {
 		}
 
 		/// <summary>
-		/// Parses text into Root. Returns the error messages, or null when there were none.
+		/// Parses text into Root. Returns the error messages, or null when there were none. The
+		/// statements of a text with errors are not kept, so they never run half parsed.
 		/// </summary>
 		public static List<string> Script(Nest Root, string Text, bool BreakOnParse, string HelpfulName, int LineNumber) {
 			List<string> Errors = new List<string>();
+			int Before = Root.Count;
 			List<ScriptElement> Elements = Tokenise(Text, HelpfulName, LineNumber, Errors);
 			if ((Errors.Count == 0) || (!BreakOnParse)) Build(Root, Elements, BreakOnParse, HelpfulName, Errors);
+			if ((Errors.Count > 0) && (Root is BlockBase)) ((BlockBase)Root).RemoveFrom(Before);
 			return (Errors.Count > 0) ? Errors : null;
 		}
 
@@ -211,7 +214,10 @@ namespace QuataRex.Scripting {
 		/// </summary>
 		public static List<ScriptElement> Tokenise(string Text, string HelpfulName, int LineNumber, List<string> Errors) {
 			List<ScriptElement> Result = new List<ScriptElement>();
+			// Open brackets: '(' for a grouping or call, 'h' for the header of if, for, while, switch,
+			// catch or a function's parameters, '[' and '{'.
 			Stack<char> Open = new Stack<char>();
+			bool HeaderClosed = false;
 			if (Text == null) return Result;
 			int Line = LineNumber;
 			bool NewLine = false;
@@ -348,16 +354,22 @@ namespace QuataRex.Scripting {
 					E.Operator = Assigned;
 				}
 				if (NewLine && (Last != null) && ((Open.Count == 0) || (Open.Peek() == '{'))) {
-					bool Ends = EndsOperand(Last.ElementType) || (Last.ElementType == ElementTypes.Return) || (Last.ElementType == ElementTypes.Break) || (Last.ElementType == ElementTypes.Continue);
+					bool Ends = (EndsOperand(Last.ElementType) && !HeaderClosed) || (Last.ElementType == ElementTypes.Return) || (Last.ElementType == ElementTypes.Break) || (Last.ElementType == ElementTypes.Continue);
 					if (Ends && StartsStatement(E.ElementType)) Result.Add(new ScriptElement(ElementTypes.LineFeed, "\n", HelpfulName, Line));
 				}
 				NewLine = false;
+				HeaderClosed = false;
 				switch (E.ElementType) {
-					case ElementTypes.OpenBracket: Open.Push('('); break;
+					case ElementTypes.OpenBracket:
+						bool Header = (Last != null) && ((Last.ElementType == ElementTypes.If) || (Last.ElementType == ElementTypes.For) || (Last.ElementType == ElementTypes.While) || (Last.ElementType == ElementTypes.Switch) || (Last.ElementType == ElementTypes.Catch) || (Last.ElementType == ElementTypes.With) || (Last.ElementType == ElementTypes.Function)
+							|| ((Last.ElementType == ElementTypes.Text) && (Result.Count > 1) && (Result[Result.Count - 2].ElementType == ElementTypes.Function)));
+						Open.Push(Header ? 'h' : '(');
+						break;
 					case ElementTypes.OpenArray: Open.Push('['); break;
 					case ElementTypes.OpenBlock: Open.Push('{'); break;
 					case ElementTypes.CloseBracket: case ElementTypes.CloseArray: case ElementTypes.CloseBlock:
-						if (Open.Count > 0) Open.Pop();
+						// A line break after the header of if, for or while does not end a statement.
+						if (Open.Count > 0) HeaderClosed = Open.Pop() == 'h';
 						break;
 				}
 				Result.Add(E);

@@ -87,6 +87,15 @@ namespace QuataRex.Scripting {
 			return null;
 		}
 
+		/// <summary>
+		/// True when this block itself already holds a value for the name.
+		/// </summary>
+		public bool HasValue(string Name) {
+			lock (MyValues) {
+				return MyValues.ContainsKey(Name);
+			}
+		}
+
 		public bool Contains(string Name) {
 			return Get(Name) != null;
 		}

@@ -29,7 +29,7 @@ namespace QuataRex.Scripting.CustomObjects
 		{
 			get
 			{
-				return "Cyratro (" + SoftwareSettings.SoftwareName + " " + Core.Tools.Version.Major + "." + Core.Tools.Version.Minor + "." + Core.Tools.Version.Build+";"+Environment.OSVersion.ToString()+"; .NET CLR "+Environment.Version.ToString()+";)";
+				return "Cyratro (" + SoftwareSettings.SoftwareName + " " + Tools.Version.Major + "." + Tools.Version.Minor + "." + Tools.Version.Build+";"+Environment.OSVersion.ToString()+"; .NET CLR "+Environment.Version.ToString()+";)";
 			}
 		}
 		[QuataRex.Scripting.Objects.Declared(Foreign=true)]
@@ -45,7 +45,7 @@ namespace QuataRex.Scripting.CustomObjects
 		{
 			get
 			{
-				return Core.Tools.Version.Major + "." + Core.Tools.Version.Minor + "." + Core.Tools.Version.Build;
+				return Tools.Version.Major + "." + Tools.Version.Minor + "." + Tools.Version.Build;
 			}
 		}
 	}

@@ -12,7 +12,6 @@ using QuataRex;
 using QuataRex.AudioVideo;
 using QuataRex.Controls;
 using QuataRex.Animation;
-using QuataRex.Animation.BaseTypes;
 using QuataRex.Scripting.Objects;
 
 namespace QuataRex.Scripting.CustomObjects
@@ -381,7 +380,7 @@ namespace QuataRex.Scripting.CustomObjects
                     ILibraryItem Item = MySceneHolder.Library[Name];
                     // Checked here on the calling thread so that TOpenXML can cast and read the
                     // library item without checks.
-                    if (Item == null || Item.Type != LibraryItemTypes.XMLFile || ((XMLFile)Item).LinkFile == SolbeRia.Networking.ConnectionType.EMPTY)           {
+                    if (Item == null || Item.Type != LibraryItemTypes.XMLFile || ((XMLFile)Item).LinkFile == LinkOnlyFileTypes.None)           {
                         AddError(Lang.Get("ErrorXMLNotFound", Name));
                         return;
                     }
@@ -1599,7 +1598,7 @@ namespace QuataRex.Scripting.CustomObjects
                     Details.CurrentPlaying = true;
                     // When resumed during a wait, the remaining wait is set to its full length, so
                     // the next image waits a whole WaitLength after Play.
-                    if (Details.CurrentState == ImageState.Wait) {
+                    if (Details.CurrentState == ImageViewState.Waiting) {
                         Details.CurrentStateTime = Viewer.WaitLength;
                     }
                 }

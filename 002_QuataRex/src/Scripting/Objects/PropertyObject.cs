@@ -35,7 +35,7 @@ namespace QuataRex.Scripting.Objects {
 			if ((Accessor != null) && Accessor.IsStatic) return null;
 			if ((This != null) && MyProperty.DeclaringType.IsInstanceOfType(This)) return This;
 			if ((MyOwner != null) && MyProperty.DeclaringType.IsInstanceOfType(MyOwner)) return MyOwner;
-			return This;
+			return null;
 		}
 
 		/// <summary>
@@ -50,7 +50,7 @@ namespace QuataRex.Scripting.Objects {
 				return Evaluate.FromNative(MyProperty.GetValue(O, null), MyEngine);
 			}
 			catch (TargetInvocationException Ex) {
-				throw Evaluate.Unwrap(Ex);
+				throw Evaluate.Unwrap(Ex, MyEngine);
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace QuataRex.Scripting.Objects {
 				MyProperty.SetValue(O, Evaluate.ToNative(Value, MyProperty.PropertyType, MyEngine), null);
 			}
 			catch (TargetInvocationException Ex) {
-				throw Evaluate.Unwrap(Ex);
+				throw Evaluate.Unwrap(Ex, MyEngine);
 			}
 		}
 

@@ -15,6 +15,9 @@ namespace QuataRex.Scripting.Objects {
 			MyValue = NewValue ?? "";
 		}
 
+		public StringObject(Engine NewEngine) : this("", NewEngine) {
+		}
+
 		[Declared(DeclaredType = DeclaredTypes.Constructor)]
 		public static ScriptObject Construct(Engine E, ScriptObject[] Args) {
 			return new StringObject((Args.Length > 0) ? Evaluate.ToText(Args[0]) : "", E);

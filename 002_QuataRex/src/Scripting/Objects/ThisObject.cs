@@ -15,6 +15,28 @@ namespace QuataRex.Scripting.Objects {
 			return base.FindProperty(Name);
 		}
 
+		static RunBlock Outermost(RunBlock RB) {
+			while ((RB != null) && (RB.Parent != null)) RB = RB.Parent;
+			return RB;
+		}
+
+		/// <summary>
+		/// Global variables are properties of the global object.
+		/// </summary>
+		public override ScriptObject getSubValue(string Name, RunBlock RB) {
+			RunBlock Root = Outermost(RB);
+			ScriptObject Value = (Root != null) ? Root.Get(Name) : null;
+			if (Value == null) return base.getSubValue(Name, RB);
+			PropertyObject P = Value as PropertyObject;
+			return (P != null) ? P.Get(null, Root) : Value;
+		}
+
+		public override void setSubValue(string Name, RunBlock RB, ScriptObject NewValue) {
+			RunBlock Root = Outermost(RB);
+			if (Root != null) Root.Assign(Name, NewValue);
+			else base.setSubValue(Name, RB, NewValue);
+		}
+
 		public override bool native { get { return false; } }
 	}
 }
