@@ -336,6 +336,9 @@ namespace JalveVel.Forms
 			Rendering = false;
 			MyHeader.Bounds = new HCRectangle(0, 0, Width, ArtTools.MenuItemHeight);
 			MyValue.Bounds = new HCRectangle(0, ArtTools.MenuItemHeight, Width, Height - ArtTools.MenuItemHeight);
+			// The box scrolls to its caret again, as text loaded while it had no size is scrolled
+			// for a box of height 0.
+			MyValue.CurrentPosition = MyValue.CurrentPosition;
 			Rendering = true;
 		}
 	}

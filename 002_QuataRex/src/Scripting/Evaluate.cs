@@ -117,6 +117,8 @@ namespace QuataRex.Scripting {
 		/// Runs the statements of B in RB (the run state made for B).
 		/// </summary>
 		public static void RunNewBlock(Block B, RunBlock RB) {
+			// An outermost run starts afresh, whatever the last run of it left behind.
+			if (RB.Parent == null) RB.Flow.Clear();
 			Enter();
 			try {
 				RunStatements(B, RB, 0);
@@ -405,7 +407,8 @@ namespace QuataRex.Scripting {
 			string S = D.ToString("E14", CultureInfo.InvariantCulture);
 			for (int Digits = 15; Digits <= 17; Digits++) {
 				S = D.ToString("E" + (Digits - 1), CultureInfo.InvariantCulture);
-				if (double.Parse(S, CultureInfo.InvariantCulture) == D) break;
+				double Back;
+				if (double.TryParse(S, NumberStyles.Float, CultureInfo.InvariantCulture, out Back) && (Back == D)) break;
 			}
 			int E = S.IndexOf('E');
 			int Exponent = int.Parse(S.Substring(E + 1), CultureInfo.InvariantCulture);
