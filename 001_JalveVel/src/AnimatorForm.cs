@@ -1370,7 +1370,9 @@ namespace JalveVel
 						continue;
 
 					case "~CanvasGet2DContext":
-						ToolBar.Add(Values[i].Value, Values[i].Value, null, Drawable.None, ".ScriptOptionsCanvas", new ShortcutKey(), false);
+						// The Canvas submenu exists only on a debug machine.
+						if (Tools.IsDebugPC)
+							ToolBar.Add(Values[i].Value, Values[i].Value, null, Drawable.None, ".ScriptOptionsCanvas", new ShortcutKey(), false);
 						continue;
 					case "~fillStyle":
 					case "~strokeStyle":

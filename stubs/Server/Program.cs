@@ -47,7 +47,7 @@ namespace StubServer
 		/// <summary>The "Server" value of the studio's settings file, or null.</summary>
 		static string ReadServerSetting()
 		{
-			string File = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Cyratro", "JalveVel.settings");
+			string File = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Cyratro", "JalveVel.settings");
 			if (!System.IO.File.Exists(File)) return null;
 			foreach (string Line in System.IO.File.ReadAllLines(File))
 				if (Line.StartsWith("Server="))

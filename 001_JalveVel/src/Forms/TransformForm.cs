@@ -54,8 +54,6 @@ namespace JalveVel.Forms
 			MyMoveY.Min = -100000;
 			MyMoveX.Max = 100000;
 			MyMoveY.Max = 100000;
-			MyScaleX.IsPercent = true;
-			MyScaleY.IsPercent = true;
 			MyScaleX.Min = 1;
 			MyScaleY.Min = 1;
 			MyScaleX.Max = 10000;

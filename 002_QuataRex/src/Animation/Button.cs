@@ -2472,7 +2472,7 @@ namespace QuataRex.Animation
 
             // Press always shows the pressed image. The over image is shown only when UseMouseOver
             // is on, and otherwise the normal image is used.
-            if (Mouse == PushButtonState.Press)
+            if (Mouse == PushButtonState.Pressed)
             {
                 PNGRender.ButtonPressImage(Canvas, (Library)State, this, Box2, Scale,Scale,false);
             }

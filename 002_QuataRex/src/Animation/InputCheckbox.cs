@@ -853,7 +853,7 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
     var Rect = new SolbeRia.Art.HCRectangle(Box.Left + Box.Width / 2 - (int)(S * 50 * 0.5f), Box.Top + Box.Height / 2 - (int)(S * 50 * 0.5f), (int)(S * 50), (int)(S * 50));
     // A pressed button draws the unchecked state. Mouse-over draws its own state only when
     // UseMouseOver is on; otherwise the checked normal state is drawn.
-    if (Mouse == SolbeRia.PushButtonState.Down){
+    if (Mouse == SolbeRia.PushButtonState.Pressed){
       QuataRex.Utilities.PNGRender.DrawCheckbox(Canvas, this, Rect, 1.0, 1.0, false, true, true, false);
     }
     else if (Mouse == SolbeRia.PushButtonState.Over && UseMouseOver){

@@ -1128,7 +1128,7 @@ namespace QuataRex.Animation
             
             // The hover colors are passed only when UseMouseOver is set. The focused state is
             // always passed as false here.
-            bool Over = Mouse == PushButtonState.Normal && UseMouseOver;
+            bool Over = Mouse == PushButtonState.Over && UseMouseOver;
             HCBrush BackBrush = new HCBrush(GetBackColor(false, Over));
 
             HCBrush FontBrush = new HCBrush(GetFontColor(false, Over));

@@ -2689,7 +2689,7 @@ namespace QuataRex.Animation
                 if ((int)(ratio * 30) > TsetButton.Height) { ratio = TsetButton.Height / 30.0f; }
                 // Press takes priority over mouse-over, and over art is used only when
                 // UseMouseOver is on.
-                if (Mouse == PushButtonState.Press)
+                if (Mouse == PushButtonState.Pressed)
                 {
                     PNGRender.ButtonPressImage(Canvas, (Library)State, this, TsetButton, (double)ratio, (double)ratio, false);
                 }

@@ -502,7 +502,7 @@ namespace QuataRex.Animation
 			int TextWidth = Math.Min(TextHeight * 6, Box.Width - 2);
 			if (MyMultiline) TextHeight = Math.Min(TextHeight * 4, Box.Height - 2);
 			HCRectangle TextBox = new HCRectangle(Box.Left + (Box.Width - TextWidth) / 2, Box.Top + (Box.Height - TextHeight) / 2, TextWidth, TextHeight);
-			DrawBox(Canvas, TextBox, Box, Mouse == PushButtonState.Normal && UseMouseOver);
+			DrawBox(Canvas, TextBox, Box, Mouse == PushButtonState.Over && UseMouseOver);
 		}
 
 		#endregion

@@ -623,14 +623,14 @@ namespace QuataRex.Animation
                 }
             }
 
-            // Very light text on the night theme (average above 191) or very dark text on the day
-            // theme (below 64) gets a dark backing so it stays visible.
+            // Very light text on the light interface (average above 191) or very dark text on the
+            // dark one (below 64) gets a dark backing so it stays visible.
             int Avg = (Color.R + Color.G + Color.B) / 3;
-            if (Avg > 191 && ArtColors.Interface == Interfaces.Night)
+            if (Avg > 191 && ArtColors.Interface == Interfaces.Light)
             {
                 Canvas.FillRectangle(ArtColors.ControlDarkBrush, BR);
             }
-            else if (Avg < 64 && ArtColors.Interface == Interfaces.Day)
+            else if (Avg < 64 && ArtColors.Interface == Interfaces.Dark)
             {
                 Canvas.FillRectangle(ArtColors.ControlDarkBrush, BR);
             }
@@ -652,11 +652,11 @@ namespace QuataRex.Animation
             HCBrush FontBrush = null;
             // Pressed takes priority over hover, and the hover colour is used only when
             // UseMouseOver is set.
-            if (Mouse == PushButtonState.Down)
+            if (Mouse == PushButtonState.Pressed)
             {
                 FontBrush = new HCBrush(PressColor);
             }
-            else if (Mouse == PushButtonState.Hovering && UseMouseOver)
+            else if (Mouse == PushButtonState.Over && UseMouseOver)
             {
                 FontBrush = new HCBrush(OverColor);
             }

@@ -577,7 +577,7 @@ namespace QuataRex.Controls {
 			string Title = GetTitle();
 			MessageForm.PromptValue = MyAlertValue;
 			DialogResult a = MessageForm.Show(FindForm(), MyAlertMessage, Title, Icons.Cyratro, MessageBoxButtons.PromptOkCancel);
-			MyAlertResult = (a == DialogResult.Yes || a == DialogResult.Default);
+			MyAlertResult = (a == DialogResult.OK || a == DialogResult.Default);
 			if (MyAlertResult) {
 				MyAlertValue = MessageForm.PromptValue;
 			} else {

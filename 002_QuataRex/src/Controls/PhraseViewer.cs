@@ -127,7 +127,7 @@ namespace QuataRex.Controls
                         {
                             IsOk = true;
                         }
-                        else if (Tools.StringToLower(global::SolbeRia.Languages.Lang.GetWords(q, LanguageNames.English)).IndexOf(SearchList[z]) > -1)
+                        else if (Tools.StringToLower(global::SolbeRia.Languages.Lang.GetWords(q, LanguageNames.USEnglish)).IndexOf(SearchList[z]) > -1)
                         {
                             IsOk = true;
                         }

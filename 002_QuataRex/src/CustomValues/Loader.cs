@@ -32,6 +32,9 @@ namespace QuataRex.CustomValues
 		private WebFont MyLoaderTextFont = new WebFont("loadertext", FontBase.Normal);
 		private HCColor MyLoaderPercentageColor = HCColors.Black;
 		private WebFont MyLoaderPercentageFont = new WebFont("loaderpercentage", FontBase.Normal);
+		private int MyAudioTimeout = 10;
+		private Percent MyCenterX = new Percent(50);
+		private Percent MyCenterY = new Percent(50);
 
 		public Loader()
 		{
@@ -62,6 +65,9 @@ namespace QuataRex.CustomValues
 			if (N["loadertext"] != null) MyLoaderText = N["loadertext"].Value;
 			if (N["loadertextcolor"] != null) MyLoaderTextColor = Tools.ToColor(N["loadertextcolor"].Value, HCColors.Black);
 			if (N["loaderpercentagecolor"] != null) MyLoaderPercentageColor = Tools.ToColor(N["loaderpercentagecolor"].Value, HCColors.Black);
+			if (N["loaderaudiotimeout"] != null) MyAudioTimeout = Tools.ToInt(N["loaderaudiotimeout"].Value);
+			if (N["loadercenterx"] != null) MyCenterX = new Percent(Tools.ToInt(N["loadercenterx"].Value));
+			if (N["loadercentery"] != null) MyCenterY = new Percent(Tools.ToInt(N["loadercentery"].Value));
 			MyLoaderTextFont = new WebFont("loadertext", N, FontBase.Normal);
 			MyLoaderPercentageFont = new WebFont("loaderpercentage", N, FontBase.Normal);
 		}
@@ -87,6 +93,9 @@ namespace QuataRex.CustomValues
 			MyLoaderTextFont = NewLoader.LoaderTextFont.Duplicate();
 			MyLoaderPercentageColor = NewLoader.LoaderPercentageColor;
 			MyLoaderPercentageFont = NewLoader.LoaderPercentageFont.Duplicate();
+			MyAudioTimeout = NewLoader.AudioTimeout;
+			MyCenterX = NewLoader.CenterX;
+			MyCenterY = NewLoader.CenterY;
 		}
 
 		private static bool ToBool(string Value)
@@ -248,6 +257,36 @@ namespace QuataRex.CustomValues
 			set { if (!MyLoaderPercentageFont.Matches(value)) { MyLoaderPercentageFont = value; GlobalChange.ChangeValue(this, "LoaderPercentageFont"); } }
 		}
 
+		/// <summary>
+		/// Seconds the exported page waits for a sound to load before going on without it.
+		/// </summary>
+		[Editable(Min = 1, Max = 300, Help = "~AudioTimeoutHelp")]
+		public int AudioTimeout
+		{
+			get { return MyAudioTimeout; }
+			set { if (MyAudioTimeout != value) { MyAudioTimeout = value; GlobalChange.ChangeValue(this, "AudioTimeout"); } }
+		}
+
+		/// <summary>
+		/// Position of the loader across the page: 0 left, 50 centre, 100 right.
+		/// </summary>
+		[Editable(Min = 0, Max = 100, Help = "~LoaderCenterXHelp")]
+		public Percent CenterX
+		{
+			get { return MyCenterX; }
+			set { if (MyCenterX != value) { MyCenterX = value; GlobalChange.ChangeValue(this, "CenterX"); } }
+		}
+
+		/// <summary>
+		/// Position of the loader down the page: 0 top, 50 centre, 100 bottom.
+		/// </summary>
+		[Editable(Min = 0, Max = 100, Help = "~LoaderCenterYHelp")]
+		public Percent CenterY
+		{
+			get { return MyCenterY; }
+			set { if (MyCenterY != value) { MyCenterY = value; GlobalChange.ChangeValue(this, "CenterY"); } }
+		}
+
 		#endregion
 
 		/// <summary>
@@ -273,6 +312,9 @@ namespace QuataRex.CustomValues
 			if (!string.IsNullOrEmpty(MyLoaderText)) S.Append(" loadertext=\"" + Tools.AttEncode(MyLoaderText) + "\"");
 			if (MyLoaderTextColor != HCColors.Black) S.Append(" loadertextcolor=\"" + Tools.FromColor(MyLoaderTextColor) + "\"");
 			if (MyLoaderPercentageColor != HCColors.Black) S.Append(" loaderpercentagecolor=\"" + Tools.FromColor(MyLoaderPercentageColor) + "\"");
+			if (MyAudioTimeout != 10) S.Append(" loaderaudiotimeout=\"" + MyAudioTimeout + "\"");
+			if (MyCenterX != 50) S.Append(" loadercenterx=\"" + MyCenterX + "\"");
+			if (MyCenterY != 50) S.Append(" loadercentery=\"" + MyCenterY + "\"");
 			S.Append(MyLoaderTextFont.ToXml());
 			S.Append(MyLoaderPercentageFont.ToXml());
 			return S.ToString();

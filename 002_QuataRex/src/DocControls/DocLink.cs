@@ -126,7 +126,7 @@ using System.Collections.Generic;
             HCPen MyPen = IconColors.DarkBluePen;
             // Dark theme always uses light blue, so the hover colour change applies only to light
             // themes.
-            if (ArtColors.Interface == Interfaces.DarkWithLightIcons)
+            if (ArtColors.Interface == Interfaces.Dark)
             {
                 MyBrush = IconColors.LightBlueBrush;
                 MyPen = IconColors.LightBluePen;

@@ -88,7 +88,7 @@ namespace QuataRex.Forms
             Icon = ImageManager.GetIconFromImage(Icons.Color);
             Text = Lang.Get("Color");
             CyratroSettings.OnLanguageChanged += new VEmpty(CyratroSettings_OnLanguageChanged);
-            AddDefaultDialogButton(DialogButtonTypes.Ok);
+            AddDefaultDialogButton(DialogButtonTypes.AutoOK);
             AddDialogButton(DialogButtonTypes.OldColor);
             Controls.Add(MyTabs);
 
@@ -476,6 +476,11 @@ namespace QuataRex.Forms
         public override void OnDialogOldColor()
         {
             Color = MyOldColor;
+        }
+
+        public override void OnDialogButton(string Id)
+        {
+            if (Id == DialogButtonTypes.OldColor.ToString()) { OnDialogOldColor(); }
         }
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace QuataRex.Forms
                     this.MyScrollPhrases.ShowBox(nest.Bounds);
 
                     // update the English text
-                    this.MyEnglish.Text = Lang.GetWords(this.CurrentID, LanguageNames.English);
+                    this.MyEnglish.Text = Lang.GetWords(this.CurrentID, LanguageNames.USEnglish);
 
                     // update the existing text
                     this.MyTrans.Text = Lang.GetWords(this.CurrentID);
@@ -131,7 +131,7 @@ namespace QuataRex.Forms
                     NestItem toSelect = this.MyPhrases.SelectFirst();
                     if (toSelect != null) {
                         this.MyScrollPhrases.ShowBox(toSelect.Bounds);
-                        this.MyEnglish.Text = Lang.GetWords(toSelect.Text, LanguageNames.English);
+                        this.MyEnglish.Text = Lang.GetWords(toSelect.Text, LanguageNames.USEnglish);
                         this.MyTrans.Text = Lang.GetWords(toSelect.Text);
                     }
                     else {
@@ -188,7 +188,7 @@ namespace QuataRex.Forms
                     SoftwareSettings.Save();
 
                     // English can never be searched, it's English
-                    this.MyEnglish.Text = Lang.GetWords(this.CurrentID, LanguageNames.English);
+                    this.MyEnglish.Text = Lang.GetWords(this.CurrentID, LanguageNames.USEnglish);
 
                     // Loading the stored translation must not count as an edit or be saved back.
                     this.MyTrans.TextChanged -= this.MyTrans_TextChanged;
