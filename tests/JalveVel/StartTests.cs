@@ -1,0 +1,36 @@
+using JalveVel;
+using JalveVel.Controls;
+using QuataRex.Controls;
+using SolbeRia;
+using SolbeRia.Languages;
+using Xunit;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class StartTests
+		{
+		[Fact]
+		public void MainFormOpensOnTheStartPageAsTheFreeVersion()
+			{
+			SoftwareSettings.SetString("LastFile", "");
+			SoftwareSettings.StartPage = StartPageTypes.StartPage;
+			var Form = new AnimatorForm(null);
+			try
+				{
+				HCTab Tabs = null;
+				for (var I = 0; I < Form.Controls.Count; I++)
+					if (Form.Controls[I] is HCTab)
+						Tabs = (HCTab)Form.Controls[I];
+				Assert.NotNull(Tabs);
+				Assert.IsType<StartTab>(Tabs.CurrentControl);
+				// No key is stored, so the licence check keeps the free version.
+				Assert.False(Keyboard.F5);
+				Assert.EndsWith("[" + Lang.Get("FreeVersion") + "]", Form.Text);
+				}
+			finally
+				{
+				Form.Dispose();
+				}
+			}
+		}
+	}
