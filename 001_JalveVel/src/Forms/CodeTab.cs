@@ -24,7 +24,6 @@ namespace JalveVel.Forms
 		string MyOwnerName;
 		string MyEvent;
 		string MySearchValue;
-		int[] MyPendingPosition;
 		Dictionary<object, Dictionary<string, TextHistory>> MyHistory = new Dictionary<object, Dictionary<string, TextHistory>>();
 		Dictionary<object, Dictionary<string, int[]>> MyPositions = new Dictionary<object, Dictionary<string, int[]>>();
 
@@ -96,7 +95,7 @@ namespace JalveVel.Forms
 			if (Info == null) return;
 			if (ReadText() != MyValue.Text)
 				Info.SetValue(MyOwner, ToValue(MyValue.Text), null);
-			GetPositions()[MyEvent] = MyPendingPosition ?? MyValue.CurrentPosition;
+			GetPositions()[MyEvent] = MyValue.CurrentPosition;
 		}
 
 		/// <summary>The event's text as the owner holds it.</summary>
@@ -110,7 +109,6 @@ namespace JalveVel.Forms
 		void LoadEvent(string NewEvent)
 		{
 			MyEvent = NewEvent;
-			MyPendingPosition = null;
 			// A fresh history is put on the box first, so loading the text is not an undo step of
 			// the event edited before.
 			MyValue.History = new TextHistory();
@@ -118,14 +116,7 @@ namespace JalveVel.Forms
 			MyValue.History = GetHistory();
 			int[] Position;
 			if (GetPositions().TryGetValue(MyEvent, out Position))
-			{
-				// A box without a size would scroll for a height of 0, so the cursor waits for
-				// the first layout.
-				if (MyValue.Height > 0)
-					MyValue.CurrentPosition = Position;
-				else
-					MyPendingPosition = Position;
-			}
+				MyValue.CurrentPosition = Position;
 			MyHeader.Text = string.IsNullOrEmpty(MyOwnerName) ? Lang.Parse("~" + MyEvent) : MyOwnerName + " : " + Lang.Parse("~" + MyEvent);
 			MyHeader.Invalidate();
 			OnEventChanged();
@@ -345,10 +336,6 @@ namespace JalveVel.Forms
 			Rendering = false;
 			MyHeader.Bounds = new HCRectangle(0, 0, Width, ArtTools.MenuItemHeight);
 			MyValue.Bounds = new HCRectangle(0, ArtTools.MenuItemHeight, Width, Height - ArtTools.MenuItemHeight);
-			// The box scrolls to its caret again, as text loaded while it had no size is scrolled
-			// for a box of height 0.
-			MyValue.CurrentPosition = MyPendingPosition ?? MyValue.CurrentPosition;
-			MyPendingPosition = null;
 			Rendering = true;
 		}
 	}

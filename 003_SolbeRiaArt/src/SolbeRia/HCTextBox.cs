@@ -23,7 +23,7 @@ namespace SolbeRia
 		private int MyScrollX;
 		private int MyScrollY;
 		private bool MyMultiline, MyReadOnly, MyPassword, MyAllowClear, MyAllowTab, MyForceEmptyLine;
-		private bool MyDragging, MyOver;
+		private bool MyDragging, MyOver, MyCaretPending;
 		private int MyMaxLength;
 		private string MyFontName;
 		private float MyFontSize;
@@ -483,11 +483,14 @@ namespace SolbeRia
 			get { return MyMultiline ? Pad - MyScrollY : (Height - LineHeight) / 2; }
 		}
 		/// <summary>
-		/// Scrolls so the caret is inside the text area, then repaints
+		/// Scrolls so the caret is inside the text area, then repaints; a box without a text area
+		/// keeps its scroll until it gets a size
 		/// </summary>
 		private void ShowCaret() {
 			using (Graphics G = Graphics.FromImage(MyMeasureImage)) {
 				HCRectangle Area = TextArea;
+				MyCaretPending = Area.Width == 0 || Area.Height == 0;
+				if (MyCaretPending) { Invalidate(); return; }
 				int Start = LineStart(MyCaret);
 				int X = (int)GetX(G, Start, MyCaret);
 				if (X - MyScrollX > Area.Width - 2) { MyScrollX = X - Area.Width + 2; }
@@ -502,6 +505,9 @@ namespace SolbeRia
 				MyScrollY = Math.Max(0, MyScrollY);
 			}
 			Invalidate();
+		}
+		protected override void OnResize() {
+			if (MyCaretPending) { ShowCaret(); }
 		}
 		private int CountLines(int Index) {
 			int Count = 0;
