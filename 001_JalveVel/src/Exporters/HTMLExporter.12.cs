@@ -39,14 +39,15 @@ namespace JalveVel.Exporters {
 			Output.Append("B+=\"var " + GetVariableName("CurrentScene") + ";" + HED.ER + "\";" + HED.E);
 
 			// SceneLengths
-			Output.Append("B+=\"var " + GetVariableName("SceneLengths") + "=new Array(");
+			Output.Append("B+=\"var " + GetVariableName("SceneLengths") + "=[");
 			for (int i = 0; i < MyMovie.SceneCount; i++) {
 				if (i > 0) Output.Append(",");
 				// Lengths are written in scene index order, so SceneLengths[i] lines up with
 				// SceneNames[i] and with the scene index used at runtime.
 				Output.Append(MyMovie[i].LastTime);
 			}
-			Output.Append(");" + HED.ER + "\";" + HED.E);
+			// A literal, since new Array(20) would make an empty array of length 20.
+			Output.Append("];" + HED.ER + "\";" + HED.E);
 
 			// SceneNames
 			Output.Append("B+=\"var " + GetVariableName("SceneNames") + "=new Array(");

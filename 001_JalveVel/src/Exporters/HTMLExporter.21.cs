@@ -67,5 +67,51 @@ namespace JalveVel.Exporters
 			B.Append("B+=\"}" + HED.ER + "\";" + HED.E);
 			return B.ToString();
 		}
+
+		/// <summary>
+		/// Writes the page functions ShowScene, LoadScene, NextScene and PreviousScene.
+		/// ShowScene(S,Clip) lays the scene out on the page as GetMouse maps the mouse back, and
+		/// sets PScale. LoadScene(Index,Start,Play) shows scene Index (0-based) from time Start;
+		/// NextScene and PreviousScene wrap round and keep the play state.
+		/// </summary>
+		private static string SceneFunctions(Movie MyMovie, HTMLExporterDetails HED)
+		{
+			HCStringBuilder B = new HCStringBuilder();
+			string P = GetVariableName("PScale"), PX = GetVariableName("PX"), PW = GetVariableName("PageWidth"), PH = GetVariableName("PageHeight");
+			string Name = MyMovie.Scale.ToString();
+			// Scale and the share of the spare width and height left of and above the movie.
+			string Scale = "1";
+			if (Name.StartsWith("DoNotBorder") || Name == "ShowAllFitContent")
+				Scale = "Math.max(" + PW + "/" + MyMovie.Width + "," + PH + "/" + MyMovie.Height + ")";
+			else if (Name.StartsWith("Border") || Name == "ShowAll")
+				Scale = "Math.min(" + PW + "/" + MyMovie.Width + "," + PH + "/" + MyMovie.Height + ")";
+			else if (Name == "StretchX" || Name == "StretchWide")
+				Scale = PW + "/" + MyMovie.Width;
+			string FX = "0", FY = "0";
+			switch (MyMovie.Scale)
+			{
+				case MovieScale.MiddleNoScaling: case MovieScale.ShowAll: case MovieScale.ShowAllFitContent: FX = ".5"; FY = ".5"; break;
+				case MovieScale.StretchMin: case MovieScale.BorderStretchWideMax: case MovieScale.DoNotBorderStretchWideMax: FX = ".5"; break;
+				case MovieScale.StretchWideMin: case MovieScale.BorderStretchXYMax: case MovieScale.DoNotBorderStretchXYMax: FX = "1"; break;
+				case MovieScale.StretchWideMax: case MovieScale.BorderStretchYMinMaxX: case MovieScale.DoNotBorderStretchYMinMaxX: FX = "1"; FY = ".5"; break;
+				case MovieScale.StretchXYMax: case MovieScale.BorderStretchYMinMaxY: case MovieScale.DoNotBorderStretchYMinMaxY: FX = "1"; FY = "1"; break;
+				case MovieScale.StretchYMinMaxX: case MovieScale.BorderStretchMinMaxX: case MovieScale.DoNotBorderStretchMinMaxX: FX = ".5"; FY = "1"; break;
+				case MovieScale.StretchYMax: case MovieScale.BorderStretchMinMaxY: case MovieScale.DoNotBorderStretchMinMaxY: FY = "1"; break;
+				case MovieScale.StretchYMin: case MovieScale.BorderStretchWideMinMaxY: case MovieScale.DoNotBorderStretchWideMinMaxY: FY = ".5"; break;
+			}
+			B.Append("B+=\"function " + GetFunctionName("ShowScene", HED) + "(S,Clip){if(!S){return;}" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"" + P + "=" + Scale + ";var W=" + MyMovie.Width + "*" + P + ",H=" + MyMovie.Height + "*" + P + ";" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"S.style.cssText=\\\"display:block;position:absolute;left:\\\"+((" + PW + "-W)*" + FX + ")+" + PX + "+\\\";top:\\\"+((" + PH + "-H)*" + FY + ")+" + PX
+				+ "+\\\";width:\\\"+W+" + PX + "+\\\";height:\\\"+H+" + PX + "+\\\";overflow:\\\"+(Clip?\\\"hidden\\\":\\\"visible\\\");" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"}" + HED.ER + "\";" + HED.E);
+			string Scene = GetVariableName("Scene"), Scenes = GetVariableName("Scenes"), Current = GetVariableName("CurrentScene");
+			B.Append("B+=\"function " + GetFunctionName("LoadScene", HED) + "(Index,Start,Play){if(Index<0||Index>=" + Scenes + "){return;}" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"if(" + Current + "){" + Current + ".style.display=" + GetVariableName("Hidden") + ";}" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"" + Scene + "=Index;" + Current + "=" + GetFunctionName("GetNode", HED) + "(\\\"C\\\"+Index);" + GetVariableName("CurrentSceneLength") + "=" + GetVariableName("SceneLengths") + "[Index];" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"" + GetVariableName("Time") + "=Start;" + GetVariableName("Playing") + "=Play;" + GetFunctionName("ShowScene", HED) + "(" + Current + "," + Tools.StringToLower(MyMovie.Clip.ToString()) + ");}" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"function " + GetFunctionName("NextScene", HED) + "(){" + GetFunctionName("LoadScene", HED) + "((" + Scene + "+1)%" + Scenes + ",0," + GetVariableName("Playing") + ");}" + HED.ER + "\";" + HED.E);
+			B.Append("B+=\"function " + GetFunctionName("PreviousScene", HED) + "(){" + GetFunctionName("LoadScene", HED) + "((" + Scene + "+" + Scenes + "-1)%" + Scenes + ",0," + GetVariableName("Playing") + ");}" + HED.ER + "\";" + HED.E);
+			return B.ToString();
+		}
 	}
 }

@@ -405,6 +405,7 @@ namespace JalveVel.Exporters {
 
             //Add the ShowHide Sprite Function
             B.Append(ShowHideSprite(MyMovie, Name, HED));
+            B.Append(SceneFunctions(MyMovie, HED));
             //Add the Loader Loop Function
             B.Append(LoaderLoop(MyMovie, Name, HED));
             //Add Resized function to show the loader

@@ -27,7 +27,8 @@ namespace QuataRex.DocHelp
 			Stream S = null;
 			string Text = null;
 
-			S = Assembly.GetEntryAssembly().GetManifestResourceStream(File);
+			// No entry assembly when the help is hosted by another process (a test runner).
+			if (Assembly.GetEntryAssembly() != null) S = Assembly.GetEntryAssembly().GetManifestResourceStream(File);
 
 			if (S != null)
 			{

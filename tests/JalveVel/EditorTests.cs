@@ -1,0 +1,247 @@
+using System.IO;
+using System.Windows.Forms;
+using JalveVel;
+using JalveVel.Controls;
+using JalveVel.Forms;
+using JalveVel.Templates;
+using QuataRex;
+using QuataRex.Animation;
+using QuataRex.Controls;
+using QuataRex.CustomValues;
+using QuataRex.DocHelp;
+using QuataRex.VectorDrawing;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+using MouseButtons = SolbeRia.MouseButtons;
+using DragDropEffects = System.Windows.Forms.DragDropEffects;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class EditorTests
+		{
+		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
+		static T Find<T>(HCControlList List, System.Func<T, bool> Match = null) where T : HCControl
+			{
+			for (var I = 0; I < List.Count; I++)
+				{
+				var Found = List[I] is T && (Match == null || Match((T)List[I])) ? (T)List[I] : Find(List[I].Controls, Match);
+				if (Found != null)
+					return Found;
+				}
+			return null;
+			}
+
+		static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
+			{
+			return new HCMouseEvent(X, Y, Button, 0, 0);
+			}
+
+		/// <summary>A movie tab with a new 640 x 480 animation, as the New tab's Create makes it.</summary>
+		static AnimatorTab NewMovieTab()
+			{
+			var Tab = new AnimatorTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
+			return Tab;
+			}
+
+		static HCControl CurrentTab(AnimatorForm Form)
+			{
+			for (var I = 0; I < Form.Controls.Count; I++)
+				if (Form.Controls[I] is HCTab)
+					return ((HCTab)Form.Controls[I]).CurrentControl;
+			return null;
+			}
+
+		[Fact]
+		public void NewAndHelpCommandsOpenTheirTabs()
+			{
+			SoftwareSettings.StartPage = StartPageTypes.StartPage;
+			var Form = new AnimatorForm(null);
+			try
+				{
+				Form.OnToolBarSelect(null, "New");
+				Assert.IsType<NewTab>(CurrentTab(Form));
+				Form.OnToolBarSelect(null, "Help");
+				Assert.IsType<HelpTab>(CurrentTab(Form));
+				}
+			finally
+				{
+				Form.Dispose();
+				}
+			}
+
+		[Fact]
+		public void ATemplateStartsAnEmptyMovieWithNothingToUndo()
+			{
+			var Movie = (Movie)NewMovieTab().Movie;
+			Assert.Equal(MovieTypes.AnimationOrVideo, Movie.MovieType);
+			Assert.Equal(640, Movie.Width);
+			Assert.Equal(1, Movie.CurrentScene.LayerCount);
+			Assert.Null(LocalChange.Get(Movie).Undo.RunUndo());
+			}
+
+		[Fact]
+		public void ALibraryItemDroppedOnTheStageBecomesASpriteOnTheSelectedLayer()
+			{
+			var Tab = NewMovieTab();
+			var Movie = (Movie)Tab.Movie;
+			Tab.OnToolBarSelect(null, "AddLayer");
+			Assert.Equal(2, Movie.CurrentScene.LayerCount);
+			Assert.NotEqual(Movie.CurrentScene[0].Name, Movie.CurrentScene[1].Name);
+			var Text = Movie.Library.AddText("Hi", out string Name);
+			var Data = new DataObject(new NamedObject(Name, Text));
+			Find<MovieEditor>(Tab.Controls).OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+			Assert.Equal(0, Movie.CurrentScene[1].Count);
+			var Sprite = Movie.CurrentScene[0][0];
+			Assert.Equal(Name, Sprite.ItemName);
+			Assert.Equal(1, Sprite.Count);
+			Assert.True(Sprite[0].Visible);
+			}
+
+		[Fact]
+		public void AKeyframeDoubleClickedBetweenTwoFramesIsInterpolatedAndUndone()
+			{
+			var Movie = new Movie();
+			var Sprite = new Sprite(Movie.CurrentScene.AddLayer());
+			Sprite.Parent.AddSprite(Sprite);
+			var First = new Frame(Sprite, 0);
+			First.Transition = true;
+			Sprite.AddFrame(First);
+			var Last = new Frame(Sprite, 20);
+			Last.X = 100;
+			Sprite.AddFrame(Last);
+			var Timeline = new TimeLine();
+			Timeline.Size = new HCSize(600, 200);
+			Timeline.Movie = Movie;
+			Timeline.Refresh();
+			// Frame 10 of the sprite's row, under the script row and the layer header.
+			var At = Mouse(20 + 10 * Timeline.FrameWidth, (Movie.CurrentScene.Scripts != null ? ArtTools.TimelineItemHeight : 0) + ArtTools.TimelineSmallItemHeight + ArtTools.TimelineItemHeight / 2);
+			Timeline.OnMouseMove(At);
+			Timeline.OnMouseDown(At);
+			Timeline.OnMouseUp(At);
+			Timeline.OnDoubleClick();
+			Assert.Equal(3, Sprite.Count);
+			Assert.Equal(10, Sprite[1].Time);
+			Assert.Equal(50, Sprite[1].X);
+			LocalChange.Get(Movie).Undo.RunUndo();
+			Assert.Equal(2, Sprite.Count);
+			LocalChange.Get(Movie).Undo.RunRedo();
+			Assert.Equal(10, Sprite[1].Time);
+			}
+
+		[Fact]
+		public void TheLibraryRenamesWithoutBadCharactersUndoesTheRenameAndDeletes()
+			{
+			var Movie = new Movie();
+			var Text = Movie.Library.AddText("Hi", out string Name);
+			var Viewer = new LibraryViewer(false);
+			Viewer.Library = Movie.Library;
+			Viewer.OnInUse += Item => false;
+			var Row = Viewer.FindObject(Text);
+			Viewer.RunMenuId(Row, "Rename");
+			Find<HCTextBox>(Row.Controls).Text = "Gre/et:ing";
+			Row.EndRename();
+			Assert.Equal("Greeting", Row.Text.Value);
+			Assert.Same(Text, Movie.Library["Greeting"]);
+			LocalChange.Get(Movie).Undo.RunUndo();
+			Assert.Same(Text, Movie.Library[Name]);
+			Viewer.Refresh();
+			Viewer.RunMenuId(Viewer.FindObject(Text), "Delete");
+			Assert.False(Movie.Library.Contains(Name));
+			}
+
+		[Fact]
+		public void APolygonDrawnInTheDrawingTabIsSavedAsSVGAndUndone()
+			{
+			var Movie = new Movie();
+			var Data = new DrawingData(Movie);
+			var Layer = new DrawingLayer();
+			Layer.Name = "Shape1";
+			Data.Add(Layer);
+			var Tab = new DrawingTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.SetDrawing(Movie.Library.AddDrawing(Data, "Drawing1"), Movie);
+			Tab.OnToolBarSelect(null, "DrawLine");
+			var Viewer = Find<DrawShapeViewer>(Tab.Controls);
+			foreach (var P in new[] { Mouse(100, 100), Mouse(200, 100), Mouse(200, 200) })
+				{
+				Viewer.OnMouseMove(P);
+				Viewer.OnMouseDown(P);
+				}
+			Viewer.OnMouseDown(Mouse(200, 200, MouseButtons.Right));
+			Viewer.OnMouseUp(Mouse(200, 200, MouseButtons.Right));
+			Assert.Equal(1, Layer.Count);
+			var File = Path.GetTempFileName();
+			Data.SaveSVG(File);
+			Assert.Contains("<path id=\"Shape1\" d=\" M0,0 L100,0 V100 L0,0 Z\"", System.IO.File.ReadAllText(File));
+			Tab.OnToolBarSelect(null, "Undo");
+			Assert.Equal(0, Layer.Count);
+			}
+
+		[Fact]
+		public void AFilterInTheImageTabChangesPixelsAndUndoRestoresThem()
+			{
+			var Movie = new Movie();
+			var Red = new System.Drawing.Bitmap(20, 20);
+			using (var G = System.Drawing.Graphics.FromImage(Red))
+				G.Clear(System.Drawing.Color.Red);
+			var Image = Movie.Library.AddImage("Red", new HCImage(Red), null);
+			var Tab = new ImageTab();
+			Tab.SetImage(Movie, Image);
+			Tab.OnToolBarSelect(null, "Negative");
+			Assert.Equal(System.Drawing.Color.Cyan.ToArgb(), Image.Bitmap.ToNative().GetPixel(5, 5).ToArgb());
+			Tab.OnToolBarSelect(null, "Undo");
+			Assert.Equal(System.Drawing.Color.Red.ToArgb(), Image.Bitmap.ToNative().GetPixel(5, 5).ToArgb());
+			}
+
+		[Fact]
+		public void TheScriptEditorWritesItsTextIntoTheEventAndFollowsTheAllowTabPreference()
+			{
+			var Movie = new Movie();
+			var Editor = new ScriptTab();
+			Editor.SetEvent(Movie, "Movie", "General");
+			var Box = Find<HCTextBox>(Editor.Controls);
+			Box.Text = "var a = 1;";
+			Editor.Clear();
+			Assert.Equal("var a = 1;", (string)Movie.General);
+
+			var AllowTab = SoftwareSettings.GetBoolean("AllowTab", true);
+			var Preferences = new PreferencesTab();
+			var Switch = Find<PropertyBoolean>(Preferences.Controls, P => P.Name.Value == "~AllowTab");
+			Switch.Value = !AllowTab;
+			Assert.Equal(!AllowTab, SoftwareSettings.GetBoolean("AllowTab", true));
+			Assert.Equal(!AllowTab, Box.AllowTab);
+			Switch.Value = AllowTab;
+			}
+
+		[Fact]
+		public void ThePlayerAdvancesFramesWhileItPlays()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Movie.AutoPlay = true;
+			var Sprite = new Sprite(Movie.CurrentScene.AddLayer());
+			Sprite.Parent.AddSprite(Sprite);
+			Sprite.AddFrame(new Frame(Sprite, 0));
+			Sprite.AddFrame(new Frame(Sprite, 100));
+			double Position = -1;
+			var Timer = new Timer { Interval = 1500 };
+			Timer.Tick += (S, E) =>
+				{
+				Timer.Stop();
+				foreach (Form Open in Application.OpenForms)
+					if (Open is Player)
+						{
+						Position = Find<MovieProgress>(((Player)Open).Controls).Value;
+						Open.Close();
+						break;
+						}
+				};
+			Timer.Start();
+			Player.Show(new HCForm(true, true), Movie, 0, 0);
+			Assert.InRange(Position, 1, 100);
+			}
+		}
+	}

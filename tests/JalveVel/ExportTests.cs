@@ -1,0 +1,152 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using JalveVel.Exporters;
+using QuataRex.Animation;
+using QuataRex.Utilities;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class ExportTests
+		{
+		/// <summary>A 120x90 movie: a text and a square moving over frames 0, 10 and 20.</summary>
+		static Movie SmallMovie()
+			{
+			var Movie = new Movie();
+			Movie.Width = 120;
+			Movie.Height = 90;
+			Movie.AddScene(0, Movie.CurrentScene);
+			var Layer = Movie.CurrentScene.AddLayer();
+			Movie.Library.AddText("Hello", out string Text);
+			Movie.Library.AddSymbol(Symbols.Square, out string Shape);
+			foreach (var Name in new[] { Text, Shape })
+				{
+				var Sprite = new Sprite(Layer);
+				Sprite.ItemName = Name;
+				Layer.AddSprite(Sprite);
+				for (var T = 0; T < 3; T++)
+					{
+					var F = new Frame(Sprite, T * 10);
+					F.X = 20 + T * 10;
+					F.Y = 60;
+					Sprite.AddFrame(F);
+					}
+				}
+			return Movie;
+			}
+
+		static string NewFolder() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		[Fact]
+		public void Html5PageHoldsTheSpritesAndEveryFunctionItCalls()
+			{
+			var Folder = NewFolder();
+			string Page = null;
+			// The HTML settings' defaults, as the Export form passes them.
+			Assert.True(HTMLExporter.ToHtml5(null, SmallMovie(), "Walk", Folder, "{Name}_Media", "DynamicFrameRate", "ExportHTMLMedia", "ExportHTMLEmbed", false, false, false, false, ref Page));
+			Assert.True(File.Exists(Page));
+			Assert.Contains("Walk.html", File.ReadAllText(Page));
+			var Html = File.ReadAllText(Path.Combine(Folder, "Walk.html"));
+			Assert.StartsWith("<!DOCTYPE html>", Html);
+			Assert.Contains(">Hello</td>", Html);
+			Assert.Contains("<svg", Html);
+			Assert.Contains(".replace(\"{id}\",\"C0L0S1\")", Html);
+			Assert.Single(Directory.GetFiles(Path.Combine(Folder, "Walk_Media"), "*.png"));
+			// Every page function called (ShowScene from the resize loop among them) is written.
+			var Written = Regex.Matches(Html, @"function (F\d+)\(").Cast<Match>().Select(M => M.Groups[1].Value).ToList();
+			foreach (Match Call in Regex.Matches(Html, @"\b(F\d+)\("))
+				Assert.Contains(Call.Groups[1].Value, Written);
+			Directory.Delete(Folder, true);
+			}
+
+		[Fact]
+		public void HtmlExportIsRefusedWhenTheProgramFilesTimesDiffer()
+			{
+			var Check = typeof(Tools).GetField("MyUseFloat", BindingFlags.NonPublic | BindingFlags.Static);
+			Check.SetValue(null, true);
+			try
+				{
+				var Folder = NewFolder();
+				string Page = null;
+				Assert.False(HTMLExporter.ToHtml5(null, SmallMovie(), "Walk", Folder, "{Name}_Media", "DynamicFrameRate", "ExportHTMLMedia", "ExportHTMLEmbed", false, false, false, false, ref Page));
+				Assert.Null(Page);
+				Assert.False(Directory.Exists(Folder));
+				}
+			finally
+				{
+				Check.SetValue(null, null);
+				}
+			}
+
+		[Fact]
+		public void GifHasOneFrameForEachTimeStep()
+			{
+			var Movie = SmallMovie();
+			var Folder = NewFolder();
+			string Out = null;
+			Assert.True(GIFExporter.ToGIF(null, Movie, "Walk", Folder, 50, true, false, HCColors.White, 0, Movie.TotalFrames, ref Out, false));
+			using (var Gif = Image.FromFile(Path.Combine(Folder, "Walk.gif")))
+				{
+				Assert.Equal(21, Gif.GetFrameCount(FrameDimension.Time));
+				Assert.Equal(new Size(60, 45), Gif.Size);
+				}
+			Directory.Delete(Folder, true);
+			}
+
+		[Fact]
+		public void ImagesAreWrittenPerFrameAtTheMovieSize()
+			{
+			var Movie = SmallMovie();
+			var Folder = NewFolder();
+			string Out = null;
+			Assert.True(ImageExporter.ToImage(null, Movie, "Walk", Folder, 0, Movie.TotalFrames, ref Out, false));
+			Assert.Equal(21, Directory.GetFiles(Out, "Walk*.png").Length);
+			using (var First = new Bitmap(Path.Combine(Out, "Walk0.png")))
+				{
+				Assert.Equal(new Size(120, 90), First.Size);
+				// The square (centre 20,60, 100 wide) covers this point; the white back does not.
+				Assert.NotEqual(Color.White.ToArgb(), First.GetPixel(10, 80).ToArgb());
+				}
+			Directory.Delete(Folder, true);
+			}
+
+		[Fact]
+		public void AviHoldsTwoFramesPerTimeStepAt24FramesASecond()
+			{
+			var Movie = SmallMovie();
+			var Folder = NewFolder();
+			string Out = null;
+			Assert.True(AVIExporter.ToAVI(null, Movie, "Walk", Folder, 24, 0, Movie.TotalFrames, ref Out, false));
+			var Avi = File.ReadAllBytes(Out);
+			Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(Avi, 0, 4));
+			Assert.Equal("avih", System.Text.Encoding.ASCII.GetString(Avi, 24, 4));
+			// Time 0 to 20 in steps of 12/24: 41 frames of 120x90.
+			Assert.Equal(41, System.BitConverter.ToInt32(Avi, 48));
+			Assert.Equal(120, System.BitConverter.ToInt32(Avi, 64));
+			Assert.Equal(90, System.BitConverter.ToInt32(Avi, 68));
+			Directory.Delete(Folder, true);
+			}
+
+		[Fact]
+		public void VideoIsEncodedByFfmpeg()
+			{
+			var Movie = SmallMovie();
+			var Folder = NewFolder();
+			string Out = null;
+			var Mp4 = FFMPEG.GetAVFormatList().First(F => F.StartsWith("MP4"));
+			Assert.True(AVExporter.ToAV(null, Movie, "Walk", Folder, 24, 500, Mp4, 0, Movie.TotalFrames, ref Out, false));
+			var Probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames,width -of csv=p=0 \"" + Out + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			var Info = Probe.StandardOutput.ReadToEnd().Trim();
+			Probe.WaitForExit();
+			Assert.Equal("120,41", Info);
+			Directory.Delete(Folder, true);
+			}
+		}
+	}
