@@ -37,23 +37,6 @@ namespace Studio.Tests.JalveVel
 			return new HCMouseEvent(X, Y, Button, 0, 0);
 			}
 
-		/// <summary>A movie tab with a new 640 x 480 animation, as the New tab's Create makes it.</summary>
-		static AnimatorTab NewMovieTab()
-			{
-			var Tab = new AnimatorTab();
-			Tab.Size = new HCSize(900, 600);
-			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
-			return Tab;
-			}
-
-		static HCControl CurrentTab(AnimatorForm Form)
-			{
-			for (var I = 0; I < Form.Controls.Count; I++)
-				if (Form.Controls[I] is HCTab)
-					return ((HCTab)Form.Controls[I]).CurrentControl;
-			return null;
-			}
-
 		[Fact]
 		public void NewAndHelpCommandsOpenTheirTabs()
 			{
@@ -61,10 +44,11 @@ namespace Studio.Tests.JalveVel
 			var Form = new AnimatorForm(null);
 			try
 				{
+				var Tabs = Find<HCTab>(Form.Controls);
 				Form.OnToolBarSelect(null, "New");
-				Assert.IsType<NewTab>(CurrentTab(Form));
+				Assert.IsType<NewTab>(Tabs.CurrentControl);
 				Form.OnToolBarSelect(null, "Help");
-				Assert.IsType<HelpTab>(CurrentTab(Form));
+				Assert.IsType<HelpTab>(Tabs.CurrentControl);
 				}
 			finally
 				{
@@ -73,20 +57,16 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
-		public void ATemplateStartsAnEmptyMovieWithNothingToUndo()
+		public void ATemplateStartsAMovieWhereADroppedLibraryItemBecomesASpriteOnTheSelectedLayer()
 			{
-			var Movie = (Movie)NewMovieTab().Movie;
+			var Tab = new AnimatorTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
+			var Movie = (Movie)Tab.Movie;
 			Assert.Equal(MovieTypes.AnimationOrVideo, Movie.MovieType);
 			Assert.Equal(640, Movie.Width);
 			Assert.Equal(1, Movie.CurrentScene.LayerCount);
 			Assert.Null(LocalChange.Get(Movie).Undo.RunUndo());
-			}
-
-		[Fact]
-		public void ALibraryItemDroppedOnTheStageBecomesASpriteOnTheSelectedLayer()
-			{
-			var Tab = NewMovieTab();
-			var Movie = (Movie)Tab.Movie;
 			Tab.OnToolBarSelect(null, "AddLayer");
 			Assert.Equal(2, Movie.CurrentScene.LayerCount);
 			Assert.NotEqual(Movie.CurrentScene[0].Name, Movie.CurrentScene[1].Name);

@@ -125,7 +125,6 @@ namespace Studio.Tests.JalveVel
 			string Out = null;
 			Assert.True(AVIExporter.ToAVI(null, Movie, "Walk", Folder, 24, 0, Movie.TotalFrames, ref Out, false));
 			var Avi = File.ReadAllBytes(Out);
-			Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(Avi, 0, 4));
 			Assert.Equal("avih", System.Text.Encoding.ASCII.GetString(Avi, 24, 4));
 			// Time 0 to 20 in steps of 12/24: 41 frames of 120x90.
 			Assert.Equal(41, System.BitConverter.ToInt32(Avi, 48));

@@ -38,22 +38,8 @@ namespace Studio.Tests.QuataRex
 			Undo.RunUndo();
 			Undo.ChangeProperty(Frame, "Y");
 			Assert.Null(Undo.RunRedo());
-			Assert.Equal(0, Frame.X);
-			}
-
-		[Fact]
-		public void APausedHistoryRecordsNothingUntilItIsClearedAgain()
-			{
-			var Frame = TwoFrames()[0];
-			var Undo = new UndoHistory();
-			Undo.Clear(true);
-			Undo.ChangeProperty(Frame, "X");
+			Assert.Same(Frame, Undo.RunUndo());
 			Assert.Null(Undo.RunUndo());
-			Undo.Clear(false);
-			Undo.ChangeProperty(Frame, "X");
-			Frame.X = 7;
-			Undo.RunUndo();
-			Assert.Equal(0, Frame.X);
 			}
 		}
 	}

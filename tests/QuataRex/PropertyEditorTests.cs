@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using QuataRex.Controls;
+using QuataRex.CustomValues;
+using SolbeRia;
+using Xunit;
+
+namespace Studio.Tests.QuataRex
+	{
+	public class PropertyEditorTests
+		{
+		static List<T> Rows<T>(PropertyEditor Editor, bool Shown) where T : HCControl
+			{
+			var Found = new List<T>();
+			for (var I = 0; I < Editor.Controls.Count; I++)
+				if (Editor.Controls[I] is T && Editor.Controls[I].Visible == Shown)
+					Found.Add((T)Editor.Controls[I]);
+			return Found;
+			}
+
+		[Fact]
+		public void PanelShowsTheObjectsValuesAndHidesRowsWhoseRequirementIsOff()
+			{
+			var Loader = new Loader();
+			Loader.LoaderImageSize = new Percent(40);
+			var Editor = new PropertyEditor();
+			Editor.SetObject(Loader, "Loader");
+			Assert.Contains(Rows<PropertyPercent>(Editor, false), P => (int)P.Value == 40);
+			var ShownColors = Rows<PropertyColor>(Editor, true).Count;
+
+			Loader.ShowLoaderBar = false;
+			Editor.Reload();
+			Assert.Equal(ShownColors - 3, Rows<PropertyColor>(Editor, true).Count);
+			}
+		}
+	}
