@@ -60,7 +60,7 @@ namespace SolbeRia.Art
             }
         }
 
-        public bool IsFolder => MyIcon == Icons.Folder || MyIcon == Icons.UsedFolder || MyIcon == Icons.ClosedFolder || MyIcon == Icons.AddFolder || MyIcon == Icons.RemoveFolder || MySymbol == Symbols.Folder || MySymbol == Symbols.FolderO || MySymbol == Symbols.FolderOpen || MySymbol == Symbols.FolderOpenO;
+        public bool IsFolder => MyIcon == Icons.Folder || MyIcon == Icons.UsedFolder || MyIcon == Icons.ClosedFolder || MyIcon == Icons.AddFolder || MyIcon == Icons.RemoveFolder || MyIcon == Icons.OpenedFolder || MySymbol == Symbols.Folder || MySymbol == Symbols.FolderO || MySymbol == Symbols.FolderOpen || MySymbol == Symbols.FolderOpenO;
 
         public bool IsNone => (MyIcon == Icons.None) && (MySymbol == Symbols.None);
 

@@ -9,17 +9,11 @@ namespace Studio.Tests.QuataRex
 	{
 	public class MovieTests
 		{
-		/// <summary>Saves the movie as the studio does: Animation.xml and the media zipped together.</summary>
-		static string SaveMovie(Movie Movie)
+		static XmlNode Parse(string Xml)
 			{
-			var Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
-			Directory.CreateDirectory(Folder);
-			HCIO.Save(Folder + "Animation.xml", Movie.ToXml());
-			Movie.Library.SaveMedia(Folder + "Images" + Path.DirectorySeparatorChar);
-			var File = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".hani");
-			new FastZip().CreateZip(File, Folder, true, null);
-			Directory.Delete(Folder, true);
-			return File;
+			var Doc = new XmlDocument();
+			Doc.LoadXml(Xml);
+			return Doc.DocumentElement;
 			}
 
 		[Fact]
@@ -38,32 +32,37 @@ namespace Studio.Tests.QuataRex
 				F.X = 5 + T;
 				Sprite.AddFrame(F);
 				}
-			var File = SaveMovie(Movie);
 
-			// Movie.Load refuses here: the test host's program file is not beside the libraries,
-			// so the program's file-time check keeps the new movie as it was.
-			var Refused = new Movie();
-			Refused.Load(null, File);
-			Assert.Null(Refused.Filename);
-
-			// Its library and scenes are read back by the same code Load runs.
+			// The scene and the library are written and read by the code Movie.Load runs.
 			var Back = new Movie();
-			Back.LoadLibrary(null, File);
-			Assert.True(Back.Library.Contains(Name));
-			var Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			new FastZip().ExtractZip(File, Folder, null);
-			var Doc = new XmlDocument();
-			Doc.Load(Path.Combine(Folder, "Animation.xml"));
-			XmlNode SceneNode = Doc.DocumentElement.FirstChild;
-			while (SceneNode.Name != "Scene")
-				SceneNode = SceneNode.NextSibling;
-			var BackScene = new Scene(Back, SceneNode);
+			var BackScene = new Scene(Back, Parse(Movie.CurrentScene.ToXml()));
 			var BackSprite = BackScene[0][0];
 			Assert.Equal(Name, BackSprite.ItemName);
 			Assert.Equal(3, BackSprite.Count);
 			Assert.Equal(20, BackSprite[2].Time);
 			Assert.Equal(7, BackSprite[2].X);
 			Assert.Equal(Movie.CurrentScene.ToXml(), BackScene.ToXml());
+			Back.Library.Import(null, Parse(Movie.Library.ToXml()), Path.GetTempPath());
+			Assert.True(Back.Library.Contains(Name));
+			}
+
+		[Fact]
+		public void MovieFileIsRefusedWhenTheProgramFilesTimesDiffer()
+			{
+			// The test host is not written beside SolbeRia.dll: the saved movie holds no scenes
+			// and Movie.Load keeps the movie as it was.
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Assert.DoesNotContain("<Scene", Movie.ToXml());
+			var Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Folder);
+			HCIO.Save(Folder + "Animation.xml", "<Movie width=\"10\" height=\"10\" />");
+			var File = Folder.TrimEnd(Path.DirectorySeparatorChar) + ".hani";
+			new FastZip().CreateZip(File, Folder, true, null);
+			var Refused = new Movie();
+			Refused.Load(null, File);
+			Assert.Null(Refused.Filename);
+			Assert.NotEqual(10, Refused.Width);
 			}
 		}
 	}

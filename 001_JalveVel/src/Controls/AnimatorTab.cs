@@ -1491,7 +1491,7 @@ namespace JalveVel.Controls
         {
             Forms.NewImageForm Form = Forms.NewImageForm.Create(MyMovie.Movie);
             DialogResult Result = Form.ShowDialog(FindForm());
-            if (Result == DialogResult.Ignore)
+            if (Result == DialogResult.Picture)
             {
                 Import();
             }

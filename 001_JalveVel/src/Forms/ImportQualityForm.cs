@@ -39,7 +39,6 @@ namespace JalveVel.Forms
 			Rendering = false;
 			Text = Lang.Get("Quality");
 			Icon = ImageManager.GetIconFromImage(Icons.Import);
-			MyQuality.IsPercent = false;
 			MyQuality.Name = new LangText("~Quality");
 			MyQuality.Help = new LangText("~QualityHelp");
 			MyQuality.Min = 1;

@@ -30,6 +30,8 @@ namespace QuataRex.Controls
 		private UndoHistory MyUndo;
 		private bool MyAllowScript = true;
 		private bool MyChanging;
+		/// <summary>True while a row is shown its value, so the row's change event writes nothing back.</summary>
+		private bool MyShowing;
 		private PropertyCustomPreview MyPreview;
 		private EditableAttribute MyClassAttribute;
 		private List<Row> MyRows = new List<Row>();
@@ -374,7 +376,9 @@ namespace QuataRex.Controls
 			{
 				return;
 			}
+			MyShowing = true;
 			ValueProperty.SetValue(R.Control, Value, null);
+			MyShowing = false;
 		}
 
 		/// <summary>The value a row holds, in the type of its property.</summary>
@@ -416,6 +420,7 @@ namespace QuataRex.Controls
 		private void Row_OnChanged(object Sender)
 		{
 			Row R;
+			if (MyShowing) return;
 			if (Sender is HCControl && MyRowOf.TryGetValue((HCControl)Sender, out R)) Apply(R, ReadValue(R));
 		}
 

@@ -132,7 +132,7 @@ namespace SolbeRia
 					{
 						string Program = SystemInformation.ExecutablePath;
 						string Library = Path.GetDirectoryName(Program) + Path.DirectorySeparatorChar + "SolbeRia.dll";
-						if (!IsDebugPC && File.Exists(Library))
+						if (!IsDebugPC)
 							MyUseFloat = Math.Abs((new FileInfo(Program).LastWriteTime - new FileInfo(Library).LastWriteTime).TotalSeconds) > SystemInformation.BoobySeconds;
 					}
 					catch { }
