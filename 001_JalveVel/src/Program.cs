@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using JalveVel.Forms;
+using SolbeRia.Languages;
 
 namespace JalveVel
 	{
@@ -16,6 +17,8 @@ namespace JalveVel
 			// offer to save.
 			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 			Application.ThreadException += Application_ThreadException;
+			// The words of the user interface: src/Languages/*.xml, embedded as JalveVel.Languages.<Name>.xml.
+			Lang.Load("JalveVel.Languages");
 			Application.Run(new AnimatorForm(Args.Length > 0 ? Args[0] : null));
 			}
 

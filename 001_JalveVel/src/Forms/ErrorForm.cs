@@ -24,7 +24,7 @@ namespace JalveVel.Forms
 			Rendering = false;
 			Text = SoftwareSettings.FullSoftwareName;
 			Icon = ImageManager.GetIconFromImage(Icons.Error);
-			MyText = Lang.Get("ErrorUnexpected") + "\r\n\r\n" + NewError.Message;
+			MyText = Lang.Get("ErrorUnexpected", NewError.Message);
 			AddDefaultDialogButton(DialogButtonTypes.AutoOK);
 			HCGraphics G = CreateGraphics();
 			HCSizeD Measure = G.MeasureString(MyText, ArtTools.GetFont(ArtTools.TextHeight), TextWidth, ArtTools.SFormat);
