@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using QuataRex.Animation;
 using QuataRex.Controls;
 using QuataRex.CustomValues;
 using SolbeRia;
@@ -30,6 +31,16 @@ namespace Studio.Tests.QuataRex
 			Loader.ShowLoaderBar = false;
 			Editor.Reload();
 			Assert.Equal(ShownColors - 3, Rows<PropertyColor>(Editor, true).Count);
+			}
+
+		[Fact]
+		public void ShowingAnObjectRecordsNoUndoStep()
+			{
+			var Undo = new UndoHistory();
+			var Editor = new PropertyEditor();
+			Editor.SetUndoHistory(Undo);
+			Editor.SetObject(new Frame(new Sprite(new Movie().CurrentScene.AddLayer()), 0), "Frame");
+			Assert.Null(Undo.RunUndo());
 			}
 		}
 	}
