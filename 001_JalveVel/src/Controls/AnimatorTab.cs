@@ -959,6 +959,7 @@ namespace JalveVel.Controls
                             if (RedoObject is Movie || RedoObject is ITimelineFrame)
                             {
                                 SetSceneName();
+                                SetPropertyObject(null, null);
                                 SetPropertyObject(RedoObject, null);
                                 if (RedoObject is ITimelineFrame)
                                 {
@@ -1011,6 +1012,7 @@ namespace JalveVel.Controls
                             if (RedoObject is Movie || RedoObject is ITimelineFrame)
                             {
                                 SetSceneName();
+                                SetPropertyObject(null, null);
                                 SetPropertyObject(RedoObject, null);
                                 if (RedoObject is ITimelineFrame)
                                 {

@@ -98,7 +98,7 @@ namespace JalveVel.Exporters
                         if (ShowImage)
                         {
                             ILibraryItem I = Lib[MyLoader.LoaderImage];
-                            if (I.Type == LibraryItemTypes.Bitmap)
+                            if (I.Type == LibraryItemTypes.Image)
                             {
                                 BitmapItem B = (BitmapItem)I;
                                 string Filename = GetImageFilename(MyLoader.LoaderImage, B.Export);
@@ -121,7 +121,7 @@ namespace JalveVel.Exporters
                                     ImageSize = Wi / ImageBitmap.Width;
 
                                     ILibraryItem I2 = Lib[MyLoader.LoaderImage];
-                                    if (I2 != null && I2.Type == LibraryItemTypes.Bitmap && ((BitmapItem)I2).Embed)
+                                    if (I2 != null && I2.Type == LibraryItemTypes.Image && ((BitmapItem)I2).Embed)
                                     {
                                         // Closes the script string, concatenates the embedded
                                         // image variable, then reopens the string. The image
@@ -220,7 +220,7 @@ namespace JalveVel.Exporters
                 else
                 {
                     ILibraryItem I = Lib[MyLoader.LoaderImage];
-                    if (I.Type == LibraryItemTypes.Bitmap)
+                    if (I.Type == LibraryItemTypes.Image)
                     {
                         BitmapItem B = (BitmapItem)I;
 

@@ -313,7 +313,7 @@ namespace JalveVel.Exporters
 									HasCustomStyles = true;
 								}
 
-								if (AccessItem.Type == LibraryItemTypes.Bitmap)
+								if (AccessItem.Type == LibraryItemTypes.Image)
 								{
 									EI = AddImageEI(SceneHolder, S, S.ItemName, false, 
 										((BitmapItem)AccessItem).Preload, 
@@ -337,7 +337,7 @@ namespace JalveVel.Exporters
 										// bitmap, is still added, but through the overload that
 										// takes no Embed flag. Only real bitmaps pass their own
 										// Embed setting.
-										if (AccessImage == null || AccessImage.Type != LibraryItemTypes.Bitmap)
+										if (AccessImage == null || AccessImage.Type != LibraryItemTypes.Image)
 										{
 											EI = AddImageEI(SceneHolder, S, MyViewer.ImageList[ImageCount].Name,
 												false, true, HED);
@@ -359,7 +359,7 @@ namespace JalveVel.Exporters
 									for (int ImageCount = 0; ImageCount < MySequence.ImageList.Count; ImageCount++)
 									{
 										AccessImage = SceneHolder.Library[MySequence.ImageList[ImageCount].Name];
-										if (AccessImage == null || AccessImage.Type != LibraryItemTypes.Bitmap)
+										if (AccessImage == null || AccessImage.Type != LibraryItemTypes.Image)
 										{
 											EI = AddImageEI(SceneHolder, S, MySequence.ImageList[ImageCount].Name,
 												false, true, HED);
@@ -420,7 +420,7 @@ namespace JalveVel.Exporters
 										HasCursorNone = true;
 									}
 								}
-								else if (AccessItem.Type == LibraryItemTypes.Bitmap)
+								else if (AccessItem.Type == LibraryItemTypes.Image)
 								{
 									BitmapItem MyBitmap = (BitmapItem)AccessItem;
 									if (MyBitmap.Cursor == MovieCursors.Custom && !String.IsNullOrEmpty(MyBitmap.CustomCursor))
@@ -772,7 +772,7 @@ namespace JalveVel.Exporters
 		{
 			ILibraryItem AccessItem = SceneHolder.Library[Name];
 			if (AccessItem != null && AccessItem.Type == 
-				LibraryItemTypes.Bitmap && ((BitmapItem)AccessItem).Embed)
+				LibraryItemTypes.Image && ((BitmapItem)AccessItem).Embed)
 			{
 				
 				return true;

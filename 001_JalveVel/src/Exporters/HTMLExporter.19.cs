@@ -561,7 +561,7 @@ namespace JalveVel.Exporters
                             }
                             B.Append(">" + Tools.HtmlEncode((string)(MyItem.Value)) + "</a></td></tr></table>" + HED.ER + "\";" + HED.E);
                         }
-                        else if (MyItem.Type == LibraryItemTypes.Bitmap)
+                        else if (MyItem.Type == LibraryItemTypes.Image)
                         {
                             if (HED.IsHTML5 == false)
                             {

@@ -228,7 +228,7 @@ namespace JalveVel.Exporters
 									case LibraryItemTypes.InputScrubber:
 										img.Append("B+=\"" + GetFunctionName("ISSetImg", HED) + "(\\\"" + pid + "\\\"," + pid + ",0);" + HED.ER + "\";" + HED.E);
 										break;
-									case LibraryItemTypes.Bitmap:
+									case LibraryItemTypes.Image:
 										if (((BitmapItem)LI).Embed == true)
 										{
 											img.Append("B+=\"" + pid + ".src=" + GetBase64VariableName(S.ItemName) + ";" + HED.ER + "\";" + HED.E);
@@ -502,7 +502,7 @@ namespace JalveVel.Exporters
 			if (Item.Type == LibraryItemTypes.TextBox ||
 				Item is Shape ||
 				Item is Shapes ||
-				Item.Type == LibraryItemTypes.Bitmap ||
+				Item.Type == LibraryItemTypes.Image ||
 				Item.Type == LibraryItemTypes.Icon ||
 				(Item is Button && ((Button)Item).FillType != ButtonFillTypes.Color))
 			{

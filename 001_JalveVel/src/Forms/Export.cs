@@ -101,33 +101,33 @@ namespace JalveVel.Forms
 			// held in the constructor; every page is checked the same way.
 			if (this.HTMLPage != null)
 			{
-				// Each page is shown only for the movie types listed here. A Narrative movie shows
+				// Each page is shown only for the movie types listed here. A Universal movie shows
 				// every page that exists.
-				this.HTMLPage.Visible = (NewMovie.MovieType == MovieTypes.Narrative);
+				this.HTMLPage.Visible = (NewMovie.MovieType == MovieTypes.Universal);
 			}
 			if (this.HTML5Page != null)
 			{
-				this.HTML5Page.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.Animation || NewMovie.MovieType == MovieTypes.VectorDisc);
+				this.HTML5Page.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.HTML5 || NewMovie.MovieType == MovieTypes.MobileApp);
 			}
 			if (this.JavaScriptPage != null)
 			{
-				this.JavaScriptPage.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.Animation);
+				this.JavaScriptPage.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.HTML5);
 			}
 			if (this.WidgetPage != null)
 			{
-				this.WidgetPage.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.VectorDisc || NewMovie.MovieType == MovieTypes.Animation);
+				this.WidgetPage.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.MobileApp || NewMovie.MovieType == MovieTypes.HTML5);
 			}
 			if (this.ImagePage != null)
 			{
-				this.ImagePage.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.VectorImage);
+				this.ImagePage.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.AnimationOrVideo);
 			}
 			if (this.AVPage != null)
 			{
-				this.AVPage.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.VectorImage);
+				this.AVPage.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.AnimationOrVideo);
 			}
 			if (this.GIFPage != null)
 			{
-				this.GIFPage.Visible = (NewMovie.MovieType == MovieTypes.Narrative || NewMovie.MovieType == MovieTypes.VectorImage);
+				this.GIFPage.Visible = (NewMovie.MovieType == MovieTypes.Universal || NewMovie.MovieType == MovieTypes.AnimationOrVideo);
 			}
 			// Every settings object takes the new movie before its editor reloads, so the editors
 			// show values for this movie.
@@ -218,7 +218,7 @@ namespace JalveVel.Forms
 			base.Icon = ImageManager.GetIconFromImage(Icons.Export);
 			this.MyMovie = NewMovie;
 			this.MyName = NewName;
-			base.AddDefaultDialogButton(DialogButtonTypes.OKCancel);
+			base.AddDefaultDialogButton(DialogButtonTypes.Export);
 			base.AddDialogButton(DialogButtonTypes.OpenOutputFolder);
 			base.Controls.Add(this.MyTabs);
 			this.MyHTML = new TabPropertyEditor(this.MyHTMLSettings);

@@ -55,6 +55,7 @@ namespace QuataRex.Animation
 				MyItems.RemoveRange(MyPosition, MyItems.Count - MyPosition);
 			}
 			MyItems.Add(Item);
+			Console.WriteLine("QAI1 Add " + Item.Type + " " + Item.Target + " " + (Item.Names == null ? "" : string.Join(",", Item.Names)) + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]) + "\n" + Environment.StackTrace);
 			if (MyItems.Count > MaxSteps)
 			{
 				MyItems.RemoveAt(0);
@@ -218,6 +219,7 @@ namespace QuataRex.Animation
 
 		private object Run(UndoItem Item, bool Undo)
 		{
+			Console.WriteLine("QAI1 Run " + Undo + " " + Item.Type + " " + Item.Target + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]));
 			switch (Item.Type)
 			{
 				case UndoType.ChangeProperty:

@@ -28,6 +28,8 @@ namespace QuataRex.Controls
 		private string MyId;
 		private Library MyLibrary;
 		private UndoHistory MyUndo;
+		/// <summary>Row whose edit is under way: its further keystrokes add to the same undo step until the focus moves.</summary>
+		private Row MyUndoRow;
 		private bool MyAllowScript = true;
 		private bool MyChanging;
 		/// <summary>True while a row is shown its value, so the row's change event writes nothing back.</summary>
@@ -55,6 +57,7 @@ namespace QuataRex.Controls
 		{
 			IsSolid = true;
 			GlobalChange.OnValueChanged += GlobalChange_OnValueChanged;
+			Tools.OnFocusChanged += () => MyUndoRow = null;
 		}
 
 		/// <summary>Whether event scripts and script-dependent properties are shown.</summary>
@@ -399,7 +402,8 @@ namespace QuataRex.Controls
 		{
 			if (!R.Property.CanWrite || MyObject == null) return false;
 			if (Value == null && R.Property.PropertyType.IsValueType) return false;
-			if (MyUndo != null) MyUndo.ChangeProperty(MyObject, R.Property.Name);
+			if (MyUndo != null && R != MyUndoRow) MyUndo.ChangeProperty(MyObject, R.Property.Name);
+			MyUndoRow = R;
 			try
 			{
 				R.Property.SetValue(MyObject, Value, null);
