@@ -55,7 +55,7 @@ namespace QuataRex.Animation
 				MyItems.RemoveRange(MyPosition, MyItems.Count - MyPosition);
 			}
 			MyItems.Add(Item);
-			Console.WriteLine("QAI1 Add " + Item.Type + " " + Item.Target + " " + (Item.Names == null ? "" : string.Join(",", Item.Names)) + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]) + "\n" + Environment.StackTrace);
+			Console.WriteLine("QAI1 Add " + Item.Type + " " + Item.Target + " " + (Item.Names == null ? "" : string.Join(",", Item.Names)) + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]));
 			if (MyItems.Count > MaxSteps)
 			{
 				MyItems.RemoveAt(0);
