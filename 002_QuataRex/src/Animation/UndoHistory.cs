@@ -55,7 +55,6 @@ namespace QuataRex.Animation
 				MyItems.RemoveRange(MyPosition, MyItems.Count - MyPosition);
 			}
 			MyItems.Add(Item);
-			Console.WriteLine("QAI1 Add " + Item.Type + " " + Item.Target + " " + (Item.Names == null ? "" : string.Join(",", Item.Names)) + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]));
 			if (MyItems.Count > MaxSteps)
 			{
 				MyItems.RemoveAt(0);
@@ -219,7 +218,6 @@ namespace QuataRex.Animation
 
 		private object Run(UndoItem Item, bool Undo)
 		{
-			Console.WriteLine("QAI1 Run " + Undo + " " + Item.Type + " " + Item.Target + " " + (Item.Values == null ? "" : "" + Item.Values[0,0]));
 			switch (Item.Type)
 			{
 				case UndoType.ChangeProperty:
