@@ -44,7 +44,9 @@ namespace SolbeRia
 			set
 			{
 				if (MyActiveControl == value) return;
+				HCControl Old = MyActiveControl;
 				MyActiveControl = value;
+				if (Old != null) Old.Blur();
 				if (OnFocusChanged != null) OnFocusChanged();
 			}
 		}
