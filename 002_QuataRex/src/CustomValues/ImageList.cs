@@ -8,10 +8,8 @@ namespace QuataRex.CustomValues
 	/// The ordered images of an image viewer, grid or sequence. Saved entries name library images;
 	/// entries with a Url are added at run time and are never saved.
 	/// </summary>
-	public class ImageList
+	public class ImageList : ItemList<ImageListItem>
 	{
-		private List<ImageListItem> MyValue = new List<ImageListItem>();
-
 		public ImageList()
 		{
 		}
@@ -25,22 +23,6 @@ namespace QuataRex.CustomValues
 					MyValue.Add(new ImageListItem(C["name"].Value, null));
 				}
 			}
-		}
-
-		public List<ImageListItem> Value
-		{
-			get { return MyValue; }
-			set { MyValue = value; }
-		}
-
-		public int Count
-		{
-			get { return MyValue.Count; }
-		}
-
-		public ImageListItem this[int Index]
-		{
-			get { return MyValue[Index]; }
 		}
 
 		public ImageList Duplicate()
@@ -85,44 +67,6 @@ namespace QuataRex.CustomValues
 			{
 				if (MyValue[i].Name == Name && !string.IsNullOrEmpty(MyValue[i].Url)) MyValue.RemoveAt(i);
 			}
-		}
-
-		public void Remove(int Index)
-		{
-			MyValue.RemoveAt(Index);
-		}
-
-		/// <summary>
-		/// Takes the entry at OldIndex out and puts it in at NewIndex.
-		/// </summary>
-		public void Move(int OldIndex, int NewIndex)
-		{
-			ListTools.Move(MyValue, OldIndex, NewIndex);
-		}
-
-		public void MoveUp(int Index)
-		{
-			if (Index > 0) ListTools.Move(MyValue, Index, Index - 1);
-		}
-
-		public void MoveDown(int Index)
-		{
-			if (Index < MyValue.Count - 1) ListTools.Move(MyValue, Index, Index + 1);
-		}
-
-		public void MoveToTop(int Index)
-		{
-			ListTools.Move(MyValue, Index, 0);
-		}
-
-		public void MoveToEnd(int Index)
-		{
-			ListTools.Move(MyValue, Index, MyValue.Count - 1);
-		}
-
-		public void Reverse()
-		{
-			MyValue.Reverse();
 		}
 
 		/// <summary>

@@ -7,10 +7,8 @@ namespace QuataRex.CustomValues
 	/// <summary>
 	/// The ordered choices of a select box.
 	/// </summary>
-	public class OptionList
+	public class OptionList : ItemList<OptionListItem>
 	{
-		private List<OptionListItem> MyValue = new List<OptionListItem>();
-
 		public OptionList()
 		{
 		}
@@ -28,22 +26,6 @@ namespace QuataRex.CustomValues
 			}
 		}
 
-		public List<OptionListItem> Value
-		{
-			get { return MyValue; }
-			set { MyValue = value; }
-		}
-
-		public int Count
-		{
-			get { return MyValue.Count; }
-		}
-
-		public OptionListItem this[int Index]
-		{
-			get { return MyValue[Index]; }
-		}
-
 		public OptionList Duplicate()
 		{
 			OptionList Result = new OptionList();
@@ -52,41 +34,6 @@ namespace QuataRex.CustomValues
 				Result.Value.Add(MyValue[i].Duplicate());
 			}
 			return Result;
-		}
-
-		public void Remove(int Index)
-		{
-			MyValue.RemoveAt(Index);
-		}
-
-		public void Move(int OldIndex, int NewIndex)
-		{
-			ListTools.Move(MyValue, OldIndex, NewIndex);
-		}
-
-		public void MoveUp(int Index)
-		{
-			if (Index > 0) ListTools.Move(MyValue, Index, Index - 1);
-		}
-
-		public void MoveDown(int Index)
-		{
-			if (Index < MyValue.Count - 1) ListTools.Move(MyValue, Index, Index + 1);
-		}
-
-		public void MoveToTop(int Index)
-		{
-			ListTools.Move(MyValue, Index, 0);
-		}
-
-		public void MoveToEnd(int Index)
-		{
-			ListTools.Move(MyValue, Index, MyValue.Count - 1);
-		}
-
-		public void Reverse()
-		{
-			MyValue.Reverse();
 		}
 
 		public string ToXml()
