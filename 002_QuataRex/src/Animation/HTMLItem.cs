@@ -40,7 +40,7 @@ namespace QuataRex.Animation
 		}
 
 		/// <summary>
-		/// A null node leaves every field at its default, including a null HTML source.
+		/// A null node leaves every field at its default, including an empty HTML source.
 		/// </summary>
 		public HTMLItem(XmlNode N)
 		{

@@ -242,7 +242,7 @@ namespace QuataRex.Animation
 				XmlStr.Append(" label=\"" + Tools.XmlEncode(MyLabel) + "\"");
 			}
 			// The script goes in as element text, and the XML constructor reads it back from
-			// InnerText; MyScript must not be null here.
+			// InnerText.
 			XmlStr.Append(">" + Tools.XmlEncode(MyScript.ToString()) + "</Script>\r\n");
 			return XmlStr.ToString();
 		}

@@ -1,16 +1,12 @@
 namespace QuataRex.CustomValues
 {
 	/// <summary>
-	/// Wraps text that is edited as HTML markup; compared by reference like other library values.
+	/// Wraps text that is edited as HTML markup, with the same equality rules as CSS; an unset
+	/// source (or one made from null) reads as empty.
 	/// </summary>
-	public class HTMLSource
+	public struct HTMLSource
 	{
 		private string MyValue;
-
-		public HTMLSource()
-		{
-			MyValue = "";
-		}
 
 		public HTMLSource(string NewValue)
 		{
@@ -19,21 +15,38 @@ namespace QuataRex.CustomValues
 
 		public string Value
 		{
-			get { return MyValue; }
+			get { return MyValue ?? ""; }
 			set { MyValue = value; }
 		}
 
-		/// <summary>
-		/// A null source converts to null, so IsNullOrEmpty tests work on an unset value.
-		/// </summary>
+		public override int GetHashCode()
+		{
+			return Value.GetHashCode();
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is HTMLSource && ((HTMLSource)obj).Value == Value;
+		}
+
+		public static bool operator ==(HTMLSource x, HTMLSource y)
+		{
+			return x.Value == y.Value;
+		}
+
+		public static bool operator !=(HTMLSource x, HTMLSource y)
+		{
+			return !(x.Value == y.Value);
+		}
+
 		public static implicit operator string(HTMLSource x)
 		{
-			return x == null ? null : x.Value;
+			return x.Value;
 		}
 
 		public override string ToString()
 		{
-			return MyValue;
+			return Value;
 		}
 	}
 }

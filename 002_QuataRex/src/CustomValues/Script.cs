@@ -1,16 +1,12 @@
 namespace QuataRex.CustomValues
 {
 	/// <summary>
-	/// Wraps text that is edited and run as script; compared by reference.
+	/// Wraps text that is edited and run as script, with the same equality rules as CSS; an unset
+	/// script (or one made from null) reads as empty.
 	/// </summary>
-	public class Script
+	public struct Script
 	{
 		private string MyValue;
-
-		public Script()
-		{
-			MyValue = "";
-		}
 
 		public Script(string NewValue)
 		{
@@ -19,21 +15,43 @@ namespace QuataRex.CustomValues
 
 		public string Value
 		{
-			get { return MyValue; }
+			get { return MyValue ?? ""; }
 			set { MyValue = value; }
 		}
 
-		/// <summary>
-		/// A null script converts to null, so IsNullOrEmpty tests work on an unset script.
-		/// </summary>
+		public override int GetHashCode()
+		{
+			return Value.GetHashCode();
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Script && ((Script)obj).Value == Value;
+		}
+
+		public static bool operator ==(Script x, Script y)
+		{
+			return x.Value == y.Value;
+		}
+
+		public static bool operator !=(Script x, Script y)
+		{
+			return !(x.Value == y.Value);
+		}
+
 		public static implicit operator string(Script x)
 		{
-			return x == null ? null : x.Value;
+			return x.Value;
+		}
+
+		public static implicit operator Script(string x)
+		{
+			return new Script(x);
 		}
 
 		public override string ToString()
 		{
-			return MyValue;
+			return Value;
 		}
 	}
 }

@@ -1,16 +1,12 @@
 namespace QuataRex.CustomValues
 {
 	/// <summary>
-	/// Wraps text that is edited as XML; compared by reference.
+	/// Wraps text that is edited as XML, with the same equality rules as CSS; an unset source (or one
+	/// made from null) reads as empty.
 	/// </summary>
-	public class XMLSource
+	public struct XMLSource
 	{
 		private string MyValue;
-
-		public XMLSource()
-		{
-			MyValue = "";
-		}
 
 		public XMLSource(string NewValue)
 		{
@@ -19,18 +15,38 @@ namespace QuataRex.CustomValues
 
 		public string Value
 		{
-			get { return MyValue; }
+			get { return MyValue ?? ""; }
 			set { MyValue = value; }
+		}
+
+		public override int GetHashCode()
+		{
+			return Value.GetHashCode();
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is XMLSource && ((XMLSource)obj).Value == Value;
+		}
+
+		public static bool operator ==(XMLSource x, XMLSource y)
+		{
+			return x.Value == y.Value;
+		}
+
+		public static bool operator !=(XMLSource x, XMLSource y)
+		{
+			return !(x.Value == y.Value);
 		}
 
 		public static implicit operator string(XMLSource x)
 		{
-			return x == null ? null : x.Value;
+			return x.Value;
 		}
 
 		public override string ToString()
 		{
-			return MyValue;
+			return Value;
 		}
 	}
 }

@@ -4,9 +4,9 @@ namespace QuataRex.CustomValues
 {
 	/// <summary>
 	/// A name scripts use to reach an item (or a group of options). Two ids are equal when their
-	/// text is.
+	/// text is; an unset id reads as empty.
 	/// </summary>
-	public class ScriptId
+	public struct ScriptId
 	{
 		private string MyValue;
 
@@ -28,19 +28,22 @@ namespace QuataRex.CustomValues
 
 		public string Value
 		{
-			get { return MyValue; }
+			get { return MyValue ?? ""; }
 		}
 
 		public static implicit operator string(ScriptId x)
 		{
-			return ReferenceEquals(x, null) ? null : x.MyValue;
+			return x.Value;
+		}
+
+		public static implicit operator ScriptId(string x)
+		{
+			return new ScriptId(x);
 		}
 
 		public static bool operator ==(ScriptId x, ScriptId y)
 		{
-			if (ReferenceEquals(x, y)) return true;
-			if (ReferenceEquals(x, null) || ReferenceEquals(y, null)) return false;
-			return x.MyValue == y.MyValue;
+			return x.Value == y.Value;
 		}
 
 		public static bool operator !=(ScriptId x, ScriptId y)
@@ -50,18 +53,17 @@ namespace QuataRex.CustomValues
 
 		public override bool Equals(object obj)
 		{
-			ScriptId Other = obj as ScriptId;
-			return !ReferenceEquals(Other, null) && (Other.MyValue == MyValue);
+			return obj is ScriptId && ((ScriptId)obj).Value == Value;
 		}
 
 		public override int GetHashCode()
 		{
-			return MyValue.GetHashCode();
+			return Value.GetHashCode();
 		}
 
 		public override string ToString()
 		{
-			return MyValue;
+			return Value;
 		}
 	}
 }

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using JalveVel.Exporters;
+using QuataRex.Animation;
+using QuataRex.CustomValues;
+using SolbeRia;
+using Xunit;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class ScriptExportTests
+		{
+		/// <summary>Runs a private step of the exporter, as the gated HTML5 export runs it.</summary>
+		static object Step(string Name, params object[] Arguments)
+			{
+			return typeof(HTMLExporter).GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, Arguments);
+			}
+
+		[Fact]
+		public void Html5PageCallsOnlyTheScriptOfTheButtonThatHasOne()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			var Layer = Movie.CurrentScene.AddLayer();
+			foreach (var Script in new[] { "GotoAndPlay(5);", null })
+				{
+				var Button = Movie.Library.AddButton("Go", out string Name);
+				if (Script != null) Button.OnClick = new Script(Script);
+				var Sprite = new Sprite(Layer);
+				Sprite.ItemName = Name;
+				Layer.AddSprite(Sprite);
+				Sprite.AddFrame(new Frame(Sprite, 0));
+				}
+			var Details = new HTMLExporterDetails(true, false, false, false, false);
+			Step("Clear");
+			var Functions = new HCStringBuilder();
+			Step("AddButtonScripts", Movie, Functions, new Dictionary<string, bool>(), Details);
+			var Body = (string)Step("GetBody", Movie, "Walk", Details);
+			var Function = Regex.Match(Functions.ToString(), @"function (\w+)\(\)\{GotoAndPlay\(5\);\}").Groups[1].Value;
+			Assert.NotEqual("", Function);
+			Assert.Contains("Button_Button1.png&#39;;" + Function + "();return ", Body);
+			Assert.Contains("Button_Button2.png&#39;;return ", Body);
+			}
+		}
+	}
