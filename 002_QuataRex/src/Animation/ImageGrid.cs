@@ -134,7 +134,7 @@ namespace QuataRex.Animation {
 		}
 		/// <summary>
 		/// The image list gets its own instance through Duplicate, so adding or removing images on
-		/// the copy leaves the source alone. OnClick is assigned as the same Script reference.
+		/// the copy leaves the source alone. OnClick is copied as a value.
 		/// </summary>
 		public ImageGrid(ImageGrid NewImageGrid) {
 			MyFolder = NewImageGrid.Folder;

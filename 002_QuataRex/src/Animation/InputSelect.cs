@@ -802,7 +802,7 @@ namespace QuataRex.Animation
             }
 
             // Scripts are cast to string. Null or empty scripts produce no attribute, and on load
-            // a missing attribute leaves the script null.
+            // a missing attribute leaves the script empty.
             if(!string.IsNullOrEmpty((string)MyOnFocus))
             {
                  b.Append( " onfocus=\"" + Tools.AttEncode((string)MyOnFocus) + "\"");

@@ -739,7 +739,7 @@ namespace QuataRex.Animation
 		}
 
 		/// <summary>
-		/// Copy constructor. Reference-type settings (library, cookies, scripts, HTML sources) are
+		/// Copy constructor. Reference-type settings (library, cookies) are
 		/// assigned, not duplicated, so both movies see later changes to them. Only the loader and
 		/// the scenes are duplicated.
 		/// </summary>

@@ -66,8 +66,7 @@ namespace QuataRex.Animation
 			}
 		}
 		/// <summary>
-		/// Copy constructor used by Duplicate; it takes the same Script reference from Value, not a
-		/// new Script.
+		/// Copy constructor used by Duplicate; it copies the Script value from Value.
 		/// </summary>
 		public ScriptFile(ScriptFile NewScriptFile)
 		{

@@ -490,8 +490,7 @@ namespace QuataRex.Animation
 			Txt.Append(" loop=\"" + Loop + "\" autoplay=\"" + AutoPlay + "\" showcontrols=\"" + ShowControls + "\"");
 			// Written only when false, because true is the default that the constructor assumes.
 			if (!DisableMenu) Txt.Append(" disablemenu=\"" + MyDisableMenu + "\"");
-			// The explicit Script to string conversion must handle a null OnEnd, since MyOnEnd
-			// stays null unless it was loaded or assigned.
+			// An OnEnd that was never loaded or assigned reads as empty and is left out.
 			if (!string.IsNullOrEmpty((string)OnEnd)) Txt.Append(" onend=\"" + ((string)OnEnd).AttEncode() + "\"");
 			if (MyEmbed) Txt.Append(" embed=\"" + MyEmbed + "\"");
 			if (!string.IsNullOrEmpty(CSSClass)) Txt.Append(" cssclass=\"" + MyCSSClass.AttEncode() + "\"");

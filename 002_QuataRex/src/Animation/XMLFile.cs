@@ -26,8 +26,7 @@ namespace QuataRex.Animation
             get { return MyXMLFile; }
             set
             {
-                // Reference comparison, so assigning a different XMLSource with the same content
-                // still raises a change.
+                // Compared by content, so assigning the same XML again raises no change.
                 if (MyXMLFile != value)
                 {
                     MyXMLFile = value;
