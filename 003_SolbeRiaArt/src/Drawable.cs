@@ -85,20 +85,19 @@ namespace SolbeRia.Art
         {
             Dictionary<string, IDrawable> NewDrawables = new Dictionary<string, IDrawable>();
 
-            Icons[] MyIcons = (Icons[])Enum.GetValues(typeof(Icons));
-            foreach (Icons MyIcon in MyIcons)
+            // Keyed by every name, second names included: a value's ToString gives only one of them.
+            foreach (string MyIcon in Enum.GetNames(typeof(Icons)))
             {
-                NewDrawables.Add(MyIcon.ToString(), IconHelper.Get(MyIcon));
+                NewDrawables.Add(MyIcon, IconHelper.Get((Icons)Enum.Parse(typeof(Icons), MyIcon)));
             }
 
-            Symbols[] MySymbols = (Symbols[])Enum.GetValues(typeof(Symbols));
             // Icons were added first, so when a symbol shares a name with an icon the icon wins
             // and the symbol is skipped; without the check Add would throw on the duplicate key.
-            foreach (Symbols MySymbol in MySymbols)
+            foreach (string MySymbol in Enum.GetNames(typeof(Symbols)))
             {
-                if (!NewDrawables.ContainsKey(MySymbol.ToString()))
+                if (!NewDrawables.ContainsKey(MySymbol))
                 {
-                    NewDrawables.Add(MySymbol.ToString(), SymbolHelper.Get(MySymbol));
+                    NewDrawables.Add(MySymbol, SymbolHelper.Get((Symbols)Enum.Parse(typeof(Symbols), MySymbol)));
                 }
             }
             return NewDrawables;
