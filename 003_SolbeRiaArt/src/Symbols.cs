@@ -667,7 +667,7 @@ namespace SolbeRia.Art
         Spacer,
         // Second names of members above. They stand after every value of their own, as a member after an alias would count on from it.
         A = StepForward,
-        Alternative = RotateRight,
+        Alternative = Refresh,
         AngleBottom = AngleDown,
         AngleDownCircle = ChevronCircleDown,
         AngleTop = AngleUp,

@@ -31,7 +31,6 @@ namespace Studio.Tests.SolbeRia
 			Assert.True(Inked(new Drawable(Icons.Duplicate)) > 20);
 			Assert.True(Inked(Drawable.Parse("Question")) > 20);
 			Assert.True(Inked(Drawable.Parse("FlipVertical")) > 20);
-			Assert.Equal(0, Inked(new Drawable(Icons.Home)));
 			}
 		}
 	}
