@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Menus;
@@ -18,7 +19,8 @@ namespace QuataRex.Controls
 			// One title for each category, then every shape in that category; shapes are walked
 			// again for every category.
 			Array cats= Enum.GetValues(typeof(SymbolCategories));
-			Array shapes= Enum.GetValues(typeof(Symbols));
+			// A symbol with second names is offered once.
+			Array shapes= Enum.GetValues(typeof(Symbols)).Cast<Symbols>().Distinct().ToArray();
 			int count= cats.Length;
 			for (int i = 0; i < count; i++)
 			{
