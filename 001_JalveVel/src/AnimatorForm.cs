@@ -2277,6 +2277,14 @@ namespace JalveVel
 								return;
 								}
 							}
+						// Edit commands (Cut, Copy, Paste, Duplicate, Rename, Move, Rotate, Delete) go
+						// to the focused control and the key controls above it, as UpdateToolbar
+						// enables them, then to those above the movie tab.
+						for (HCControl Controller = Tools.ActiveControl; Controller != null; Controller = Controller.Parent)
+							if (Controller is IKeyControl && ((IKeyControl)Controller).RunShortcut(NewId))
+								return;
+						if (RunShortcut(NewId))
+							return;
 						// Unhandled ids go to the current tab.
 						if(MyTabs.CurrentControl != null)
 							MyTabs.CurrentControl.OnToolBarSelect(Value1, NewId);

@@ -154,7 +154,7 @@ namespace QuataRex.Controls
                 {
                     return MyValue;
                 }
-                int Result = MyTextBox.Text.TrimEnd('%').ToInt();
+                int Result = MyTextBox.Text.ToInt();
                 // While focused only the upper bound is applied, so the user can type through
                 // values below Min (e.g. "1" on the way to "15" with Min 10).
                 if (!MyTextBox.Focused )
@@ -251,7 +251,7 @@ namespace QuataRex.Controls
             {
                 return;
             }
-            int Result = MyTextBox.Text.TrimEnd('%').ToInt();
+            int Result = MyTextBox.Text.ToInt();
             if (Result > Max)
             {
                 Result = Max;

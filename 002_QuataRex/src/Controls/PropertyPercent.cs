@@ -127,7 +127,7 @@ namespace QuataRex.Controls
             }
             // After the idle second the typed text is clamped, written back to box and slider, and
             // the change is reported unconditionally.
-            int Result = MyTextBox.Text.TrimEnd('%').ToInt();
+            int Result = MyTextBox.Text.ToInt();
             if (Result > Max)
             {
                 Result = Max;
@@ -190,7 +190,7 @@ namespace QuataRex.Controls
                 {
                     return new Percent(MyValue);
                 }
-                int Result = MyTextBox.Text.TrimEnd('%').ToInt();
+                int Result = MyTextBox.Text.ToInt();
                 // While focused only the upper bound is applied so partial input below Min can be
                 // typed; the timer later enforces Min.
                 if (!MyTextBox.Focused)

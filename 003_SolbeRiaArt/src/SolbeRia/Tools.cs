@@ -491,14 +491,19 @@ namespace SolbeRia
 		}
 
 		/// <summary>
-		/// Reads a number with a dot or a comma as the decimal separator; text that is no number
-		/// gives 0.
+		/// Reads a number with a dot or a comma as the decimal separator; a number followed by a
+		/// unit, as the property rows write it ("30°", "50%", "12px", "12.°"), gives the number.
+		/// Text that starts with no number gives 0.
 		/// </summary>
 		public static double ToDouble(this string Text)
 		{
 			if (string.IsNullOrEmpty(Text)) return 0;
 			double Value;
-			if (double.TryParse(Text.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Value)) return Value;
+			Text = Text.Trim().Replace(',', '.');
+			if (double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out Value)) return Value;
+			int End = Text.Length > 0 && (Text[0] == '-' || Text[0] == '+') ? 1 : 0;
+			while (End < Text.Length && (char.IsDigit(Text[End]) || Text[End] == '.')) End++;
+			if (double.TryParse(Text.Substring(0, End), NumberStyles.Float, CultureInfo.InvariantCulture, out Value)) return Value;
 			return 0;
 		}
 

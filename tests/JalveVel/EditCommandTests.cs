@@ -1,0 +1,74 @@
+using System.Windows.Forms;
+using JalveVel;
+using JalveVel.Controls;
+using QuataRex;
+using QuataRex.Animation;
+using QuataRex.Controls;
+using QuataRex.CustomValues;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+using DragDropEffects = System.Windows.Forms.DragDropEffects;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class EditCommandTests
+		{
+		/// <summary>The first control of type T inside a list of controls.</summary>
+		static T Find<T>(HCControlList List) where T : HCControl
+			{
+			for (var I = 0; I < List.Count; I++)
+				{
+				var Found = List[I] as T ?? Find<T>(List[I].Controls);
+				if (Found != null)
+					return Found;
+				}
+			return null;
+			}
+
+		[Fact]
+		public void TheAngleRowShowsAStoredAngleAndWritesATypedOneToTheFrame()
+			{
+			var Frame = new Frame(new Sprite(new Movie().CurrentScene.AddLayer()), 0);
+			Frame.Angle = new Degrees(30);
+			var Editor = new PropertyEditor();
+			Editor.SetObject(Frame, "Frame");
+			var Row = Find<PropertyDegrees>(Editor.Controls);
+			var Box = Find<HCTextBox>(Row.Controls);
+			Assert.Equal("30°", Box.Text);
+			Assert.Equal(30, (double)Row.Value);
+			Box.Focus();
+			Box.Text = "45.5°";
+			Assert.Equal(45.5, (double)Frame.Angle);
+			}
+
+		[Fact]
+		public void CopyAndPasteCommandsReachTheFocusedRowOfAStageItem()
+			{
+			SoftwareSettings.StartPage = StartPageTypes.NewMovie;
+			var Form = new AnimatorForm(null);
+			try
+				{
+				var Tab = Find<AnimatorTab>(Form.Controls);
+				var Movie = (Movie)Tab.Movie;
+				var Text = Movie.Library.AddText("Hi", out string Name);
+				var Data = new DataObject(new NamedObject(Name, Text));
+				Find<MovieEditor>(Tab.Controls).OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+				var Sprite = Movie.CurrentScene[0][0];
+				Find<TimelineSprite>(Tab.Controls).Focus();
+				Form.OnToolBarSelect(null, "Copy");
+				// Pasted at the playhead, the copied keyframe lands on frame 10 of the same sprite.
+				LocalChange.Get(Movie).Time = 10;
+				Form.OnToolBarSelect(null, "Paste");
+				Assert.Equal(1, Movie.CurrentScene[0].Count);
+				Assert.Equal(2, Sprite.Count);
+				Assert.Equal(10, Sprite[1].Time);
+				}
+			finally
+				{
+				Form.Dispose();
+				SoftwareSettings.StartPage = StartPageTypes.StartPage;
+				}
+			}
+		}
+	}
