@@ -127,6 +127,9 @@ namespace QuataRex.Forms
 		{
 			if (MyPage == UpdatePage.Checking || MyPage == UpdatePage.Downloading) return;
 			ShowPage(UpdatePage.Checking);
+			// A closed dialog has lost its window; the answer comes back through it (Invoke), so
+			// it is made again before the check starts.
+			if (!IsHandleCreated) CreateHandle();
 			HCSafeThread.Start(new VEmpty(Check)).IsBackground = true;
 		}
 
