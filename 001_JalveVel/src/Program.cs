@@ -20,6 +20,8 @@ namespace JalveVel
 			// The words of the user interface: src/Languages/*.xml, embedded as JalveVel.Languages.<Name>.xml.
 			Lang.Load("JalveVel.Languages");
 			Application.Run(new AnimatorForm(Args.Length > 0 ? Args[0] : null));
+			// Words changed in the language editor go to the user's Languages folder, read back at the next start.
+			Lang.SaveTempAndSend();
 			}
 
 		static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)

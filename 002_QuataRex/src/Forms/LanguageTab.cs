@@ -68,6 +68,17 @@ namespace QuataRex.Forms
             this.MyTrans.Multiline = true;
             this.MyTrans.Height = 100;
 
+            // The editor offers to translate into the user's language: one with no words yet starts
+            // from the US English words, so that the edits go to it and SaveTemp writes them.
+            if (Array.IndexOf(Lang.GetLoaded(), CyratroSettings.Language) == -1) {
+                Dictionary<string, Word> words = new Dictionary<string, Word>();
+                foreach (string id in Lang.GetValues()) {
+                    words.Add(id, new Word(id, Lang.GetWords(id, LanguageNames.USEnglish)));
+                }
+                Lang.Add(CyratroSettings.Language, words);
+                Lang.Refresh();
+            }
+
             this.MyPhrases.Refresh();
 
             this.DoStuff();
