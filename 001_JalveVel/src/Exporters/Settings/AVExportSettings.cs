@@ -78,6 +78,15 @@ namespace JalveVel.Exporters.Settings
 			}
 		}
 
+		/// <summary>
+		/// Whether the ffmpeg program of the setting FFMPEGPath ran: only then does the format list
+		/// hold its formats besides the program's own AVI writer.
+		/// </summary>
+		public bool Installed
+		{
+			get { return Tools.AVFormatList.Length > 1; }
+		}
+
 		[EditableAttribute(Min = 1, Help = "~BitRateHelp", Requires = new string[] { "Installed" })]
 		public int BitRate
 		{
