@@ -127,9 +127,6 @@ namespace QuataRex.Forms
 		{
 			if (MyPage == UpdatePage.Checking || MyPage == UpdatePage.Downloading) return;
 			ShowPage(UpdatePage.Checking);
-			// A closed dialog has lost its window; the answer comes back through it (Invoke), so
-			// it is made again before the check starts.
-			if (!IsHandleCreated) CreateHandle();
 			HCSafeThread.Start(new VEmpty(Check)).IsBackground = true;
 		}
 
@@ -175,7 +172,9 @@ namespace QuataRex.Forms
 		void ShowPageSafe(UpdatePage Page)
 		{
 			if (IsDisposed) return;
-			if (InvokeRequired) Invoke(new VObject(ShowPageObject), Page);
+			// A closed dialog has no window until it is shown again: the page is then set here and
+			// drawn when the window opens.
+			if (InvokeRequired && IsHandleCreated) Invoke(new VObject(ShowPageObject), Page);
 			else ShowPage(Page);
 		}
 
