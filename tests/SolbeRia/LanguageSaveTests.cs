@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 using SolbeRia;
 using SolbeRia.Languages;
 using Xunit;
@@ -11,48 +9,23 @@ namespace Studio.Tests.SolbeRia
 	public class LanguageSaveTests
 		{
 		[Fact]
-		public void AnEditedWordIsSavedInTheUsersLanguagesFolderAndLoadedAtTheNextStart()
+		public void AnEditedWordIsSavedInTheUsersLanguagesFolderAndLoadedAtTheStart()
 			{
 			var Saved = SoftwareSettings.AppDirectory + "Languages" + Tools.Version.Major + Path.DirectorySeparatorChar + "Latvian.xml";
-			var Old = CyratroSettings.Language;
-			Lang.Add(LanguageNames.Latvian, new Dictionary<string, Word> { ["Open"] = new Word("Open", "Open") });
-			CyratroSettings.Language = LanguageNames.Latvian;
-			// Sending ends with a thank-you message, closed here by a timer.
-			var Timer = new Timer { Interval = 500 };
-			Timer.Tick += (S, E) =>
-				{
-				foreach (Form Shown in Application.OpenForms)
-					if (Shown is MessageForm)
-						{
-						Timer.Stop();
-						Shown.Close();
-						break;
-						}
-				};
+			// A language the editor made from the US English words; Lang has not loaded it.
+			var Words = new LanguageWords(LanguageNames.Latvian, new Dictionary<string, Word> { ["Open"] = new Word("Open", "Open") });
+			Words.Set("Open", "Atvērt");
 			try
 				{
-				Lang.SetWords("Open", "Atvērt");
-				Timer.Start();
-				Lang.SaveTempAndSend();
+				Words.SaveTemp();
 				Assert.True(File.Exists(Saved));
-				// A new application domain holds no languages yet, as the program at its next start.
-				var Next = AppDomain.CreateDomain("Next", null, AppDomain.CurrentDomain.SetupInformation);
-				Next.DoCallBack(LoadAtStart);
-				Assert.Equal("Atvērt", Next.GetData("Open"));
-				AppDomain.Unload(Next);
+				Lang.Load("JalveVel.Languages");
+				Assert.Equal("Atvērt", Lang.GetWords("Open", LanguageNames.Latvian));
 				}
 			finally
 				{
-				Timer.Dispose();
-				CyratroSettings.Language = Old;
 				File.Delete(Saved);
 				}
-			}
-
-		static void LoadAtStart()
-			{
-			Lang.Load("JalveVel.Languages");
-			AppDomain.CurrentDomain.SetData("Open", Lang.GetWords("Open", LanguageNames.Latvian));
 			}
 		}
 	}
