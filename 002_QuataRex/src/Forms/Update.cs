@@ -172,7 +172,9 @@ namespace QuataRex.Forms
 		void ShowPageSafe(UpdatePage Page)
 		{
 			if (IsDisposed) return;
-			if (InvokeRequired) Invoke(new VObject(ShowPageObject), Page);
+			// A closed dialog has no window until it is shown again: the page is then set here and
+			// drawn when the window opens.
+			if (InvokeRequired && IsHandleCreated) Invoke(new VObject(ShowPageObject), Page);
 			else ShowPage(Page);
 		}
 
