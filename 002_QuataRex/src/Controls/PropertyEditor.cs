@@ -329,7 +329,7 @@ namespace QuataRex.Controls
 			if (Property != null && Property.CanWrite && Property.PropertyType == typeof(int)) Property.SetValue(Target, Value, null);
 		}
 
-		/// <summary>The choice list: the attribute's choices, a "#..." list from OnCustomChoice, or the enum's names less HideChoice.</summary>
+		/// <summary>The choice list: the attribute's choices, a "#..." list from OnCustomChoice (or "#AVFormatList", the video formats in Tools.AVFormatList), or the enum's names less HideChoice.</summary>
 		private LangText[] GetChoices(Type T, EditableAttribute Attribute, PropertyChoice Choice)
 		{
 			List<LangText> Result = new List<LangText>();
@@ -339,6 +339,7 @@ namespace QuataRex.Controls
 				{
 					Choice.CustomChoice = Attribute.Choice[0];
 					string[] Custom = OnCustomChoice != null ? OnCustomChoice(Attribute.Choice[0]) : null;
+					if (Custom == null && Attribute.Choice[0] == "#AVFormatList") Custom = Tools.AVFormatList;
 					if (Custom != null)
 						for (int i = 0; i < Custom.Length; i++) Result.Add(new LangText(Custom[i]));
 				}
