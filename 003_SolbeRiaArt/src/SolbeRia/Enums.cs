@@ -157,30 +157,39 @@ namespace SolbeRia
         Rotate = 8, // 2^3
         Delete = 16, // 2^4
         Rename = 32, // 2^5
-        Duplicate = 64, // 2^6,
-        Arrows = 128,
-        BaseClasses = 256,
-        Both = 512,
-        Editbox = 1024,
-        Frame = 2048,
-        HScroll = 4096,
-        KeyPress = 8192,
-        Layer = 16384,
-        Letter = 32768,
-        Logic = 65536,
-        Math = 131072,
-        NameSearch = 262144,
-        Nest = 524288,
-        Paste = 1048576,
-        Punctuation = 2097152,
-        Redo = 4194304,
-        Select = 8388608,
-        Sprite = 16777216,
-        Symbol = 33554432,
-        Tab = 67108864,
-        Undo = 134217728,
-        UpDown = 268435456,
-        Vertical = 536870912,
+        Duplicate = 64, // 2^6
+        /// <summary>
+        /// Commands of their own that none of the seven above stands for.
+        /// </summary>
+        Paste = 128,
+        Undo = 256,
+        Redo = 512,
+        /// <summary>
+        /// Other names the controls use. The keys a control takes for itself (letters typed,
+        /// a name search, tab) allow no command; arrow keys are Move; a stage item takes the
+        /// moves (Math), the turns (Punctuation) and the item commands (Symbol); timeline rows
+        /// and list rows take the commands their RunShortcut runs.
+        /// </summary>
+        Letter = None,
+        KeyPress = None,
+        NameSearch = None,
+        Tab = None,
+        Select = None,
+        Arrows = Move,
+        BaseClasses = Move,
+        Both = Move,
+        HScroll = Move,
+        UpDown = Move,
+        Vertical = Move,
+        Math = Move | Resize,
+        Punctuation = Rotate,
+        Symbol = Delete | Rename | Duplicate,
+        Frame = Move | Resize | Rotate,
+        Layer = Delete | Rename | Duplicate,
+        Sprite = Delete | Duplicate,
+        Logic = Delete | Duplicate,
+        Nest = Delete | Rename | Duplicate,
+        Editbox = Rename,
     }
 
 

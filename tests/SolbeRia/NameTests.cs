@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using JalveVel.Controls;
+using QuataRex;
+using QuataRex.Animation;
+using QuataRex.CustomValues;
+using JalveVel.Templates;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+using DragDropEffects = System.Windows.Forms.DragDropEffects;
+
+namespace Studio.Tests.SolbeRia
+	{
+	public class EnumNameTests
+		{
+		static bool Allows(IKeyControl Control, KeyControlTypes Type)
+			{
+			return (Control.AllowedKeyTypes & Type) == Type;
+			}
+
+		[Fact]
+		public void ASelectedStageItemAllowsTheEditCommandsAndAnEmptySelectionNone()
+			{
+			var Tab = new AnimatorTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
+			var Movie = (Movie)Tab.Movie;
+			var Text = Movie.Library.AddText("Hi", out string Name);
+			MovieEditor Editor = null;
+			for (var I = 0; I < Tab.Controls.Count && Editor == null; I++)
+				Editor = FindEditor(Tab.Controls[I]);
+			Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(new DataObject(new NamedObject(Name, Text)), 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+			LocalChange.Get(Movie).SelectedFrame = Movie.CurrentScene[0][0][0];
+			foreach (var Command in new[] { KeyControlTypes.Move, KeyControlTypes.Resize, KeyControlTypes.Rotate, KeyControlTypes.Delete, KeyControlTypes.Rename, KeyControlTypes.Duplicate })
+				Assert.True(Allows(Editor, Command), Command.ToString());
+			LocalChange.Get(Movie).SelectedFrame = null;
+			Assert.False(Allows(Editor, KeyControlTypes.Move));
+			Assert.False(Allows(Editor, KeyControlTypes.Duplicate));
+			}
+
+		static MovieEditor FindEditor(HCControl Control)
+			{
+			if (Control is MovieEditor)
+				return (MovieEditor)Control;
+			for (var I = 0; I < Control.Controls.Count; I++)
+				{
+				var Found = FindEditor(Control.Controls[I]);
+				if (Found != null)
+					return Found;
+				}
+			return null;
+			}
+		}
+	}
