@@ -10,8 +10,11 @@ namespace SolbeRia.Art
         /// <summary>
         /// Kept apart from Dark and Light so that ToString of those stays unchanged.
         /// </summary>
-        Day,
-        Night,
-        DarkWithLightIcons
+        DarkWithLightIcons,
+        /// <summary>
+        /// Other names for the two looks.
+        /// </summary>
+        Day = Light,
+        Night = Dark,
     }
 }

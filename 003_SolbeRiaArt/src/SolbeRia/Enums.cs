@@ -75,14 +75,14 @@ namespace SolbeRia
         Add,
         Intersect,
         Exclude,
-        Combine,
-        Custom,
-        Insert,
         None,
-        RemoveNonStandardValues,
         Replace,
         And = Intersect,
         Intersection = Intersect,
+        Combine = Intersect,
+        Custom = Intersect,
+        Insert = Intersect,
+        RemoveNonStandardValues = Intersect,
     }
 
     public enum HAligns
@@ -333,7 +333,7 @@ namespace SolbeRia
     public enum TextBoxParseTypes
     {
         None, Script, CSS, HTML, XML,
-        Plain,
+        Plain = None,
         Text = Plain,
         HTMLSource = HTML,
         XMLSource = XML,
@@ -345,6 +345,6 @@ namespace SolbeRia
         Middle,
         Bottom,
         Center,
-        VTop,
+        VTop = Top,
     }
 }

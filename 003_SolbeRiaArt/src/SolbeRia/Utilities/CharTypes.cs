@@ -15,15 +15,19 @@ namespace SolbeRia.Utilities
         Word,
         CustomWord,
         HTMLNote,
-        String,
         Keyword,
-        Operator,
         Number,
         Range,
         Bit,
-        Comment,
         Enumerated,
-        CodeReference,
-        Print
+        Print,
+        /// <summary>
+        /// The code parser's names: a quoted string, a comment, an operator sign and one of the
+        /// extra words the program adds.
+        /// </summary>
+        String = DoubleQuote,
+        Comment = SimpleNote,
+        Operator = Symbol,
+        CodeReference = CustomWord
     }
 }
