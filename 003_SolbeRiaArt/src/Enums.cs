@@ -9,16 +9,16 @@ namespace SolbeRia.Art
         ContainsNew,
         Check,
         Pro,
-        Checked,
         Error,
         Key,
-        NewFeature,
-        NewText,
         One,
-        ProText,
-        Tick,
         Zero,
         Nothing = None,
+        Checked = Check,
+        Tick = Check,
+        NewFeature = New,
+        NewText = New,
+        ProText = Pro,
     }
 
     public enum BackImageScale

@@ -378,6 +378,11 @@ namespace QuataRex.Controls
 
 		private bool Item_OnMenuId(NestItem Item, string Value)
 		{
+			// The Edit menu's move commands step through the rows as the arrow keys do.
+			if (Value == "MoveUp") return ProcessCmdKey(ShortcutKey.Up);
+			if (Value == "MoveDown") return ProcessCmdKey(ShortcutKey.Down);
+			if (Value == "MoveLeft") return ProcessCmdKey(ShortcutKey.Left);
+			if (Value == "MoveRight") return ProcessCmdKey(ShortcutKey.Right);
 			return RunMenuId(Item, Value);
 		}
 

@@ -354,7 +354,6 @@ namespace QuataRex.CustomValues
 			switch (MyVerticalAlign)
 			{
 				case VAligns.Middle:
-				case VAligns.Center:
 					Top = Box.Top + (Box.Height - Height) / 2;
 					break;
 				case VAligns.Bottom:

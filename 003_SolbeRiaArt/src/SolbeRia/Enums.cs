@@ -7,17 +7,19 @@ namespace SolbeRia
     { 
         Solid,
         /// <summary>
-        /// BorderNone and Normal are other names for None. ToString takes the middle one of equal
-        /// values, so this order keeps it "None" (saved files and "!None" checks need that).
+        /// BorderNone and Normal are other names for None, Dot for Dotted, Dash and BorderDash
+        /// for Dashed. ToString takes the middle one of equal values, so this order keeps them
+        /// "None", "Dotted" and "Dashed" (saved files, "!None" checks and the CSS border-style
+        /// of the HTML5 export need that).
         /// </summary>
         BorderNone,
         None = BorderNone,
-        Dotted,
-        Dashed,
-        BorderDash,
-        Custom,
-        Dash,
         Dot,
+        Dotted = Dot,
+        Dash,
+        BorderDash = Dash,
+        Dashed = Dash,
+        Custom,
         LongDash,
         Normal = None,
     }
@@ -110,15 +112,15 @@ namespace SolbeRia
         DragCopy,
         DragNone,
         None,
-        AngleToggle,
-        Current,
         Delete,
-        Grab,
-        GuideVHTravel,
-        GuideVWTravel,
-        NoDrop,
-        Pen,
-        VHand,
+        AngleToggle = Cross,
+        Current = SizeWE,
+        Grab = Hand,
+        GuideVHTravel = VSplit,
+        GuideVWTravel = HSplit,
+        NoDrop = DragNone,
+        Pen = Cross,
+        VHand = Hand,
         Busy = WaitCursor,
         Default = Arrow,
         HandPointing = Hand,
@@ -263,7 +265,7 @@ namespace SolbeRia
         OKCancel,
         None,
         OKCancelText,
-        Close,
+        Close = OK,
         Ok = OK,
         PromptOkCancel = OKCancelText,
     }
@@ -292,26 +294,30 @@ namespace SolbeRia
         Focus,
         Disabled,
         Highlight,
-        Default,
-        Down,
-        Enter,
-        Focused,
-        Focussed,
-        Hot,
-        Hover,
-        Hovering,
-        ImageAbove,
-        ImageAboveDefault,
-        ImageAboveHot,
-        MouseOver,
-        MouseOverPressedSelected,
-        MouseOverSelected,
-        Press,
-        Push,
-        Pushed,
-        Select,
-        Selected,
-        Up,
+        /// <summary>
+        /// Other names the controls draw their buttons with: at rest, pressed, under the mouse,
+        /// focused, and selected.
+        /// </summary>
+        Default = Normal,
+        ImageAbove = Normal,
+        ImageAboveDefault = Normal,
+        Pushed = Normal,
+        Up = Normal,
+        Down = Pressed,
+        MouseOverPressedSelected = Pressed,
+        Press = Pressed,
+        Push = Pressed,
+        Enter = Over,
+        Hot = Over,
+        Hover = Over,
+        Hovering = Over,
+        ImageAboveHot = Over,
+        MouseOver = Over,
+        Focused = Focus,
+        Focussed = Focus,
+        MouseOverSelected = Highlight,
+        Select = Highlight,
+        Selected = Highlight,
     }
 
     public enum ScrollControlBars
@@ -344,7 +350,7 @@ namespace SolbeRia
         Top,
         Middle,
         Bottom,
-        Center,
+        Center = Middle,
         VTop = Top,
     }
 }

@@ -27,15 +27,8 @@ namespace SolbeRia {
                 // None uses the embedded custom cursor, as Windows Forms has no built-in one for
                 // it.
                 case HCCursor.None: return CursorNone;
-                // Editor cursors with no Windows Forms cursor of their own take the nearest one.
-                case HCCursor.AngleToggle:
-                case HCCursor.Pen: return System.Windows.Forms.Cursors.Cross;
-                case HCCursor.Current: return System.Windows.Forms.Cursors.SizeWE;
-                case HCCursor.Delete:
-                case HCCursor.Grab:
-                case HCCursor.VHand: return System.Windows.Forms.Cursors.Hand;
-                case HCCursor.GuideVHTravel: return System.Windows.Forms.Cursors.VSplit;
-                case HCCursor.GuideVWTravel: return System.Windows.Forms.Cursors.HSplit;
+                // The delete cursor has no Windows Forms cursor of its own and takes the hand.
+                case HCCursor.Delete: return System.Windows.Forms.Cursors.Hand;
                 case HCCursor.NoDrop: return System.Windows.Forms.Cursors.No;
             }
             // Any value with no case falls back to the arrow cursor.

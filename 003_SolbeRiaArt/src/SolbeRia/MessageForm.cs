@@ -68,9 +68,6 @@ namespace SolbeRia {
                         AddDefaultDialogButton(DialogButtonTypes.AutoOK);
                         AddDialogButton(DialogButtonTypes.AutoCancel);
                         break;
-                    case MessageBoxButtons.Close:
-                        AddDefaultDialogButton(DialogButtonTypes.Close);
-                        break;
                 }
 
                 MyLastButtons = Buttons;

@@ -539,11 +539,6 @@ namespace SolbeRia.Art
 			switch (State)
 			{
 				case PushButtonState.Pressed:
-				case PushButtonState.Press:
-				case PushButtonState.Push:
-				case PushButtonState.Pushed:
-				case PushButtonState.Down:
-				case PushButtonState.MouseOverPressedSelected:
 					return true;
 			}
 			return false;
@@ -559,21 +554,10 @@ namespace SolbeRia.Art
 			{
 				case PushButtonState.Over:
 				case PushButtonState.ControlOver:
-				case PushButtonState.Hot:
-				case PushButtonState.Hover:
-				case PushButtonState.Hovering:
-				case PushButtonState.MouseOver:
-				case PushButtonState.Enter:
-				case PushButtonState.ImageAboveHot:
 					return ArtColors.OverBrush;
 				case PushButtonState.Focus:
-				case PushButtonState.Focused:
-				case PushButtonState.Focussed:
 				case PushButtonState.ControlFocus:
 					return ArtColors.FocusBrush;
-				case PushButtonState.Selected:
-				case PushButtonState.Select:
-				case PushButtonState.MouseOverSelected:
 				case PushButtonState.Highlight:
 					return ArtColors.HighlightBrush;
 				case PushButtonState.Disabled:
@@ -674,8 +658,6 @@ namespace SolbeRia.Art
 			switch (Addition)
 			{
 				case Additions.Check:
-				case Additions.Checked:
-				case Additions.Tick:
 					Canvas.FillEllipse(IconColors.GreenBrush, Box);
 					DrawCheck(Canvas, true, new HCRectangle(Box.Left + Box.Width / 5, Box.Top + Box.Height / 5, Box.Width * 3 / 5, Box.Height * 3 / 5), HCBrush.White);
 					return;
@@ -684,11 +666,8 @@ namespace SolbeRia.Art
 					return;
 				case Additions.Error: Back = IconColors.RedBrush; Mark = "!"; break;
 				case Additions.Key: Back = IconColors.YellowBrush; Mark = "K"; break;
-				case Additions.New:
-				case Additions.NewFeature:
-				case Additions.NewText: Back = IconColors.OrangeBrush; Mark = "N"; break;
-				case Additions.Pro:
-				case Additions.ProText: Back = IconColors.PurpleBrush; Mark = "P"; break;
+				case Additions.New: Back = IconColors.OrangeBrush; Mark = "N"; break;
+				case Additions.Pro: Back = IconColors.PurpleBrush; Mark = "P"; break;
 				case Additions.Zero: Back = ArtColors.ControlDarkBrush; Mark = "0"; break;
 				case Additions.One: Back = IconColors.BlueBrush; Mark = "1"; break;
 				default: return;

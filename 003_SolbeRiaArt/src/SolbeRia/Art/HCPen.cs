@@ -80,12 +80,9 @@ namespace SolbeRia.Art
 				switch (MyDashStyle)
 				{
 					case BorderTypes.Dotted:
-					case BorderTypes.Dot:
 						P.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 						break;
 					case BorderTypes.Dashed:
-					case BorderTypes.Dash:
-					case BorderTypes.BorderDash:
 						P.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 						break;
 					case BorderTypes.LongDash:
