@@ -98,11 +98,11 @@ namespace SolbeRia
 		}
 		public string FontName {
 			get { return MyFontName; }
-			set { MyFontName = value; ResetFont(); }
+			set { if (MyFontName != value) { MyFontName = value; ResetFont(); } }
 		}
 		public float FontSize {
 			get { return MyFontSize; }
-			set { MyFontSize = value; ResetFont(); }
+			set { if (MyFontSize != value) { MyFontSize = value; ResetFont(); } }
 		}
 		/// <summary>Gets or sets how the text is coloured</summary>
 		public TextBoxParseTypes ParseType {

@@ -1,0 +1,96 @@
+using System.Windows.Forms;
+using JalveVel.Forms;
+using QuataRex.Animation;
+using QuataRex.Controls;
+using QuataRex.CustomValues;
+using SolbeRia;
+using SolbeRia.Art;
+using Xunit;
+using MouseButtons = SolbeRia.MouseButtons;
+
+namespace Studio.Tests.JalveVel
+	{
+	public class InputTests
+		{
+		static T Find<T>(HCControlList List) where T : HCControl
+			{
+			for (var I = 0; I < List.Count; I++)
+				{
+				var Found = List[I] as T ?? Find<T>(List[I].Controls);
+				if (Found != null)
+					return Found;
+				}
+			return null;
+			}
+
+		/// <summary>Puts a library item on the stage at its default size, centred on X, Y, under a script id.</summary>
+		static void Place(Movie Movie, string Name, string ScriptId, double X, double Y)
+			{
+			var Sprite = new Sprite(Movie.CurrentScene[0]);
+			Sprite.ItemName = Name;
+			Sprite.ScriptId = ScriptId;
+			var Frame = new Frame(Sprite, 0);
+			Frame.X = X;
+			Frame.Y = Y;
+			Frame.ZoomX = Movie.Library[Name].DefaultSize.Width / 100.0;
+			Frame.ZoomY = Movie.Library[Name].DefaultSize.Height / 100.0;
+			Frame.Visible = true;
+			Sprite.AddFrame(Frame);
+			Sprite.Parent.AddSprite(Sprite);
+			}
+
+		[Fact]
+		public void TheButtonScriptCopiesTheTypedTickedChosenAndSlidValuesIntoTheTextBox()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Movie.AutoPlay = true;
+			Movie.CurrentScene.AddLayer();
+			string Name;
+			Movie.Library.AddInputText("", out Name);
+			Place(Movie, Name, "Who", 150, 40);
+			var Out = Movie.Library.AddTextBox("", out Name);
+			Place(Movie, Name, "Out", 150, 110);
+			Movie.Library.AddInputCheckbox(false, out Name);
+			Place(Movie, Name, "Tick", 300, 40);
+			var Select = Movie.Library.AddInputSelect(out Name);
+			Select.OptionList.Value.Add(new OptionListItem("Red", "r"));
+			Select.OptionList.Value.Add(new OptionListItem("Blue", "b"));
+			Place(Movie, Name, "Pick", 150, 180);
+			Movie.Library.AddInputSlider(out Name);
+			Place(Movie, Name, "Level", 150, 250);
+			var Button = Movie.Library.AddButton("Go", out Name);
+			Button.OnClick = new Script("TextBoxSet('Out', InputGet('Who') + ' ' + InputGetChecked('Tick') + ' ' + InputGet('Pick') + ' ' + SliderGet('Level'));");
+			Place(Movie, Name, "Go", 350, 250);
+			string Shown = null;
+			var Timer = new Timer { Interval = 1500 };
+			Timer.Tick += (S, E) =>
+				{
+				Timer.Stop();
+				foreach (Form Open in Application.OpenForms)
+					if (Open is Player)
+						{
+						var Player = Find<MoviePlayer>(((Player)Open).Controls);
+						Find<InputTextViewer>(Player.Controls).Content = "Ann";
+						var Tick = Find<InputCheckboxViewer>(Player.Controls);
+						Tick.OnMouseEnter();
+						Tick.OnMouseMove(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.None, 0, 0));
+						Tick.OnMouseUp(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.Left, 0, 0));
+						Find<InputSelectViewer>(Player.Controls).Content = "b";
+						foreach (var At in new[] { new HCMouseEvent(150, 250, MouseButtons.Left, 0, 0), new HCMouseEvent(350, 250, MouseButtons.Left, 0, 0) })
+							{
+							Player.OnMouseMove(At);
+							Player.OnMouseDown(At);
+							Player.OnMouseUp(At);
+							}
+						Shown = Out.GetContent("Out");
+						Open.Close();
+						break;
+						}
+				};
+			Timer.Start();
+			Player.Show(new HCForm(true, true), Movie, 0, 0);
+			Assert.Equal("Ann true b 50", Shown);
+			}
+		}
+	}
