@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using JalveVel.Controls;
 using JalveVel.Forms;
 using QuataRex.Animation;
 using QuataRex.Controls;
@@ -91,6 +92,25 @@ namespace Studio.Tests.JalveVel
 			Timer.Start();
 			Player.Show(new HCForm(true, true), Movie, 0, 0);
 			Assert.Equal("Ann true b 50", Shown);
+			}
+		
+		[Fact]
+		public void ANameTypedOverAnAddedOptionBecomesItsTextInTheEditedList()
+			{
+			var Form = OptionListForm.Create(new Movie().Library, new OptionList());
+			try
+				{
+				Form.OnDialogButton("Add");
+				var Row = Find<OptionListViewer>(Form.Controls).FindObject(Form.FinalList[0]);
+				Find<HCTextBox>(Row.Controls).Text = "Red";
+				Row.EndRename();
+				Assert.Equal("Red", Form.FinalList[0].OptionText);
+				Assert.Equal("Red", Row.Text.Value);
+				}
+			finally
+				{
+				Form.Dispose();
+				}
 			}
 		}
 	}

@@ -50,6 +50,7 @@ namespace JalveVel.Controls
 
       OnRightClick += new VNestItemXY(OptionListViewer_OnRightClick);
       OnMenu += new VNestItem(OptionListViewer_OnMenu);
+      OnRenamed += OptionListViewer_OnRenamed;
       // Subscribes to a static event, so Dispose must unsubscribe or the viewer stays reachable
       // and keeps reacting after removal.
       GlobalChange.OnValueChanged += new VObjectString(GlobalChange_OnValueChanged);
@@ -59,6 +60,7 @@ namespace JalveVel.Controls
     {
       OnRightClick -= new VNestItemXY(OptionListViewer_OnRightClick);
       OnMenu -= new VNestItem(OptionListViewer_OnMenu);
+      OnRenamed -= OptionListViewer_OnRenamed;
       GlobalChange.OnValueChanged -= new VObjectString(GlobalChange_OnValueChanged);
       base.Dispose();
     }
@@ -176,6 +178,20 @@ namespace JalveVel.Controls
       GlobalChange.ChangeValue(OptionList, NewId);
       Reload();
       Refresh();
+    }
+
+    /// <summary>
+    /// Writes the typed name to the option's text and returns it to show; an empty name keeps the
+    /// old text.
+    /// </summary>
+    string OptionListViewer_OnRenamed(NestItem Item, string Value)
+    {
+      if (string.IsNullOrEmpty(Value))
+      {
+        return Item.Text;
+      }
+      ((OptionListItem)Item.Object).OptionText = Value;
+      return Value;
     }
 
     void OptionListViewer_OnMenu(NestItem Item)
