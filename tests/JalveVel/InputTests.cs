@@ -93,7 +93,7 @@ namespace Studio.Tests.JalveVel
 			Player.Show(new HCForm(true, true), Movie, 0, 0);
 			Assert.Equal("Ann true b 50", Shown);
 			}
-		
+
 		[Fact]
 		public void ANameTypedOverAnAddedOptionBecomesItsTextInTheEditedList()
 			{
