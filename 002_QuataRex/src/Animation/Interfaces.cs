@@ -321,35 +321,35 @@ namespace QuataRex.Animation
         CursorArrow, CursorCrosshair, CursorPointer, CursorMove, CursorNSResize,
         CursorEWResize, CursorNESWResize, CursorNWSEResize, CursorText, CursorWait,
         CursorHelping, CursorProgress, CursorNone, CursorCustom,
-        CursorNormal, Custom, None,
+        CursorNormal = CursorArrow, Custom = CursorCustom, None = CursorNone,
     }
 
     /// <summary>
     /// The trailing commas in these enums are legal C# and have no effect on the values.
     /// </summary>
-    public enum BasicFillTypes { None, Solid, Fill, }
+    public enum BasicFillTypes { None, Solid, Fill = Solid, }
 
-    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, Bitmap, Color, Custom, ListBox, Text, Vector, }
+    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, Bitmap = Image, Color = HTML, Custom = HTML, ListBox = HTML, Text = HTML, Vector = HTML, }
 
     public enum ButtonShapes { Box, Circle, RoundBox, Star, Diamond, RegularShape, }
 
-    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, Accepted, }
+    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, Accepted = Tick, }
 
-    public enum ExportSizeTypes { Automatic, Custom, Size, }
-    public enum FillTypes { Solid, None, Gradient, RadialGradient, Color, ColorGradientRadial, GradientRadial, Linear, Radial, }
+    public enum ExportSizeTypes { Automatic, Custom, Size = Custom, }
+    public enum FillTypes { Solid, None, Gradient, RadialGradient, Color = Solid, ColorGradientRadial = RadialGradient, GradientRadial = RadialGradient, Linear = Gradient, Radial = RadialGradient, }
 
-    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, NoZooming, NoZoomingOrScrolling, None, StopBubble, Zoom, }
-    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center, Angle, CenterMove, Move, SideBottom, SideTop, Nothing = None, }
+    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, NoZooming = GestureBlockZoom, NoZoomingOrScrolling = GestureBlockAll, None = GestureBlockAll, StopBubble = GestureBlockAll, Zoom = GestureBlockZoom, }
+    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center, Angle = Rotate, CenterMove = Center, Move = Over, SideBottom = EndLine, SideTop = StartLine, Nothing = None, }
 
-    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, Diagonal, HorizontalLeft, Line, }
+    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, Diagonal = VerticalScroll, HorizontalLeft = Horizontal, Line = Vertical, }
     public enum IconTypes { None, Image, Symbol, }
     public enum IconAligns { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, }
-    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, Checkered, CopyToFolder, ImageExportDefault, Jpg, Lossless, Original, Png, SVG, }
-    public enum ImageExportSizeTypes { Automatic, Original, Custom, ImageExportSizeOriginal, PercentScaleExport, Percentual, }
+    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, SVG, Checkered = ImageExportJPEG, CopyToFolder = ImageExportAuto, ImageExportDefault = ImageExportAuto, Jpg = ImageExportJPEG, Lossless = ImageExportPNG32, Original = ImageExportPNG32, Png = ImageExportPNG32, }
+    public enum ImageExportSizeTypes { Automatic, Original, Custom, ImageExportSizeOriginal = Original, PercentScaleExport = Custom, Percentual = Original, }
     public enum ImageViewScale { Center, Fill, Fit, FitCenter, Stretch, }
     public enum ImageViewState { Waiting, Transition, }
-    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, CollapseHeight, CollapseWidth, Push, SplitHeight, SplitWidth, }
-    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, Bottom_To_Top, Down, Left_To_Right, Right, Right_To_Left, Top_To_Bottom, Up, }
+    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, CollapseHeight = TurnVertical, CollapseWidth = TurnHorizontal, Push = SlideOver, SplitHeight = FlipVertical, SplitWidth = FlipHorizontal, }
+    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, Bottom_To_Top = BottomToTop, Down = TopToBottom, Left_To_Right = LeftToRight, Right = LeftToRight, Right_To_Left = RightToLeft, Top_To_Bottom = TopToBottom, Up = BottomToTop, }
 
     /// <summary>
     /// Members are numbered by position, so inserting or reordering them changes the numbers of the
@@ -361,17 +361,34 @@ namespace QuataRex.Animation
         YouTube, Link, Sound, HTML, Page, Vimeo, ImageViewer, ImageGrid, ImageSequence,
         TextBox, InputCheckbox, InputOption, InputText, InputSelect, InputPassword, InputHidden, InputMultilineText,
         CSSFile, ScriptFile, XMLFile, Timeline, Video, SoundLink, HotSpot, Canvas, GIF, Cursor, Ogg, InputSlider,
-        AdvanceSound, AnimatedGIF, Asset, Audio, AudioClip, Bitmap, BitmapItem, CSS, CanvasSong, CheckBox, Checkbox, ComboBox, Dynamic, Dynamic_Button, EditableText, Ellipse, EmptyField, ExportAssets, ExportScene, FileInput, Folder, Frame, GameArea, Gif, GraduatedButton, Group, HTMLItem, Hyperlink, Icon, ImageButton, ImageGallery, ImageSlider, ImageSource, ImageSwap, InputButton, InputCombo, InputRadio, InputScrubber, InputTextArea, InputVolume, Instance, Layer, LinkedSound, List, Loader, Marker, Mask, MovieClip, MusicPlaylistItem, Password, Path, Png, Polygon, RadioButton, Rectangle, Scene, Script, ScrollBar, SelectableText, SingleLineItem, Slider, SoundItem, SoundLoop, SoundMP3, SoundRecorded, SpriteComponent, Stage, StandardText, Svg, TextArea, TextButton, TextField, TextItem, Texture, TimelineItem, Toggle, TrackBar, UpdateText, VideoCanvas, VimeoVideo, XML, YouTubeVideo,
+        /// <summary>
+        /// Names that mean no item type above: drop targets, folders, layers and scene parts, and shapes and
+        /// pictures that the library holds as Shape or Image items.
+        /// </summary>
+        Asset, CanvasSong, CheckBox, Dynamic, Ellipse, ExportAssets, ExportScene, FileInput, Folder, Frame, GameArea, Layer, Loader, Mask, Path, Png,
+        Polygon, Rectangle, Scene, Stage, Svg, Texture,
+        /// <summary>Other names of the item types above.</summary>
+        AdvanceSound = SoundLink, AnimatedGIF = GIF, Audio = Sound, AudioClip = Ogg, Bitmap = Image, BitmapItem = Image, CSS = CSSFile,
+        Checkbox = InputCheckbox, ComboBox = InputSelect, Dynamic_Button = Button, EditableText = InputText, EmptyField = InputHidden, Gif = GIF,
+        GraduatedButton = ToggleButton, HTMLItem = HTML, Hyperlink = ToggleButton, Icon = GIF, ImageButton = ToggleButton, ImageGallery = ImageGrid,
+        ImageSlider = ImageSequence, ImageSource = ImageSequence, ImageSwap = ImageViewer, InputButton = ToggleButton, InputCombo = InputSelect,
+        InputRadio = InputOption, InputScrubber = ImageSequence, InputTextArea = InputMultilineText, InputVolume = ImageViewer, Instance = ImageSequence,
+        Group = ImageGrid, LinkedSound = SoundLink, List = InputSlider, Marker = SoundLink, MovieClip = ToggleButton, MusicPlaylistItem = SoundLink,
+        Password = InputPassword, RadioButton = InputOption, Script = ScriptFile, ScrollBar = SoundLink, SelectableText = InputSelect,
+        SingleLineItem = InputSlider, Slider = InputSlider, SoundItem = Sound, SoundLoop = SoundLink, SoundMP3 = Sound, SoundRecorded = SoundLink,
+        SpriteComponent = SoundLink, StandardText = InputMultilineText, TextArea = InputMultilineText, TextButton = Button, TextField = InputText,
+        TextItem = Text, TimelineItem = Timeline, Toggle = ToggleButton, TrackBar = InputSlider, UpdateText = TextBox, VideoCanvas = Video,
+        VimeoVideo = Vimeo, XML = XMLFile, YouTubeVideo = YouTube,
     }
 
-    public enum LinkFileTypes { None, Embedded, External, Url, Development, JavaScript, Link, NoLink, }
+    public enum LinkFileTypes { None, Embedded, External, Url, Development = External, JavaScript = External, Link = Url, NoLink = None, }
 
     /// <summary>
     /// A cut down form of LinkFileTypes with only None and External.
     /// </summary>
-    public enum LinkOnlyFileTypes { None, External, HtmlJavaScript, Linked, }
+    public enum LinkOnlyFileTypes { None, External, HtmlJavaScript = External, Linked = External, }
 
-    public enum LoaderTypes { None, Blank, Basic, Custom, Bar, Boot, Default, GIF, HTML, Instant, NoLoader, Percent, }
+    public enum LoaderTypes { None, Blank, Basic, Custom, Bar = Custom, Boot = None, Default = Custom, GIF = Custom, HTML = Basic, Instant = None, NoLoader = None, Percent = Basic, }
 
     /// <summary>
     /// able to inner scale images by given amount
@@ -395,13 +412,13 @@ namespace QuataRex.Animation
         AspectFit, BorderStretchMinMaxX, BorderStretchMinMaxY, BorderStretchWideMax, BorderStretchWideMin, BorderStretchWideMinMaxY, BorderStretchXYMax, BorderStretchYMinMaxX, BorderStretchYMinMaxY, DoNotBorderStretchMinMaxX, DoNotBorderStretchMinMaxY, DoNotBorderStretchWideMax, DoNotBorderStretchWideMin, DoNotBorderStretchWideMinMaxY, DoNotBorderStretchXYMax, DoNotBorderStretchYMinMaxX, DoNotBorderStretchYMinMaxY, Height, LandscapeAspectFit, MiddleNoScaling, NoBorderVUndo, NoScaling, NoScalingBottomCenter, NoScalingLeft, NoScalingLeftBottom, NoScalingRight, NoScalingRightBottom, NoScalingTop, NoScalingTopLeft, NoScalingTopRight, Pixels, Scale, ScaleBottomCenter, ScaleBottomRight, ScaleCenter, ScaleFillBottomCenter, ScaleFillBottomLeft, ScaleFillBottomRight, ScaleFillLeft, ScaleFillTop, ScaleFillTopCenter, ScaleFillTopRight, ScaleHeight, ScaleLeft, ScaleLeftBottom, ScaleRight, ScaleTop, ScaleTopCenter, ScaleTopRight, ScaleWidth, ShowAll, ShowAllCropToWindow, ShowAllFitContent, ShowAllRight, ShowAllStretchToWindow, ShowAllVUndo, StretchMin, StretchWide, StretchWideMax, StretchWideMin, StretchX, StretchXYMax, StretchYMax, StretchYMin, StretchYMinMaxX, Width,
     }
 
-    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Animate, Animation, Basic, Browser, IPhone, Narrative, VectorDisc, VectorImage, }
+    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Animate = AnimationOrVideo, Animation = AnimationOrVideo, Basic = Universal, Browser = HTML5, IPhone = MobileApp, Narrative, VectorDisc, VectorImage, }
 
-    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, Inwards, Quickest, };
+    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, Inwards = Clockwise, Quickest = Longest, };
 
     public enum TextEffects { None, Shadow, Cutout, }
 
-    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone, Adjust, Fit, Letters, None, Width, }
+    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone, Adjust = TextScaleMovie, Fit = TextScaleFrame, Letters = TextScaleMovie, None = TextScaleNone, Width = TextScaleMovie, }
 
     #endregion Enums
     #endregion Interfaces

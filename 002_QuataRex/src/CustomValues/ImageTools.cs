@@ -14,8 +14,8 @@ namespace QuataRex.CustomValues {
 		/// their numbers differ, so they cannot be cast between each other.
 		/// </summary>
 		DrawShape, Erase, FloodFill,
-		/// <summary>Tools of the image tool panel.</summary>
-		Paint, Brush, Cut, CutPaste, Ellipse, Rectangle, Pointer,
+		/// <summary>Tools of the image tool panel that no tool above is.</summary>
+		Ellipse, Rectangle, Pointer,
 		/// <summary>Other names of the tools above.</summary>
-		Paintbrush = PaintBrush, CutOut = Cutout, Eyedropper = ColorDropper, Pipette = ColorDropper, Fill = FloodFill, Shapes = DrawShape, Polygon = DrawShape}
+		Paint = DrawLine, Brush = Draw, Cut = Crop, CutPaste = Cutout, Paintbrush = PaintBrush, CutOut = Cutout, Eyedropper = ColorDropper, Pipette = ColorDropper, Fill = FloodFill, Shapes = DrawShape, Polygon = DrawShape}
 }
