@@ -409,7 +409,28 @@ namespace QuataRex.Animation
         FitTopLeft, FitTop, FitTopRight,
         FitRight, FitBottomRight, FitBottom,
         FitBottomLeft, FitLeft,
-        AspectFit, BorderStretchMinMaxX, BorderStretchMinMaxY, BorderStretchWideMax, BorderStretchWideMin, BorderStretchWideMinMaxY, BorderStretchXYMax, BorderStretchYMinMaxX, BorderStretchYMinMaxY, DoNotBorderStretchMinMaxX, DoNotBorderStretchMinMaxY, DoNotBorderStretchWideMax, DoNotBorderStretchWideMin, DoNotBorderStretchWideMinMaxY, DoNotBorderStretchXYMax, DoNotBorderStretchYMinMaxX, DoNotBorderStretchYMinMaxY, Height, LandscapeAspectFit, MiddleNoScaling, NoBorderVUndo, NoScaling, NoScalingBottomCenter, NoScalingLeft, NoScalingLeftBottom, NoScalingRight, NoScalingRightBottom, NoScalingTop, NoScalingTopLeft, NoScalingTopRight, Pixels, Scale, ScaleBottomCenter, ScaleBottomRight, ScaleCenter, ScaleFillBottomCenter, ScaleFillBottomLeft, ScaleFillBottomRight, ScaleFillLeft, ScaleFillTop, ScaleFillTopCenter, ScaleFillTopRight, ScaleHeight, ScaleLeft, ScaleLeftBottom, ScaleRight, ScaleTop, ScaleTopCenter, ScaleTopRight, ScaleWidth, ShowAll, ShowAllCropToWindow, ShowAllFitContent, ShowAllRight, ShowAllStretchToWindow, ShowAllVUndo, StretchMin, StretchWide, StretchWideMax, StretchWideMin, StretchX, StretchXYMax, StretchYMax, StretchYMin, StretchYMinMaxX, Width,
+        /// <summary>Scales that no member above is: 4:3 frames and a crop to the window.</summary>
+        AspectFit, LandscapeAspectFit, NoBorderVUndo, ShowAllVUndo, ShowAllCropToWindow,
+        /// <summary>
+        /// Other names of the members above, as the exporter lays them out: NoScaling and Stretch names
+        /// place the movie unscaled, Scale and DoNotBorder names fill the page (cropping), ScaleFill,
+        /// ShowAll and Border names fit it inside the page.
+        /// </summary>
+        NoScaling = None, Pixels = None, ScaleCenter = Center, MiddleNoScaling = Center, Scale = Fill, ShowAllFitContent = Fill, ShowAll = Fit,
+        ShowAllStretchToWindow = Stretch, StretchX = HorizontalDocument, ScaleHeight = HorizontalDocument, Height = HorizontalDocument,
+        StretchWide = VerticalDocument, ScaleWidth = VerticalDocument, Width = VerticalDocument,
+        NoScalingTop = TopLeft, NoScalingTopLeft = Top, StretchMin = Top, NoScalingTopRight = TopRight, StretchWideMin = TopRight,
+        NoScalingRight = Right, StretchWideMax = Right, NoScalingRightBottom = BottomRight, StretchXYMax = BottomRight,
+        NoScalingBottomCenter = Bottom, StretchYMinMaxX = Bottom, NoScalingLeft = BottomLeft, StretchYMax = BottomLeft,
+        NoScalingLeftBottom = Left, StretchYMin = Left,
+        ScaleTop = FillTopLeft, DoNotBorderStretchWideMin = FillTopLeft, ScaleTopCenter = FillTop, DoNotBorderStretchWideMax = FillTop,
+        ScaleTopRight = FillTopRight, DoNotBorderStretchXYMax = FillTopRight, ScaleRight = FillRight, DoNotBorderStretchYMinMaxX = FillRight,
+        ScaleBottomRight = FillBottomRight, DoNotBorderStretchYMinMaxY = FillBottomRight, ScaleBottomCenter = FillBottom, DoNotBorderStretchMinMaxX = FillBottom,
+        ScaleLeftBottom = FillBottomLeft, DoNotBorderStretchMinMaxY = FillBottomLeft, ScaleLeft = FillLeft, DoNotBorderStretchWideMinMaxY = FillLeft,
+        ScaleFillTop = FitTopLeft, BorderStretchWideMin = FitTopLeft, ScaleFillTopCenter = FitTop, BorderStretchWideMax = FitTop,
+        ScaleFillTopRight = FitTopRight, BorderStretchXYMax = FitTopRight, ShowAllRight = FitRight, BorderStretchYMinMaxX = FitRight,
+        ScaleFillBottomRight = FitBottomRight, BorderStretchYMinMaxY = FitBottomRight, ScaleFillBottomCenter = FitBottom, BorderStretchMinMaxX = FitBottom,
+        ScaleFillBottomLeft = FitBottomLeft, BorderStretchMinMaxY = FitBottomLeft, ScaleFillLeft = FitLeft, BorderStretchWideMinMaxY = FitLeft,
     }
 
     public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Animate = AnimationOrVideo, Animation = AnimationOrVideo, Basic = Universal, Browser = HTML5, IPhone = MobileApp, Narrative, VectorDisc, VectorImage, }
