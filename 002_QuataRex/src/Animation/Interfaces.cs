@@ -433,7 +433,7 @@ namespace QuataRex.Animation
         ScaleFillBottomLeft = FitBottomLeft, BorderStretchMinMaxY = FitBottomLeft, ScaleFillLeft = FitLeft, BorderStretchWideMinMaxY = FitLeft,
     }
 
-    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Animate = AnimationOrVideo, Animation = AnimationOrVideo, Basic = Universal, Browser = HTML5, IPhone = MobileApp, Narrative, VectorDisc, VectorImage, }
+    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Narrative, VectorDisc, VectorImage, Animate = AnimationOrVideo, Animation = AnimationOrVideo, Basic = Universal, Browser = HTML5, IPhone = MobileApp, }
 
     public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, Inwards = Clockwise, Quickest = Longest, };
 
