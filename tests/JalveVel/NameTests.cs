@@ -89,13 +89,15 @@ namespace Studio.Tests.JalveVel
 			var Tab = new ImageTab();
 			Tab.SetImage(Movie, Image);
 			Tab.OnToolBarSelect(null, "ImageDrawLine");
+			// The editor sits inside the tab's image panel.
+			var Open = new Queue<HCControl>(new HCControl[] { Tab });
 			ImageEditor Editor = null;
-			for (var Parent = new Queue<HCControl>(new HCControl[] { Tab }); Editor == null; )
+			while (Editor == null)
 				{
-				var Control = Parent.Dequeue();
+				var Control = Open.Dequeue();
 				Editor = Control as ImageEditor;
 				for (var I = 0; I < Control.Controls.Count; I++)
-					Parent.Enqueue(Control.Controls[I]);
+					Open.Enqueue(Control.Controls[I]);
 				}
 			Editor.OnMouseDown(new HCMouseEvent(5, 20, MouseButtons.Left, 1, 0));
 			Editor.OnMouseUp(new HCMouseEvent(5, 20, MouseButtons.Left, 1, 0));
