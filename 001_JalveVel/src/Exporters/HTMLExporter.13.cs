@@ -267,7 +267,7 @@ namespace JalveVel.Exporters
                                                 }
                                                 break;
 
-                                            case LibraryItemTypes.CheckBox:
+                                            case LibraryItemTypes.InputCheckbox:
                                             case LibraryItemTypes.RadioButton:
                                                 InputCheckbox IC = (InputCheckbox)L;
                                                 if (!string.IsNullOrEmpty(IC.OnChange))

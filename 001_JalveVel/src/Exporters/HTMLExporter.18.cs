@@ -21,7 +21,7 @@ namespace JalveVel.Exporters
 		{
 			EI.IsShape = true;
 		}
-		if (L.Type == LibraryItemTypes.Button || L.Type == LibraryItemTypes.CheckBox)
+		if (L.Type == LibraryItemTypes.Button || L.Type == LibraryItemTypes.ToggleButton)
 		{
 			EI.HasMouseOver = ((Button)L).UseMouseOver;
 		}
@@ -53,7 +53,7 @@ namespace JalveVel.Exporters
 			// Fixed export sizes assign MaxZoom instead of raising it, so for these items frame
 			// zooms play no part and every frame writes the same values. For example, ExportWidth
 			// 150 and ExportHeight 80 give MaxZoom 1.5, MaxZoomX 1.5 and MaxZoomY 0.8.
-			if ((L.Type == LibraryItemTypes.Button || L.Type == LibraryItemTypes.CheckBox) && ((Button)L).ExportSize == ExportSizeTypes.Size)
+			if ((L.Type == LibraryItemTypes.Button || L.Type == LibraryItemTypes.ToggleButton) && ((Button)L).ExportSize == ExportSizeTypes.Size)
 			{
 				Button B = (Button)L;
 				EI.MaxZoom = Math.Max((double)B.ExportWidth * 0.01, (double)B.ExportHeight * 0.01);

@@ -78,14 +78,14 @@ namespace JalveVel.Exporters
 		{
 			HCStringBuilder B = new HCStringBuilder();
 			string P = GetVariableName("PScale"), PX = GetVariableName("PX"), PW = GetVariableName("PageWidth"), PH = GetVariableName("PageHeight");
-			string Name = MyMovie.Scale.ToString();
+			MovieScale Value = MyMovie.Scale;
 			// Scale and the share of the spare width and height left of and above the movie.
 			string Scale = "1";
-			if (Name.StartsWith("DoNotBorder") || Name == "ShowAllFitContent")
+			if (Value == MovieScale.Fill || (Value >= MovieScale.FillTopLeft && Value <= MovieScale.FillLeft))
 				Scale = "Math.max(" + PW + "/" + MyMovie.Width + "," + PH + "/" + MyMovie.Height + ")";
-			else if (Name.StartsWith("Border") || Name == "ShowAll")
+			else if (Value == MovieScale.Fit || (Value >= MovieScale.FitTopLeft && Value <= MovieScale.FitLeft))
 				Scale = "Math.min(" + PW + "/" + MyMovie.Width + "," + PH + "/" + MyMovie.Height + ")";
-			else if (Name == "StretchX" || Name == "StretchWide")
+			else if (Value == MovieScale.HorizontalDocument || Value == MovieScale.VerticalDocument)
 				Scale = PW + "/" + MyMovie.Width;
 			string FX = "0", FY = "0";
 			switch (MyMovie.Scale)

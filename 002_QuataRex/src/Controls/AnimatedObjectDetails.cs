@@ -58,6 +58,8 @@ namespace QuataRex.Controls
 			if (NewSprite == null || Animated == null) return;
 			for (int i = 0; i < MySprites.Count; i++)
 				if (MySprites[i] == NewSprite && MyItems[i] == Animated) return;
+			// The player shares the editor's library items: a state left from the editor starts afresh.
+			if (!MyItems.Contains(Animated)) Animated.Reset();
 			MySprites.Add(NewSprite);
 			MyItems.Add(Animated);
 			Animated.AddState(NewSprite);

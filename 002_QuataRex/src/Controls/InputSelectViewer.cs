@@ -141,7 +141,8 @@ namespace QuataRex.Controls
             {
                 if (MySelected > -1)
                 {
-                    return MyInputSelect.OptionList[MySelected].OptionValue;
+                    // An option without a value sends its text, as a browser does.
+                    return MyInputSelect.OptionList[MySelected].OptionValue ?? MyInputSelect.OptionList[MySelected].OptionText;
                 }
                 // No selection gives null.
                 return null;

@@ -352,7 +352,7 @@ namespace QuataRex.Controls
 			{
 				string[] Names = Enum.GetNames(T);
 				for (int i = 0; i < Names.Length; i++)
-					if (Attribute.HideChoice == null || Array.IndexOf(Attribute.HideChoice, Names[i]) == -1)
+					if ((Attribute.HideChoice == null || Array.IndexOf(Attribute.HideChoice, Names[i]) == -1) && FirstName(T, Enum.Parse(T, Names[i])) == Names[i])
 						Result.Add(new LangText("~" + Names[i]));
 			}
 			return Result.ToArray();
@@ -374,7 +374,7 @@ namespace QuataRex.Controls
 			if (ValueProperty == null || !ValueProperty.CanWrite) return;
 			if (R.Control is PropertyChoice)
 			{
-				Value = Value == null ? null : Value.ToString();
+				Value = Value == null ? null : Value is Enum ? FirstName(Value.GetType(), Value) : Value.ToString();
 			}
 			else if (Value == null && ValueProperty.PropertyType.IsValueType)
 			{
@@ -383,6 +383,17 @@ namespace QuataRex.Controls
 			MyShowing = true;
 			ValueProperty.SetValue(R.Control, Value, null);
 			MyShowing = false;
+		}
+
+		/// <summary>
+		/// The first declared name of an enum value. Names declared after it with the same value are
+		/// other names of it, which ToString may return instead.
+		/// </summary>
+		private static string FirstName(Type T, object Value)
+		{
+			foreach (FieldInfo F in T.GetFields(BindingFlags.Public | BindingFlags.Static))
+				if (F.GetValue(null).Equals(Value)) return F.Name;
+			return Value.ToString();
 		}
 
 		/// <summary>The value a row holds, in the type of its property.</summary>
@@ -490,6 +501,9 @@ namespace QuataRex.Controls
 					object Value = GetValue(ValueRequirements[i]);
 					string Text = Value == null ? null : Value.ToString();
 					string Wanted = ValueRequirements[i + 1];
+					// An enum value can go by several names, so a wanted name of the same value matches.
+					if (Value is Enum && Enum.IsDefined(Value.GetType(), Wanted.TrimStart('!')) && Enum.Parse(Value.GetType(), Wanted.TrimStart('!')).Equals(Value))
+						Text = Wanted.TrimStart('!');
 					if (Wanted.StartsWith("!"))
 					{
 						if (Text == Wanted.Substring(1)) return false;
