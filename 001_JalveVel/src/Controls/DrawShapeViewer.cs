@@ -490,6 +490,22 @@ namespace JalveVel.Controls
             Invalidate();
         }
 
+        /// <summary>
+        /// Asks for a new size of the drawing's bounds, as images are resized, and scales the
+        /// drawing to it. An empty drawing has no size to change.
+        /// </summary>
+        public void ResizeDrawing()
+        {
+            HCRectangle Box = MyDrawing.DrawingData.GetBounds();
+            if (Box.Width <= 0 || Box.Height <= 0) return;
+            ResizeImageForm vForm;
+            using (HCImage Bounds = new HCImage(Box.Width, Box.Height))
+                vForm = ResizeImageForm.Create(MyMovie, Bounds);
+            vForm.ShowDialog(Controls.HostForm);
+            if (vForm.NewImageWidth != Box.Width || vForm.NewImageHeight != Box.Height)
+                Scale((double)vForm.NewImageWidth / Box.Width, (double)vForm.NewImageHeight / Box.Height);
+        }
+
         public override void OnMouseDown(HCMouseEvent e)
         {
             Focus();

@@ -53,8 +53,8 @@ namespace JalveVel.Controls
 
 			MyPanelLayers.Control = MyScrollLayers;
 			MyPanelLayers.Text = new LangText("~Layers");
-			MyPanelLayers.AddButton("AddShapeLayer", "~DrawShapes", "~DrawShapeHelp", new Drawable(Icons.Add));
-			MyPanelLayers.AddButton("AddLinesLayer", "~DrawLines", "~DrawLinesHelp", new Drawable(Icons.Line));
+			MyPanelLayers.AddButton("DrawShapes", "~DrawShapes", "~DrawShapeHelp", new Drawable(Icons.Add));
+			MyPanelLayers.AddButton("DrawLines", "~DrawLines", "~DrawLinesHelp", new Drawable(Icons.Line));
 			MyPanelLayers.OnSelect += MyPanel_OnSelect;
 			MyScrollLayers.Bars = ScrollControlBars.Vertical;
 			MyScrollLayers.Control = MyLayers;
@@ -263,11 +263,24 @@ namespace JalveVel.Controls
 					MyViewer.Zoom = 10 * (int)Math.Round((MyViewer.Zoom - 10) / 10d);
 					MyZoomLabel.Text = new LangText(MyViewer.Zoom + "%");
 					break;
-				case "AddShapeLayer":
+				case "Zoom75":
+				case "Zoom90":
+				case "Zoom100":
+				case "Zoom110":
+				case "Zoom125":
+				case "Zoom150":
+				case "Zoom200":
+					MyViewer.Zoom = Tools.ToInt(NewId.Substring(4));
+					MyZoomLabel.Text = new LangText(MyViewer.Zoom + "%");
+					break;
+				case "DrawShapes":
 					MyViewer_OnRefreshLayers(MyViewer.AddShapeLayer());
 					break;
-				case "AddLinesLayer":
+				case "DrawLines":
 					MyViewer_OnRefreshLayers(MyViewer.AddLinesLayer());
+					break;
+				case "ResizeDrawing":
+					MyViewer.ResizeDrawing();
 					break;
 				case "Undo":
 					LocalChange.Get(MyMovie).Undo.RunUndo();
