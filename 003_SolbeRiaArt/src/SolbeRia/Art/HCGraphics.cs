@@ -129,10 +129,15 @@ namespace SolbeRia
 			MyGraphics.SetClip(Box.ToWinRectangle(), ToCombineMode(Type));
 		}
 
+		/// <summary>
+		/// Exclude first bounds the clip to the visible area: libgdiplus leaves an unbounded clip
+		/// (a new canvas) unchanged when a path is excluded from it.
+		/// </summary>
 		public void ClipPath(HCPath Path, GraphicsClipTypes Type)
 		{
 			using (GraphicsPath P = Path.GetPath())
 			{
+				if (Type == GraphicsClipTypes.Exclude) MyGraphics.SetClip(MyGraphics.VisibleClipBounds, CombineMode.Intersect);
 				MyGraphics.SetClip(P, ToCombineMode(Type));
 			}
 		}
