@@ -401,7 +401,7 @@ namespace JalveVel.Controls
                         path.AddLine((double) (LastCoord.X / scale), (double) (LastCoord.Y / scale), (double) (this.MyDrawPoints[i].X / scale), (double) (this.MyDrawPoints[i].Y / scale));
                         LastCoord = this.MyDrawPoints[i];
                     }
-                    this.PaintErase(headerCanvas, path);
+                    this.PaintErase(headerCanvas, path, 1f);
                 }
                 headerCanvas.Dispose();
                 HCImage bitmap = ImageEffects.Erase(headerBitmap, tailBitmap);
@@ -1585,7 +1585,7 @@ namespace JalveVel.Controls
                                 path.AddLine((double) LastCoord.X, (double) LastCoord.Y, (double) this.MyDrawPoints[i].X, (double) this.MyDrawPoints[i].Y);
                                 LastCoord = this.MyDrawPoints[i];
                             }
-                            this.PaintErase(e.Graphics, path);
+                            this.PaintErase(e.Graphics, path, ((float)this.Zoom) / 100f);
                         }
                         break;
                     }
@@ -1623,11 +1623,10 @@ namespace JalveVel.Controls
         /// alpha 0..255, so 50 gives 128 (127.5 rounded to even would be 128). Erase later turns
         /// this into the area to remove.
         /// </summary>
-        private void PaintErase(HCGraphics Canvas, HCPath Path)
+        private void PaintErase(HCGraphics Canvas, HCPath Path, float scale)
         {
-            float scale = ((float)this.Zoom) / 100f;
-            // The width is scaled by zoom here. On the image-space canvas used by Erase it is
-            // still scaled by zoom while the path is in image units.
+            // The width is in image pixels times scale: the zoom for the on-screen stroke, 1 for
+            // the image-space canvas of Erase, whose path is in image pixels.
             HCPen vpen = new HCPen(new HCColor((int) Math.Round((double) (((int) this.MyToolProperties.Opacity) * 2.55f)), HCColors.White), (float) (this.MyToolProperties.Width * scale));
             vpen.LineJoin = LineJoin.Round;
             vpen.MiterLimit = 1f;

@@ -194,6 +194,23 @@ namespace JalveVel.Controls
 					MyZoomLabel.Text = new LangText(MyEditor.Zoom + "%");
 					MyEditor.UpdateRulers();
 					break;
+				case "Zoom75":
+				case "Zoom90":
+				case "Zoom100":
+				case "Zoom110":
+				case "Zoom125":
+				case "Zoom150":
+				case "Zoom200":
+				case "Zoom600":
+				case "Zoom800":
+				case "Zoom1000":
+				case "Zoom1500":
+				case "Zoom2000":
+					// The menu item's id ends in the percent: "Zoom600" gives 600.
+					MyEditor.Zoom = Tools.ToInt(NewId.Substring(4));
+					MyZoomLabel.Text = new LangText(MyEditor.Zoom + "%");
+					MyEditor.UpdateRulers();
+					break;
 			}
 		}
 
