@@ -93,9 +93,10 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
-		public void CutoutClearsThePixelsInsideTheDraggedRectangleOnly()
+		public void CutoutClearsThePixelsInsideTheDraggedRectangleOnlyAndUndoAfterThePaintbrushRestoresThem()
 			{
-			var Tab = RedImageTab(out var Image, "Cutout", 100);
+			var Tab = RedImageTab(out var Image, "PaintBrush", 100);
+			Tab.OnToolBarSelect(null, "Cutout");
 			var Editor = Find<ImageEditor>(Tab.Controls);
 			Editor.ToolProperties.Shape = ImageCuts.Rectangle;
 			Editor.OnMouseDown(Mouse(10, 10));
@@ -103,6 +104,8 @@ namespace Studio.Tests.JalveVel
 			Editor.OnMouseUp(Mouse(30, 30));
 			Assert.Equal(0, Alpha(Image, 20, 20));
 			Assert.Equal(255, Alpha(Image, 40, 40));
+			Tab.OnToolBarSelect(null, "Undo");
+			Assert.Equal(255, Alpha(Image, 20, 20));
 			}
 
 		[Fact]

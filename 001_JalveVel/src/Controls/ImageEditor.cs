@@ -74,8 +74,9 @@ namespace JalveVel.Controls
         }
 
         /// <summary>
-        /// Keeps the paintbrush session in step with tool changes. Leaving the paintbrush disposes
-        /// the saved original, and choosing it starts a new session.
+        /// Keeps the paintbrush session in step with tool changes. Leaving the paintbrush shows the
+        /// current history entry again in place of the paint copy (the saved original is that
+        /// entry, so it stays for undo), and choosing it starts a new session.
         /// </summary>
         private void GlobalChange_OnValueChanged(object Value1, string Value2)
         {
@@ -85,7 +86,7 @@ namespace JalveVel.Controls
                 {
                     if ((this.MyPaintImage != null) && (this.MyToolProperties.CurrentTool != ImageTools.Paintbrush))
                     {
-                        this.MyPaintImage.Dispose();
+                        this.MyImage.Bitmap = this.MyHistoryImages[this.MyHistoryPos];
                         this.MyPaintImage = null;
                     }
                     else if ((this.MyPaintImage == null) && (this.MyToolProperties.CurrentTool == ImageTools.Paintbrush))
