@@ -74,8 +74,9 @@ namespace JalveVel.Controls
         }
 
         /// <summary>
-        /// Keeps the paintbrush session in step with tool changes. Leaving the paintbrush disposes
-        /// the saved original, and choosing it starts a new session.
+        /// Keeps the paintbrush session in step with tool changes. Leaving the paintbrush shows the
+        /// current history entry again in place of the paint copy (the saved original is that
+        /// entry, so it stays for undo), and choosing it starts a new session.
         /// </summary>
         private void GlobalChange_OnValueChanged(object Value1, string Value2)
         {
@@ -85,7 +86,7 @@ namespace JalveVel.Controls
                 {
                     if ((this.MyPaintImage != null) && (this.MyToolProperties.CurrentTool != ImageTools.Paintbrush))
                     {
-                        this.MyPaintImage.Dispose();
+                        this.MyImage.Bitmap = this.MyHistoryImages[this.MyHistoryPos];
                         this.MyPaintImage = null;
                     }
                     else if ((this.MyPaintImage == null) && (this.MyToolProperties.CurrentTool == ImageTools.Paintbrush))
@@ -401,7 +402,7 @@ namespace JalveVel.Controls
                         path.AddLine((double) (LastCoord.X / scale), (double) (LastCoord.Y / scale), (double) (this.MyDrawPoints[i].X / scale), (double) (this.MyDrawPoints[i].Y / scale));
                         LastCoord = this.MyDrawPoints[i];
                     }
-                    this.PaintErase(headerCanvas, path);
+                    this.PaintErase(headerCanvas, path, 1f);
                 }
                 headerCanvas.Dispose();
                 HCImage bitmap = ImageEffects.Erase(headerBitmap, tailBitmap);
@@ -1585,7 +1586,7 @@ namespace JalveVel.Controls
                                 path.AddLine((double) LastCoord.X, (double) LastCoord.Y, (double) this.MyDrawPoints[i].X, (double) this.MyDrawPoints[i].Y);
                                 LastCoord = this.MyDrawPoints[i];
                             }
-                            this.PaintErase(e.Graphics, path);
+                            this.PaintErase(e.Graphics, path, ((float)this.Zoom) / 100f);
                         }
                         break;
                     }
@@ -1623,11 +1624,10 @@ namespace JalveVel.Controls
         /// alpha 0..255, so 50 gives 128 (127.5 rounded to even would be 128). Erase later turns
         /// this into the area to remove.
         /// </summary>
-        private void PaintErase(HCGraphics Canvas, HCPath Path)
+        private void PaintErase(HCGraphics Canvas, HCPath Path, float scale)
         {
-            float scale = ((float)this.Zoom) / 100f;
-            // The width is scaled by zoom here. On the image-space canvas used by Erase it is
-            // still scaled by zoom while the path is in image units.
+            // The width is in image pixels times scale: the zoom for the on-screen stroke, 1 for
+            // the image-space canvas of Erase, whose path is in image pixels.
             HCPen vpen = new HCPen(new HCColor((int) Math.Round((double) (((int) this.MyToolProperties.Opacity) * 2.55f)), HCColors.White), (float) (this.MyToolProperties.Width * scale));
             vpen.LineJoin = LineJoin.Round;
             vpen.MiterLimit = 1f;
