@@ -66,12 +66,12 @@ namespace SolbeRia
 			return ShowDialog((HCBaseForm)null);
 		}
 		/// <summary>
-		/// Shows the window modal over a parent form
+		/// Shows the window modal over a parent form, which has the keys again once it closes
 		/// </summary>
 		public DialogResult ShowDialog(HCBaseForm Parent) {
 			MyParentWindow = Parent;
 			try {
-				if (Parent == null) { base.ShowDialog(); } else { base.ShowDialog(Parent); }
+				if (Parent == null) { base.ShowDialog(); } else { base.ShowDialog(Parent); Parent.Focus(); }
 			} finally {
 				MyParentWindow = null;
 			}
