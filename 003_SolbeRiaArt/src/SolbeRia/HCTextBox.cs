@@ -11,7 +11,7 @@ namespace SolbeRia
 	/// An editable text box drawn by the program: caret, selection, typing, clipboard and undo.
 	/// Text is kept with "\n" line breaks; without Multiline it is one line.
 	/// </summary>
-	public class HCTextBox : HCControl
+	public class HCTextBox : HCControl, IKeyControl
 	{
 		private const int Pad = 3;
 		private static Bitmap MyMeasureImage = new Bitmap(1, 1);
@@ -283,6 +283,24 @@ namespace SolbeRia
 		#endregion
 
 		#region Keyboard
+		/// <summary>
+		/// Letters only: the menu's move, rotate and other item commands stay off, so the arrow
+		/// keys reach the box.
+		/// </summary>
+		public KeyControlTypes AllowedKeyTypes {
+			get { return KeyControlTypes.Letter; }
+		}
+		/// <summary>
+		/// The Edit menu's Cut, Copy and Paste act on the text, as their keys do.
+		/// </summary>
+		public bool RunShortcut(string NewId) {
+			switch (NewId) {
+				case "Cut": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.X));
+				case "Copy": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.C));
+				case "Paste": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.V));
+			}
+			return false;
+		}
 		private void RaiseKey(int Code) {
 			if (OnKeyPressed != null) { OnKeyPressed(this, Code); }
 		}
