@@ -291,13 +291,14 @@ namespace SolbeRia
 			get { return KeyControlTypes.Letter; }
 		}
 		/// <summary>
-		/// The Edit menu's Cut, Copy and Paste act on the text, as their keys do.
+		/// The Edit menu's Cut, Copy, Paste and Select All act on the text, as their keys do.
 		/// </summary>
 		public bool RunShortcut(string NewId) {
 			switch (NewId) {
 				case "Cut": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.X));
 				case "Copy": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.C));
 				case "Paste": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.V));
+				case "SelectAll": return ProcessCmdKey(new ShortcutKey(Keys.Control, Keys.A));
 			}
 			return false;
 		}
