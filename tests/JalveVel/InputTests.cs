@@ -112,5 +112,25 @@ namespace Studio.Tests.JalveVel
 				Form.Dispose();
 				}
 			}
+
+		[Fact]
+		public void TheFramePanelGivesTheSpriteAScriptIdThatNoOtherSpriteHolds()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Movie.CurrentScene.AddLayer();
+			string Name;
+			Movie.Library.AddInputText("", out Name);
+			Place(Movie, Name, "Who", 150, 40);
+			Place(Movie, Name, null, 150, 110);
+			var Frame = Movie.CurrentScene[0][1][0];
+			var Panel = new PropertyEditor();
+			Panel.SetObject(Frame, "0", Movie.Library);
+			Assert.NotNull(Find<PropertyScriptId>(Panel.Controls));
+			Frame.ScriptId = "Who";
+			Assert.Null(Movie.CurrentScene[0][1].ScriptId);
+			Frame.ScriptId = "Pick";
+			Assert.Equal("Pick", Movie.CurrentScene[0][1].ScriptId);
+			}
 		}
 	}

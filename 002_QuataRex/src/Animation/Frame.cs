@@ -123,9 +123,16 @@ namespace QuataRex.Animation
 		public Sprite Parent { get { return MyParent; } }
 
 		/// <summary>
-		/// The script id of the frame's sprite.
+		/// The script id of the frame's sprite; an id another sprite of the movie holds is refused.
 		/// </summary>
-		public string ScriptId { get { return MyParent == null ? null : MyParent.ScriptId; } }
+		[Editable(Help = "~ScriptIdHelp", Requires = new string[] { "HasScriptId" })]
+		public ScriptId ScriptId
+		{
+			get { return MyParent == null ? null : MyParent.ScriptId; }
+			set { if (value == "" || MyParent.FindScriptId(value) == null) MyParent.ScriptId = value; }
+		}
+
+		public bool HasScriptId { get { return MyParent != null && MyParent.ItemName != null && MyParent.HasScriptId; } }
 
 		public bool IsSound { get { return MyParent != null && MyParent.IsSound; } }
 
