@@ -149,7 +149,9 @@ namespace SolbeRia
 			Form Parent = (Form)MyParentWindow ?? Owner;
 			if (Parent != null && Parent.Visible && Parent.WindowState != FormWindowState.Minimized) {
 				System.Drawing.Rectangle P = Parent.Bounds;
-				Location = new HCPoint(P.X + (P.Width - Width) / 2, P.Y + (P.Height - Height) / 2);
+				// As Windows does, the window stays on the parent's screen, its top left first.
+				System.Drawing.Rectangle Area = Screen.FromControl(Parent).WorkingArea;
+				Location = new HCPoint(Math.Max(Area.X, Math.Min(P.X + (P.Width - Width) / 2, Area.Right - Width)), Math.Max(Area.Y, Math.Min(P.Y + (P.Height - Height) / 2, Area.Bottom - Height)));
 			} else {
 				CenterToScreen();
 			}
