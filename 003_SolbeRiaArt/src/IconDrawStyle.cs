@@ -2,6 +2,11 @@ namespace SolbeRia.Art
 {
     public enum IconDrawStyle
     {
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Normal = Dark,
+        Default = Dark,
+        White = Light,
+        Inverted = Light,
         /// <summary>
         /// Explicit values allow a style to be stored as a number and read back as the same style.
         /// </summary>
@@ -12,12 +17,8 @@ namespace SolbeRia.Art
         /// <summary>
         /// Other names the callers use: dark ink for light backgrounds, light ink for dark ones.
         /// </summary>
-        Normal = Dark,
-        Default = Dark,
         Colour = Dark,
         ColorSketch = Dark,
         Flat = Dark,
-        White = Light,
-        Inverted = Light,
     }
 }

@@ -5,16 +5,17 @@ namespace SolbeRia.Art
     /// </summary>
     public enum VElementTypes
     {
-        Move,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        MoveTo = Move,
+        LineTo = Line,
+        CurveTo = Curve,
+        Move = 0,
         Line,
         Curve,
         Close,
         /// <summary>
         /// Other names for the same element types.
         /// </summary>
-        MoveTo = Move,
-        LineTo = Line,
-        CurveTo = Curve,
         EndFigure = Close
     }
 }

@@ -5,11 +5,14 @@ namespace SolbeRia.Menus
     /// </summary>
     public enum CommonMenus
     {
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        FileNew = New,
+        FileOpen = Open,
         /// <summary>
         /// Quit is 0, so an unset value of this type reads as Quit; the number of each later
         /// command follows its position.
         /// </summary>
-        Quit,
+        Quit = 0,
         New,
         Open,
         OpenNoButton,
@@ -36,8 +39,6 @@ namespace SolbeRia.Menus
         /// <summary>
         /// The File names stand for the same commands as New, Open, Save and SaveAs.
         /// </summary>
-        FileNew = New,
-        FileOpen = Open,
         FileSave = Save,
         FileSaveAs = SaveAs
     }

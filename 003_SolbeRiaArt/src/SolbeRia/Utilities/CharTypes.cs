@@ -5,7 +5,10 @@ namespace SolbeRia.Utilities
     /// </summary>
     public enum CharTypes
     {
-        Unknown,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Comment = SimpleNote,
+        Operator = Symbol,
+        Unknown = 0,
         None,
         DoubleQuote,
         SingleQuote,
@@ -26,8 +29,6 @@ namespace SolbeRia.Utilities
         /// extra words the program adds.
         /// </summary>
         String = DoubleQuote,
-        Comment = SimpleNote,
-        Operator = Symbol,
         CodeReference = CustomWord
     }
 }
