@@ -9,7 +9,14 @@ namespace QuataRex.CustomValues
     /// </summary>
     public enum DrawTools
     {
-        Adjust,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Insert = AddPoint,
+        Move = MoveShape,
+        Select = Adjust,
+        Shape = DrawShape,
+        Shapes = DrawShape,
+        Scale = ScaleShape,
+        Adjust = 0,
         Draw,
         DrawLine,
         DrawShape,
@@ -19,6 +26,6 @@ namespace QuataRex.CustomValues
         Erase,
         AddPoint,
         /// <summary>Other names of the tools above.</summary>
-        Select = Adjust, Move = MoveShape, Rotate = RotateShape, Scale = ScaleShape, Line = DrawLine, Polygon = DrawLine, Shapes = DrawShape, Shape = DrawShape, Insert = AddPoint,
+        Rotate = RotateShape, Line = DrawLine, Polygon = DrawLine,
     }
 }

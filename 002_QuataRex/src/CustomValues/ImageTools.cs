@@ -3,7 +3,8 @@ namespace QuataRex.CustomValues {
 	/// <summary>
 	/// The tools used on images.
 	/// </summary>
-	public enum ImageTools { Crop, Cutout, 
+	// Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+	public enum ImageTools { Polygon = DrawShape, Brush = Draw, Crop = 0, Cutout, CutPaste = Cutout, 
 		/// <summary>
 		/// Members take implicit values by position, so Crop is 0; inserting a member here changes
 		/// the number of every member after it.
@@ -13,9 +14,9 @@ namespace QuataRex.CustomValues {
 		/// Draw and DrawLine also appear in ImageCuts, but the two enums are separate types and
 		/// their numbers differ, so they cannot be cast between each other.
 		/// </summary>
-		DrawShape, Erase, FloodFill,
+		DrawShape, Shapes = DrawShape, Erase, FloodFill,
 		/// <summary>Tools of the image tool panel that no tool above is.</summary>
 		Ellipse, Rectangle, Pointer,
 		/// <summary>Other names of the tools above.</summary>
-		Paint = DrawLine, Brush = Draw, Cut = Crop, CutPaste = Cutout, Paintbrush = PaintBrush, CutOut = Cutout, Eyedropper = ColorDropper, Pipette = ColorDropper, Fill = FloodFill, Shapes = DrawShape, Polygon = DrawShape}
+		Paint = DrawLine, Cut = Crop, Paintbrush = PaintBrush, CutOut = Cutout, Eyedropper = ColorDropper, Pipette = ColorDropper, Fill = FloodFill}
 }

@@ -5,36 +5,36 @@ namespace SolbeRia
 {
     public enum BorderTypes
     { 
-        Solid,
-        /// <summary>
-        /// BorderNone and Normal are other names for None, Dot for Dotted, Dash and BorderDash
-        /// for Dashed. ToString takes the middle one of equal values, so this order keeps them
-        /// "None", "Dotted" and "Dashed" (saved files, "!None" checks and the CSS border-style
-        /// of the HTML5 export need that).
-        /// </summary>
-        BorderNone,
-        None = BorderNone,
-        Dot,
-        Dotted = Dot,
-        Dash,
-        BorderDash = Dash,
-        Dashed = Dash,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        BorderNone = None,
+        Dot = Dotted,
+        Dash = Dashed,
+        BorderDash = Dashed,
+        Solid = 0,
+        None,
+        Dotted,
+        Dashed,
         Custom,
         LongDash,
+        /// <summary>
+        /// Normal is another name for None, as BorderNone is; Dot for Dotted, Dash and BorderDash
+        /// for Dashed.
+        /// </summary>
         Normal = None,
     }
 
     public enum ButtonArrangements
     {
-        Text,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Icon = Symbol,
+        IconCentered = Symbol,
+        IconOnly = Symbol,
+        Text = 0,
         Symbol,
         SymbolLeftText,
         SubText,
         SubTextTopLeft,
         SymbolBottom,
-        Icon = Symbol,
-        IconCentered = Symbol,
-        IconOnly = Symbol,
         ToolButton = Symbol,
     }
 
@@ -74,15 +74,16 @@ namespace SolbeRia
 
     public enum GraphicsClipTypes
     {
-        Add,
-        Intersect,
-        Exclude,
-        None,
-        Replace,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
         And = Intersect,
         Intersection = Intersect,
         Combine = Intersect,
         Custom = Intersect,
+        Add = 0,
+        Intersect,
+        Exclude,
+        None,
+        Replace,
         Insert = Intersect,
         RemoveNonStandardValues = Intersect,
     }
@@ -96,7 +97,13 @@ namespace SolbeRia
 
     public enum HCCursor
     {
-        Arrow,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Pen = Cross,
+        Pointer = Hand,
+        GuideVWTravel = HSplit,
+        AngleToggle = Cross,
+        Default = Arrow,
+        Arrow = 0,
         Cross,
         Hand,
         Help,
@@ -113,20 +120,15 @@ namespace SolbeRia
         DragNone,
         None,
         Delete,
-        AngleToggle = Cross,
         Current = SizeWE,
         Grab = Hand,
         GuideVHTravel = VSplit,
-        GuideVWTravel = HSplit,
         NoDrop = DragNone,
-        Pen = Cross,
         VHand = Hand,
         Busy = WaitCursor,
-        Default = Arrow,
         HandPointing = Hand,
         Move = SizeAll,
         Normal = Arrow,
-        Pointer = Hand,
     }
 
     public enum HCImageFormats
@@ -153,6 +155,13 @@ namespace SolbeRia
     [Flags()]
     public enum KeyControlTypes 
     {
+        // Second names stand first: under Mono, ToString of these flags takes the name its sort of the values leaves last of each value, and this order makes that the first name.
+        HScroll = Move,
+        UpDown = Move,
+        Arrows = Move,
+        BaseClasses = Move,
+        Vertical = Move,
+        NameSearch = None,
         None = 1, // 2^0
         Move = 2, // 2^1
         Resize = 4, // 2^2
@@ -174,15 +183,9 @@ namespace SolbeRia
         /// </summary>
         Letter = None,
         KeyPress = None,
-        NameSearch = None,
         Tab = None,
         Select = None,
-        Arrows = Move,
-        BaseClasses = Move,
         Both = Move,
-        HScroll = Move,
-        UpDown = Move,
-        Vertical = Move,
         Math = Move | Resize,
         Punctuation = Rotate,
         Symbol = Delete | Rename | Duplicate,
@@ -259,13 +262,14 @@ namespace SolbeRia
 
     public enum MessageBoxButtons
     { 
-        OK,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Close = OK,
+        OK = 0,
         YesNo,
         YesNoCancel,
         OKCancel,
         None,
         OKCancelText,
-        Close = OK,
         Ok = OK,
         PromptOkCancel = OKCancelText,
     }
@@ -286,7 +290,21 @@ namespace SolbeRia
 
     public enum PushButtonState
     {
-        Over,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Hot = Over,
+        Push = Pressed,
+        Select = Highlight,
+        Down = Pressed,
+        Pushed = Normal,
+        Selected = Highlight,
+        Press = Pressed,
+        ImageAbove = Normal,
+        ImageAboveDefault = Normal,
+        Default = Normal,
+        Focused = Focus,
+        ImageAboveHot = Over,
+        Up = Normal,
+        Over = 0,
         ControlOver,
         Normal,
         Pressed,
@@ -298,26 +316,13 @@ namespace SolbeRia
         /// Other names the controls draw their buttons with: at rest, pressed, under the mouse,
         /// focused, and selected.
         /// </summary>
-        Default = Normal,
-        ImageAbove = Normal,
-        ImageAboveDefault = Normal,
-        Pushed = Normal,
-        Up = Normal,
-        Down = Pressed,
         MouseOverPressedSelected = Pressed,
-        Press = Pressed,
-        Push = Pressed,
         Enter = Over,
-        Hot = Over,
         Hover = Over,
         Hovering = Over,
-        ImageAboveHot = Over,
         MouseOver = Over,
-        Focused = Focus,
         Focussed = Focus,
         MouseOverSelected = Highlight,
-        Select = Highlight,
-        Selected = Highlight,
     }
 
     public enum ScrollControlBars
@@ -338,10 +343,11 @@ namespace SolbeRia
 
     public enum TextBoxParseTypes
     {
-        None, Script, CSS, HTML, XML,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
         Plain = None,
-        Text = Plain,
         HTMLSource = HTML,
+        None = 0, Script, CSS, HTML, XML,
+        Text = Plain,
         XMLSource = XML,
     }
 
