@@ -4,7 +4,11 @@ namespace SolbeRia.Art
 {
     public enum Additions
     {
-        None,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        Nothing = None,
+        Checked = Check,
+        NewFeature = New,
+        None = 0,
         New,
         ContainsNew,
         Check,
@@ -13,17 +17,30 @@ namespace SolbeRia.Art
         Key,
         One,
         Zero,
-        Nothing = None,
-        Checked = Check,
         Tick = Check,
-        NewFeature = New,
         NewText = New,
         ProText = Pro,
     }
 
     public enum BackImageScale
     {
-        None,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        MiddleRight = Right,
+        FillCenter = Fill,
+        FitBottomCenter = FitBottom,
+        BottomCenter = Bottom,
+        Topleft = TopLeft,
+        TopCenter = Top,
+        RepeatX = TileHorizontal,
+        FillBottomCenter = FillBottom,
+        FillMiddleLeft = FillLeft,
+        MiddleLeft = Left,
+        RepeatY = TileVertical,
+        Repeaty = TileVertical,
+        Transparent = None,
+        FitMiddleLeft = FitLeft,
+        Repeatx = TileHorizontal,
+        None = 0,
         Center,
         Fill,
         Fit,
@@ -62,36 +79,22 @@ namespace SolbeRia.Art
         /// the centred side the shorter name leaves out, Tiled tiles, RepeatX and RepeatY tile
         /// along one axis, Transparent shows no image.
         /// </summary>
-        FillCenter = Fill,
         FillTopCenter = FillTop,
         FillMiddleRight = FillRight,
-        FillBottomCenter = FillBottom,
-        FillMiddleLeft = FillLeft,
         FitCenter = Fit,
         FitTopCenter = FitTop,
         FitMiddleRight = FitRight,
-        FitBottomCenter = FitBottom,
-        FitMiddleLeft = FitLeft,
-        TopCenter = Top,
-        Topleft = TopLeft,
-        MiddleRight = Right,
-        BottomCenter = Bottom,
-        MiddleLeft = Left,
         Tiled = Tile,
-        RepeatX = TileHorizontal,
-        Repeatx = TileHorizontal,
-        RepeatY = TileVertical,
-        Repeaty = TileVertical,
-        Transparent = None,
     }
 
     public enum CacheTypes
     {
-        Forever,
-        Temp,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
         AppThumb = Forever,
         Cyratro = Forever,
         FileCache = Forever,
+        Forever = 0,
+        Temp,
         Video = Temp,
         Web = Forever,
     }

@@ -329,7 +329,7 @@ namespace QuataRex.Controls
 			if (Property != null && Property.CanWrite && Property.PropertyType == typeof(int)) Property.SetValue(Target, Value, null);
 		}
 
-		/// <summary>The choice list: the attribute's choices, a "#..." list from OnCustomChoice (or "#AVFormatList", the video formats in Tools.AVFormatList), or the enum's names less HideChoice.</summary>
+		/// <summary>The choice list: the attribute's choices, a "#..." list from OnCustomChoice (or "#AVFormatList", the video formats in Tools.AVFormatList), or the enum's names less HideChoice, one a value: the name its ToString gives.</summary>
 		private LangText[] GetChoices(Type T, EditableAttribute Attribute, PropertyChoice Choice)
 		{
 			List<LangText> Result = new List<LangText>();
@@ -352,7 +352,7 @@ namespace QuataRex.Controls
 			{
 				string[] Names = Enum.GetNames(T);
 				for (int i = 0; i < Names.Length; i++)
-					if ((Attribute.HideChoice == null || Array.IndexOf(Attribute.HideChoice, Names[i]) == -1) && FirstName(T, Enum.Parse(T, Names[i])) == Names[i])
+					if ((Attribute.HideChoice == null || Array.IndexOf(Attribute.HideChoice, Names[i]) == -1) && Enum.Parse(T, Names[i]).ToString() == Names[i])
 						Result.Add(new LangText("~" + Names[i]));
 			}
 			return Result.ToArray();
@@ -374,7 +374,7 @@ namespace QuataRex.Controls
 			if (ValueProperty == null || !ValueProperty.CanWrite) return;
 			if (R.Control is PropertyChoice)
 			{
-				Value = Value == null ? null : Value is Enum ? FirstName(Value.GetType(), Value) : Value.ToString();
+				Value = Value == null ? null : Value.ToString();
 			}
 			else if (Value == null && ValueProperty.PropertyType.IsValueType)
 			{
@@ -383,17 +383,6 @@ namespace QuataRex.Controls
 			MyShowing = true;
 			ValueProperty.SetValue(R.Control, Value, null);
 			MyShowing = false;
-		}
-
-		/// <summary>
-		/// The first declared name of an enum value. Names declared after it with the same value are
-		/// other names of it, which ToString may return instead.
-		/// </summary>
-		private static string FirstName(Type T, object Value)
-		{
-			foreach (FieldInfo F in T.GetFields(BindingFlags.Public | BindingFlags.Static))
-				if (F.GetValue(null).Equals(Value)) return F.Name;
-			return Value.ToString();
 		}
 
 		/// <summary>The value a row holds, in the type of its property.</summary>
