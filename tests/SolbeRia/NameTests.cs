@@ -38,6 +38,16 @@ namespace Studio.Tests.SolbeRia
 			Assert.False(Allows(Editor, KeyControlTypes.Duplicate));
 			}
 
+		[Fact]
+		public void ALibraryItemAddedByTypeIsNamedAfterItsFirstTypeName()
+			{
+			var Library = new Movie().Library;
+			Assert.Equal("Button1", Library.AddItem(new global::QuataRex.Animation.Button("Hi", false)));
+			Assert.Equal("Image1", Library.AddItem(new BitmapItem(new HCImage(4, 4))));
+			Assert.Equal("MobileApp", MovieTypes.MobileApp.ToString());
+			Assert.Equal("Gradient", FillTypes.Gradient.ToString());
+			}
+
 		static MovieEditor FindEditor(HCControl Control)
 			{
 			if (Control is MovieEditor)

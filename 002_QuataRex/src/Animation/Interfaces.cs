@@ -85,7 +85,8 @@ namespace QuataRex.Animation
     /// <summary>
     /// Numeric values are explicit, 0 for Movie and 1 for Timeline.
     /// </summary>
-    public enum ISceneNames { Movie = 0, Timeline = 1, Explicit = Movie, One = Movie, None = Movie, Auto = Movie, Animation = Timeline, Two = Timeline, FlashCS = Timeline }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ISceneNames { Explicit = Movie, One = Movie, None = Movie, Auto = Movie, Animation = Timeline, Movie = 0, Timeline = 1, Two = Timeline, FlashCS = Timeline }
 
     public interface ISceneHolder
     {
@@ -318,10 +319,12 @@ namespace QuataRex.Animation
     /// </summary>
     public enum MovieCursors
     {
-        CursorArrow, CursorCrosshair, CursorPointer, CursorMove, CursorNSResize,
+        // CursorNormal stands first and None before CursorNone: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        CursorNormal = CursorArrow,
+        CursorArrow = 0, CursorCrosshair, CursorPointer, CursorMove, CursorNSResize,
         CursorEWResize, CursorNESWResize, CursorNWSEResize, CursorText, CursorWait,
-        CursorHelping, CursorProgress, CursorNone, CursorCustom,
-        CursorNormal = CursorArrow, Custom = CursorCustom, None = CursorNone,
+        CursorHelping, CursorProgress, None = CursorNone, CursorNone = 12, CursorCustom,
+        Custom = CursorCustom,
     }
 
     /// <summary>
@@ -329,27 +332,37 @@ namespace QuataRex.Animation
     /// </summary>
     public enum BasicFillTypes { None, Solid, Fill = Solid, }
 
-    public enum ButtonFillTypes { None, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, Bitmap = Image, Color = HTML, Custom = HTML, ListBox = HTML, Text = HTML, Vector = HTML, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ButtonFillTypes { Bitmap = Image, Custom = HTML, None = 0, Solid, HTML, Image, Gradient, RadialGradient, Smooth, Bevel, Glass, Texture, TextureSmooth, TextureBevel, TextureGlass, Color = HTML, ListBox = HTML, Text = HTML, Vector = HTML, }
 
     public enum ButtonShapes { Box, Circle, RoundBox, Star, Diamond, RegularShape, }
 
-    public enum CheckboxTypes { Tick, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, Accepted = Tick, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum CheckboxTypes { Accepted = Tick, Tick = 0, TickAndCross, Cross, Circle, Square, CircleSlide, SquareSlide, }
 
     public enum ExportSizeTypes { Automatic, Custom, Size = Custom, }
-    public enum FillTypes { Solid, None, Gradient, RadialGradient, Color = Solid, ColorGradientRadial = RadialGradient, GradientRadial = RadialGradient, Linear = Gradient, Radial = RadialGradient, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum FillTypes { Color = Solid, ColorGradientRadial = RadialGradient, Linear = Gradient, Solid = 0, None, Gradient, RadialGradient, GradientRadial = RadialGradient, Radial = RadialGradient, }
 
-    public enum Gestures { GestureAllowAll, GestureBlockZoom, GestureBlockAll, NoZooming = GestureBlockZoom, NoZoomingOrScrolling = GestureBlockAll, None = GestureBlockAll, StopBubble = GestureBlockAll, Zoom = GestureBlockZoom, }
-    public enum GrabType { None, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center, Angle = Rotate, CenterMove = Center, Move = Over, SideBottom = EndLine, SideTop = StartLine, Nothing = None, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum Gestures { NoZooming = GestureBlockZoom, NoZoomingOrScrolling = GestureBlockAll, Zoom = GestureBlockZoom, GestureAllowAll = 0, GestureBlockZoom, GestureBlockAll, None = GestureBlockAll, StopBubble = GestureBlockAll, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum GrabType { Move = Over, SideTop = StartLine, None = 0, Over, TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Rotate, StartLine, EndLine, Center, Angle = Rotate, CenterMove = Center, SideBottom = EndLine, Nothing = None, }
 
-    public enum GridArrangeTypes { Vertical, Horizontal, VerticalScroll, HorizontalScroll, Diagonal = VerticalScroll, HorizontalLeft = Horizontal, Line = Vertical, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum GridArrangeTypes { Diagonal = VerticalScroll, HorizontalLeft = Horizontal, Line = Vertical, Vertical = 0, Horizontal, VerticalScroll, HorizontalScroll, }
     public enum IconTypes { None, Image, Symbol, }
     public enum IconAligns { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, }
-    public enum ImageExport { ImageExportAuto, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, SVG, Checkered = ImageExportJPEG, CopyToFolder = ImageExportAuto, ImageExportDefault = ImageExportAuto, Jpg = ImageExportJPEG, Lossless = ImageExportPNG32, Original = ImageExportPNG32, Png = ImageExportPNG32, }
-    public enum ImageExportSizeTypes { Automatic, Original, Custom, ImageExportSizeOriginal = Original, PercentScaleExport = Custom, Percentual = Original, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ImageExport { CopyToFolder = ImageExportAuto, ImageExportDefault = ImageExportAuto, Lossless = ImageExportPNG32, Original = ImageExportPNG32, Png = ImageExportPNG32, ImageExportAuto = 0, ImageExportPNG32, ImageExportPNG24, ImageExportPNG8, ImageExportSafePNG8, ImageExportJPEG, SVG, Checkered = ImageExportJPEG, Jpg = ImageExportJPEG, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ImageExportSizeTypes { ImageExportSizeOriginal = Original, Automatic = 0, Original, Custom, PercentScaleExport = Custom, Percentual = Original, }
     public enum ImageViewScale { Center, Fill, Fit, FitCenter, Stretch, }
     public enum ImageViewState { Waiting, Transition, }
-    public enum ImageViewTransition { None, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, CollapseHeight = TurnVertical, CollapseWidth = TurnHorizontal, Push = SlideOver, SplitHeight = FlipVertical, SplitWidth = FlipHorizontal, }
-    public enum ImageViewTransitionDirection { LeftToRight, RightToLeft, TopToBottom, BottomToTop, Bottom_To_Top = BottomToTop, Down = TopToBottom, Left_To_Right = LeftToRight, Right = LeftToRight, Right_To_Left = RightToLeft, Top_To_Bottom = TopToBottom, Up = BottomToTop, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ImageViewTransition { SplitWidth = FlipHorizontal, None = 0, Slide, SlideOver, Fade, FlipHorizontal, FlipVertical, TurnHorizontal, TurnVertical, CollapseHeight = TurnVertical, CollapseWidth = TurnHorizontal, Push = SlideOver, SplitHeight = FlipVertical, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum ImageViewTransitionDirection { Left_To_Right = LeftToRight, Right = LeftToRight, LeftToRight = 0, RightToLeft, TopToBottom, BottomToTop, Bottom_To_Top = BottomToTop, Down = TopToBottom, Right_To_Left = RightToLeft, Top_To_Bottom = TopToBottom, Up = BottomToTop, }
 
     /// <summary>
     /// Members are numbered by position, so inserting or reordering them changes the numbers of the
@@ -357,7 +370,11 @@ namespace QuataRex.Animation
     /// </summary>
     public enum LibraryItemTypes
     {
-        Shape, Image, Text, Line, Button, ToggleButton, RightTriangle, Drawing,
+        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        EmptyField = InputHidden, ImageSlider = ImageSequence, MovieClip = ToggleButton, List = InputSlider, Icon = GIF, AdvanceSound = SoundLink, Script = ScriptFile,
+        TextField = InputText, UpdateText = TextBox, GraduatedButton = ToggleButton, Group = ImageGrid, SingleLineItem = InputSlider, Dynamic_Button = Button, Instance = ImageSequence,
+        Toggle = ToggleButton, YouTubeVideo = YouTube, StandardText = InputMultilineText, AudioClip = Ogg,
+        Shape = 0, Image, Text, Line, Button, ToggleButton, RightTriangle, Drawing,
         YouTube, Link, Sound, HTML, Page, Vimeo, ImageViewer, ImageGrid, ImageSequence,
         TextBox, InputCheckbox, InputOption, InputText, InputSelect, InputPassword, InputHidden, InputMultilineText,
         CSSFile, ScriptFile, XMLFile, Timeline, Video, SoundLink, HotSpot, Canvas, GIF, Cursor, Ogg, InputSlider,
@@ -368,27 +385,24 @@ namespace QuataRex.Animation
         Asset, CanvasSong, CheckBox, Dynamic, Ellipse, ExportAssets, ExportScene, FileInput, Folder, Frame, GameArea, Layer, Loader, Mask, Path, Png,
         Polygon, Rectangle, Scene, Stage, Svg, Texture,
         /// <summary>Other names of the item types above.</summary>
-        AdvanceSound = SoundLink, AnimatedGIF = GIF, Audio = Sound, AudioClip = Ogg, Bitmap = Image, BitmapItem = Image, CSS = CSSFile,
-        Checkbox = InputCheckbox, ComboBox = InputSelect, Dynamic_Button = Button, EditableText = InputText, EmptyField = InputHidden, Gif = GIF,
-        GraduatedButton = ToggleButton, HTMLItem = HTML, Hyperlink = ToggleButton, Icon = GIF, ImageButton = ToggleButton, ImageGallery = ImageGrid,
-        ImageSlider = ImageSequence, ImageSource = ImageSequence, ImageSwap = ImageViewer, InputButton = ToggleButton, InputCombo = InputSelect,
-        InputRadio = InputOption, InputScrubber = ImageSequence, InputTextArea = InputMultilineText, InputVolume = ImageViewer, Instance = ImageSequence,
-        Group = ImageGrid, LinkedSound = SoundLink, List = InputSlider, Marker = SoundLink, MovieClip = ToggleButton, MusicPlaylistItem = SoundLink,
-        Password = InputPassword, RadioButton = InputOption, Script = ScriptFile, ScrollBar = SoundLink, SelectableText = InputSelect,
-        SingleLineItem = InputSlider, Slider = InputSlider, SoundItem = Sound, SoundLoop = SoundLink, SoundMP3 = Sound, SoundRecorded = SoundLink,
-        SpriteComponent = SoundLink, StandardText = InputMultilineText, TextArea = InputMultilineText, TextButton = Button, TextField = InputText,
-        TextItem = Text, TimelineItem = Timeline, Toggle = ToggleButton, TrackBar = InputSlider, UpdateText = TextBox, VideoCanvas = Video,
-        VimeoVideo = Vimeo, XML = XMLFile, YouTubeVideo = YouTube,
+        AnimatedGIF = GIF, Bitmap = Image, ComboBox = InputSelect, HTMLItem = HTML, Hyperlink = ToggleButton, ImageButton = ToggleButton, InputButton = ToggleButton,
+        InputRadio = InputOption, InputScrubber = ImageSequence, InputTextArea = InputMultilineText, LinkedSound = SoundLink, Marker = SoundLink, MusicPlaylistItem = SoundLink, RadioButton = InputOption,
+        ScrollBar = SoundLink, SelectableText = InputSelect, Slider = InputSlider, SoundLoop = SoundLink, SoundMP3 = Sound, SoundRecorded = SoundLink, TextButton = Button,
+        TextItem = Text, TimelineItem = Timeline, TrackBar = InputSlider, VideoCanvas = Video, VimeoVideo = Vimeo, XML = XMLFile, TextArea = InputMultilineText,
+        Audio = Sound, BitmapItem = Image, InputCombo = InputSelect, CSS = CSSFile, SpriteComponent = SoundLink, ImageSwap = ImageViewer, Gif = GIF,
+        ImageGallery = ImageGrid, Password = InputPassword, InputVolume = ImageViewer, SoundItem = Sound, Checkbox = InputCheckbox, ImageSource = ImageSequence, EditableText = InputText,
     }
 
-    public enum LinkFileTypes { None, Embedded, External, Url, Development = External, JavaScript = External, Link = Url, NoLink = None, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum LinkFileTypes { NoLink = None, None = 0, Embedded, External, Url, Development = External, JavaScript = External, Link = Url, }
 
     /// <summary>
     /// A cut down form of LinkFileTypes with only None and External.
     /// </summary>
     public enum LinkOnlyFileTypes { None, External, HtmlJavaScript = External, Linked = External, }
 
-    public enum LoaderTypes { None, Blank, Basic, Custom, Bar = Custom, Boot = None, Default = Custom, GIF = Custom, HTML = Basic, Instant = None, NoLoader = None, Percent = Basic, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum LoaderTypes { Boot = None, Instant = None, None = 0, Blank, Basic, Custom, Bar = Custom, Default = Custom, GIF = Custom, HTML = Basic, NoLoader = None, Percent = Basic, }
 
     /// <summary>
     /// able to inner scale images by given amount
@@ -433,13 +447,16 @@ namespace QuataRex.Animation
         ScaleFillBottomLeft = FitBottomLeft, BorderStretchMinMaxY = FitBottomLeft, ScaleFillLeft = FitLeft, BorderStretchWideMinMaxY = FitLeft,
     }
 
-    public enum MovieTypes { Universal, HTML5, MobileApp, AnimationOrVideo, Narrative, VectorDisc, VectorImage, Animate = AnimationOrVideo, Animation = AnimationOrVideo, Basic = Universal, Browser = HTML5, IPhone = MobileApp, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum MovieTypes { Animate = AnimationOrVideo, Animation = AnimationOrVideo, IPhone = MobileApp, Universal = 0, HTML5, MobileApp, AnimationOrVideo, Narrative, VectorDisc, VectorImage, Basic = Universal, Browser = HTML5, }
 
-    public enum RotationDirection { Shortest, Clockwise, AntiClockwise, Longest, Inwards = Clockwise, Quickest = Longest, };
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum RotationDirection { Inwards = Clockwise, Shortest = 0, Clockwise, AntiClockwise, Longest, Quickest = Longest, };
 
     public enum TextEffects { None, Shadow, Cutout, }
 
-    public enum TextScaleTypes { TextScaleMovie, TextScaleFrame, TextScaleNone, Adjust = TextScaleMovie, Fit = TextScaleFrame, Letters = TextScaleMovie, None = TextScaleNone, Width = TextScaleMovie, }
+    // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+    public enum TextScaleTypes { Adjust = TextScaleMovie, Fit = TextScaleFrame, Letters = TextScaleMovie, Width = TextScaleMovie, TextScaleMovie = 0, TextScaleFrame, TextScaleNone, None = TextScaleNone, }
 
     #endregion Enums
     #endregion Interfaces
