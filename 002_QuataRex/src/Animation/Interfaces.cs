@@ -412,39 +412,47 @@ namespace QuataRex.Animation
     {
         /// <summary>
         /// Members are numbered by position, so the grouped placements keep their order: plain
-        /// placements, then Fill and Fit forms in the same edge order.
+        /// placements, then Fill and Fit forms in the same edge order. Each stands on a line with
+        /// its other names, as the exporter lays them out: NoScaling and Stretch names place the
+        /// movie unscaled, Scale and DoNotBorder names fill the page (cropping), ScaleFill, ShowAll
+        /// and Border names fit it inside the page. So the values run in order and Mono keeps the
+        /// names as declared: its ToString returns the name its search of the values meets, so
+        /// where that search lands past a member's first name, the other names stand before it
+        /// and the member gives its number.
         /// </summary>
-        None, Center, Fill, Fit, Stretch, HorizontalDocument, VerticalDocument,
-        TopLeft, Top, TopRight, Right, BottomRight,
-        Bottom, BottomLeft, Left,
-        FillTopLeft, FillTop, FillTopRight,
-        FillRight, FillBottomRight, FillBottom,
-        FillBottomLeft, FillLeft,
-        FitTopLeft, FitTop, FitTopRight,
-        FitRight, FitBottomRight, FitBottom,
-        FitBottomLeft, FitLeft,
+        NoScaling = None, Pixels = None, None = 0,
+        ScaleCenter = Center, MiddleNoScaling = Center, Center = 1,
+        Scale = Fill, ShowAllFitContent = Fill, Fill = 2,
+        Fit, ShowAll = Fit,
+        Stretch, ShowAllStretchToWindow = Stretch,
+        StretchX = HorizontalDocument, HorizontalDocument = 5, ScaleHeight = HorizontalDocument, Height = HorizontalDocument,
+        VerticalDocument, StretchWide = VerticalDocument, ScaleWidth = VerticalDocument, Width = VerticalDocument,
+        TopLeft, NoScalingTop = TopLeft,
+        Top, NoScalingTopLeft = Top, StretchMin = Top,
+        TopRight, NoScalingTopRight = TopRight, StretchWideMin = TopRight,
+        Right, NoScalingRight = Right, StretchWideMax = Right,
+        BottomRight, NoScalingRightBottom = BottomRight, StretchXYMax = BottomRight,
+        Bottom, NoScalingBottomCenter = Bottom, StretchYMinMaxX = Bottom,
+        BottomLeft, NoScalingLeft = BottomLeft, StretchYMax = BottomLeft,
+        Left, NoScalingLeftBottom = Left, StretchYMin = Left,
+        FillTopLeft, ScaleTop = FillTopLeft, DoNotBorderStretchWideMin = FillTopLeft,
+        ScaleTopCenter = FillTop, FillTop = 16, DoNotBorderStretchWideMax = FillTop,
+        ScaleTopRight = FillTopRight, FillTopRight = 17, DoNotBorderStretchXYMax = FillTopRight,
+        ScaleRight = FillRight, FillRight = 18, DoNotBorderStretchYMinMaxX = FillRight,
+        ScaleBottomRight = FillBottomRight, FillBottomRight = 19, DoNotBorderStretchYMinMaxY = FillBottomRight,
+        ScaleBottomCenter = FillBottom, FillBottom = 20, DoNotBorderStretchMinMaxX = FillBottom,
+        ScaleLeftBottom = FillBottomLeft, FillBottomLeft = 21, DoNotBorderStretchMinMaxY = FillBottomLeft,
+        ScaleLeft = FillLeft, FillLeft = 22, DoNotBorderStretchWideMinMaxY = FillLeft,
+        ScaleFillTop = FitTopLeft, FitTopLeft = 23, BorderStretchWideMin = FitTopLeft,
+        ScaleFillTopCenter = FitTop, FitTop = 24, BorderStretchWideMax = FitTop,
+        ScaleFillTopRight = FitTopRight, FitTopRight = 25, BorderStretchXYMax = FitTopRight,
+        ShowAllRight = FitRight, FitRight = 26, BorderStretchYMinMaxX = FitRight,
+        ScaleFillBottomRight = FitBottomRight, FitBottomRight = 27, BorderStretchYMinMaxY = FitBottomRight,
+        ScaleFillBottomCenter = FitBottom, FitBottom = 28, BorderStretchMinMaxX = FitBottom,
+        ScaleFillBottomLeft = FitBottomLeft, FitBottomLeft = 29, BorderStretchMinMaxY = FitBottomLeft,
+        ScaleFillLeft = FitLeft, FitLeft = 30, BorderStretchWideMinMaxY = FitLeft,
         /// <summary>Scales that no member above is: 4:3 frames and a crop to the window.</summary>
         AspectFit, LandscapeAspectFit, NoBorderVUndo, ShowAllVUndo, ShowAllCropToWindow,
-        /// <summary>
-        /// Other names of the members above, as the exporter lays them out: NoScaling and Stretch names
-        /// place the movie unscaled, Scale and DoNotBorder names fill the page (cropping), ScaleFill,
-        /// ShowAll and Border names fit it inside the page.
-        /// </summary>
-        NoScaling = None, Pixels = None, ScaleCenter = Center, MiddleNoScaling = Center, Scale = Fill, ShowAllFitContent = Fill, ShowAll = Fit,
-        ShowAllStretchToWindow = Stretch, StretchX = HorizontalDocument, ScaleHeight = HorizontalDocument, Height = HorizontalDocument,
-        StretchWide = VerticalDocument, ScaleWidth = VerticalDocument, Width = VerticalDocument,
-        NoScalingTop = TopLeft, NoScalingTopLeft = Top, StretchMin = Top, NoScalingTopRight = TopRight, StretchWideMin = TopRight,
-        NoScalingRight = Right, StretchWideMax = Right, NoScalingRightBottom = BottomRight, StretchXYMax = BottomRight,
-        NoScalingBottomCenter = Bottom, StretchYMinMaxX = Bottom, NoScalingLeft = BottomLeft, StretchYMax = BottomLeft,
-        NoScalingLeftBottom = Left, StretchYMin = Left,
-        ScaleTop = FillTopLeft, DoNotBorderStretchWideMin = FillTopLeft, ScaleTopCenter = FillTop, DoNotBorderStretchWideMax = FillTop,
-        ScaleTopRight = FillTopRight, DoNotBorderStretchXYMax = FillTopRight, ScaleRight = FillRight, DoNotBorderStretchYMinMaxX = FillRight,
-        ScaleBottomRight = FillBottomRight, DoNotBorderStretchYMinMaxY = FillBottomRight, ScaleBottomCenter = FillBottom, DoNotBorderStretchMinMaxX = FillBottom,
-        ScaleLeftBottom = FillBottomLeft, DoNotBorderStretchMinMaxY = FillBottomLeft, ScaleLeft = FillLeft, DoNotBorderStretchWideMinMaxY = FillLeft,
-        ScaleFillTop = FitTopLeft, BorderStretchWideMin = FitTopLeft, ScaleFillTopCenter = FitTop, BorderStretchWideMax = FitTop,
-        ScaleFillTopRight = FitTopRight, BorderStretchXYMax = FitTopRight, ShowAllRight = FitRight, BorderStretchYMinMaxX = FitRight,
-        ScaleFillBottomRight = FitBottomRight, BorderStretchYMinMaxY = FitBottomRight, ScaleFillBottomCenter = FitBottom, BorderStretchMinMaxX = FitBottom,
-        ScaleFillBottomLeft = FitBottomLeft, BorderStretchMinMaxY = FitBottomLeft, ScaleFillLeft = FitLeft, BorderStretchWideMinMaxY = FitLeft,
     }
 
     // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
