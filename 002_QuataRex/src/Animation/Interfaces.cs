@@ -370,7 +370,7 @@ namespace QuataRex.Animation
     /// </summary>
     public enum LibraryItemTypes
     {
-        // Second names stand first: under Mono, ToString returns the name its search of the sorted values meets, and this order makes that the first name.
+        // Second names stand first, and the others at the end in this order: under Mono, ToString returns the name its search of the sorted values meets, and after Mono's sort of this order that is each first name.
         EmptyField = InputHidden, ImageSlider = ImageSequence, MovieClip = ToggleButton, List = InputSlider, Icon = GIF, AdvanceSound = SoundLink, Script = ScriptFile,
         TextField = InputText, UpdateText = TextBox, GraduatedButton = ToggleButton, Group = ImageGrid, SingleLineItem = InputSlider, Dynamic_Button = Button, Instance = ImageSequence,
         Toggle = ToggleButton, YouTubeVideo = YouTube, StandardText = InputMultilineText, AudioClip = Ogg,
