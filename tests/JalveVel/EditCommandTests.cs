@@ -9,23 +9,12 @@ using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using DragDropEffects = System.Windows.Forms.DragDropEffects;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class EditCommandTests
 		{
-		/// <summary>The first control of type T inside a list of controls.</summary>
-		static T Find<T>(HCControlList List) where T : HCControl
-			{
-			for (var I = 0; I < List.Count; I++)
-				{
-				var Found = List[I] as T ?? Find<T>(List[I].Controls);
-				if (Found != null)
-					return Found;
-				}
-			return null;
-			}
-
 		[Fact]
 		public void TheAngleRowShowsAStoredAngleAndWritesATypedOneToTheFrame()
 			{

@@ -15,28 +15,12 @@ using SolbeRia.Art;
 using Xunit;
 using MouseButtons = SolbeRia.MouseButtons;
 using DragDropEffects = System.Windows.Forms.DragDropEffects;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class EditorTests
 		{
-		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
-		static T Find<T>(HCControlList List, System.Func<T, bool> Match = null) where T : HCControl
-			{
-			for (var I = 0; I < List.Count; I++)
-				{
-				var Found = List[I] is T && (Match == null || Match((T)List[I])) ? (T)List[I] : Find(List[I].Controls, Match);
-				if (Found != null)
-					return Found;
-				}
-			return null;
-			}
-
-		static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
-			{
-			return new HCMouseEvent(X, Y, Button, 0, 0);
-			}
-
 		[Fact]
 		public void NewAndHelpCommandsOpenTheirTabs()
 			{

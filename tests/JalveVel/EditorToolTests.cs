@@ -11,28 +11,12 @@ using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using MouseButtons = SolbeRia.MouseButtons;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class EditorToolTests
 		{
-		/// <summary>The first control of type T inside a list of controls.</summary>
-		static T Find<T>(HCControlList List) where T : HCControl
-			{
-			for (var I = 0; I < List.Count; I++)
-				{
-				var Found = List[I] as T ?? Find<T>(List[I].Controls);
-				if (Found != null)
-					return Found;
-				}
-			return null;
-			}
-
-		static HCMouseEvent Mouse(int X, int Y)
-			{
-			return new HCMouseEvent(X, Y, MouseButtons.Left, 0, 0);
-			}
-
 		/// <summary>A 64 x 48 red image in the image tab, with the tool's settings the test reads.</summary>
 		static ImageTab RedImageTab(out BitmapItem Image, string Tool, int Zoom)
 			{

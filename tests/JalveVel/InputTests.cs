@@ -8,22 +8,12 @@ using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using MouseButtons = SolbeRia.MouseButtons;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class InputTests
 		{
-		static T Find<T>(HCControlList List) where T : HCControl
-			{
-			for (var I = 0; I < List.Count; I++)
-				{
-				var Found = List[I] as T ?? Find<T>(List[I].Controls);
-				if (Found != null)
-					return Found;
-				}
-			return null;
-			}
-
 		/// <summary>Puts a library item on the stage at its default size, centred on X, Y, under a script id.</summary>
 		static void Place(Movie Movie, string Name, string ScriptId, double X, double Y)
 			{

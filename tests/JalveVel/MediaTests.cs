@@ -14,22 +14,12 @@ using QuataRex.VectorDrawing;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class MediaTests
 		{
-		static T Find<T>(HCControlList List, Func<T, bool> Match = null) where T : HCControl
-			{
-			for (var I = 0; I < List.Count; I++)
-				{
-				var Found = List[I] is T && (Match == null || Match((T)List[I])) ? (T)List[I] : Find(List[I].Controls, Match);
-				if (Found != null)
-					return Found;
-				}
-			return null;
-			}
-
 		static string TempFile(string Ext)
 			{
 			return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Ext);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using JalveVel.Controls;
 using JalveVel.Exporters;
 using QuataRex.Animation;
@@ -9,6 +8,7 @@ using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using MouseButtons = SolbeRia.MouseButtons;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
@@ -44,11 +44,6 @@ namespace Studio.Tests.JalveVel
 			Sprite.AddFrame(new Frame(Sprite, 0));
 			}
 
-		static object Run(string Method, params object[] Arguments)
-			{
-			return typeof(HTMLExporter).GetMethod(Method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, Arguments);
-			}
-
 		[Fact]
 		public void TheExportWritesTheSoundAndTheAnimatedGifOfTheStage()
 			{
@@ -69,9 +64,9 @@ namespace Studio.Tests.JalveVel
 			var Scripts = new Dictionary<string, bool>();
 			var Files = new List<string>();
 			string Embedded = null;
-			Run("Clear");
-			Run("SaveMedia", Movie, Folder, Used, Scripts, Files, Details);
-			Run("SaveMediaFiles", null, Movie, Folder, Used, Scripts, Files, false, Details, Embedded);
+			ExporterStep("Clear");
+			ExporterStep("SaveMedia", Movie, Folder, Used, Scripts, Files, Details);
+			ExporterStep("SaveMediaFiles", null, Movie, Folder, Used, Scripts, Files, false, Details, Embedded);
 			Assert.Contains("Sound_Beep.mp3", Files);
 			Assert.True(new FileInfo(Folder + "Sound_Beep.mp3").Length > 0);
 			Assert.Equal(Gif.ToArray(), File.ReadAllBytes(Folder + "Spin.gif"));

@@ -1,22 +1,16 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using JalveVel.Exporters;
 using QuataRex.Animation;
 using QuataRex.CustomValues;
 using SolbeRia;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
 	public class ScriptExportTests
 		{
-		/// <summary>Runs a private step of the exporter, as the gated HTML5 export runs it.</summary>
-		static object Step(string Name, params object[] Arguments)
-			{
-			return typeof(HTMLExporter).GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, Arguments);
-			}
-
 		[Fact]
 		public void Html5PageCallsOnlyTheScriptOfTheButtonThatHasOne()
 			{
@@ -33,10 +27,10 @@ namespace Studio.Tests.JalveVel
 				Sprite.AddFrame(new Frame(Sprite, 0));
 				}
 			var Details = new HTMLExporterDetails(true, false, false, false, false);
-			Step("Clear");
+			ExporterStep("Clear");
 			var Functions = new HCStringBuilder();
-			Step("AddButtonScripts", Movie, Functions, new Dictionary<string, bool>(), Details);
-			var Body = (string)Step("GetBody", Movie, "Walk", Details);
+			ExporterStep("AddButtonScripts", Movie, Functions, new Dictionary<string, bool>(), Details);
+			var Body = (string)ExporterStep("GetBody", Movie, "Walk", Details);
 			var Function = Regex.Match(Functions.ToString(), @"function (\w+)\(\)\{GotoAndPlay\(5\);\}").Groups[1].Value;
 			Assert.NotEqual("", Function);
 			Assert.Contains("Button_Button1.png&#39;;" + Function + "();return ", Body);

@@ -4,21 +4,12 @@ using System.IO;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.SolbeRia
 	{
 	public class DrawingTests
 		{
-		static int Inked(HCImage Image)
-			{
-			var Count = 0;
-			for (var X = 0; X < Image.Width; X++)
-				for (var Y = 0; Y < Image.Height; Y++)
-					if (Image.GetColor(X, Y).A > 0)
-						Count++;
-			return Count;
-			}
-
 		[Fact]
 		public void IconsAndSymbolsDrawIntoABitmapAndUndrawnOnesStayBlank()
 			{

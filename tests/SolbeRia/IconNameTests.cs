@@ -12,12 +12,7 @@ namespace Studio.Tests.SolbeRia
 			var G = HCGraphics.FromImage(Image);
 			Picture.Draw(G, new HCRectangle(0, 0, 31, 31), IconDrawStyle.Light);
 			G.Dispose();
-			var Count = 0;
-			for (var X = 0; X < Image.Width; X++)
-				for (var Y = 0; Y < Image.Height; Y++)
-					if (Image.GetColor(X, Y).A > 0)
-						Count++;
-			return Count;
+			return TestHelpers.Inked(Image);
 			}
 
 		[Fact]

@@ -1,0 +1,46 @@
+using System;
+using System.Reflection;
+using JalveVel.Exporters;
+using SolbeRia;
+using SolbeRia.Art;
+
+namespace Studio.Tests
+	{
+	/// <summary>What several test classes need: finding controls, mouse events, counting drawn pixels, exporter steps.</summary>
+	static class TestHelpers
+		{
+		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
+		public static T Find<T>(HCControlList List, Func<T, bool> Match = null) where T : HCControl
+			{
+			for (var I = 0; I < List.Count; I++)
+				{
+				var Found = List[I] is T && (Match == null || Match((T)List[I])) ? (T)List[I] : Find(List[I].Controls, Match);
+				if (Found != null)
+					return Found;
+				}
+			return null;
+			}
+
+		public static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
+			{
+			return new HCMouseEvent(X, Y, Button, 0, 0);
+			}
+
+		/// <summary>The number of pixels that are not fully transparent.</summary>
+		public static int Inked(HCImage Image)
+			{
+			var Count = 0;
+			for (var X = 0; X < Image.Width; X++)
+				for (var Y = 0; Y < Image.Height; Y++)
+					if (Image.GetColor(X, Y).A > 0)
+						Count++;
+			return Count;
+			}
+
+		/// <summary>Runs a private step of the exporter, as the gated HTML5 export runs it.</summary>
+		public static object ExporterStep(string Name, params object[] Arguments)
+			{
+			return typeof(HTMLExporter).GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, Arguments);
+			}
+		}
+	}
