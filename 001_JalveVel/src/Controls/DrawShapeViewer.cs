@@ -498,9 +498,7 @@ namespace JalveVel.Controls
         {
             HCRectangle Box = MyDrawing.DrawingData.GetBounds();
             if (Box.Width <= 0 || Box.Height <= 0) return;
-            ResizeImageForm vForm;
-            using (HCImage Bounds = new HCImage(Box.Width, Box.Height))
-                vForm = ResizeImageForm.Create(MyMovie, Bounds);
+            ResizeImageForm vForm = ResizeImageForm.Create(MyMovie, Box.Width, Box.Height);
             vForm.ShowDialog(Controls.HostForm);
             if (vForm.NewImageWidth != Box.Width || vForm.NewImageHeight != Box.Height)
                 Scale((double)vForm.NewImageWidth / Box.Width, (double)vForm.NewImageHeight / Box.Height);

@@ -22,12 +22,18 @@ namespace JalveVel.Forms
 
 		public static ResizeImageForm Create(ISceneHolder NewMovie, HCImage NewImage)
 		{
+			return Create(NewMovie, NewImage.Width, NewImage.Height);
+		}
+
+		/// <summary>Asks for a new size of anything of the given size, such as a drawing's bounds.</summary>
+		public static ResizeImageForm Create(ISceneHolder NewMovie, int Width, int Height)
+		{
 			if (MyForm == null)
 			{
 				MyForm = new ResizeImageForm();
 				MyForm.Disposed += MyForm_Disposed;
 			}
-			MyForm.SetImage(NewMovie, NewImage);
+			MyForm.SetSize(NewMovie, Width, Height);
 			return MyForm;
 		}
 
@@ -60,11 +66,11 @@ namespace JalveVel.Forms
 			Rendering = true;
 		}
 
-		/// <summary>Starts from the image's size; the ratio lock follows the movie's.</summary>
-		void SetImage(ISceneHolder NewMovie, HCImage NewImage)
+		/// <summary>Starts from the given size; the ratio lock follows the movie's.</summary>
+		void SetSize(ISceneHolder NewMovie, int Width, int Height)
 		{
-			MyOldWidth = NewImage.Width;
-			MyOldHeight = NewImage.Height;
+			MyOldWidth = Width;
+			MyOldHeight = Height;
 			MyWidth.Value = MyOldWidth;
 			MyHeight.Value = MyOldHeight;
 			if (NewMovie != null)
