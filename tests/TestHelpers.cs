@@ -1,12 +1,13 @@
 using System;
 using System.Reflection;
 using JalveVel.Exporters;
+using QuataRex.Animation;
 using SolbeRia;
 using SolbeRia.Art;
 
 namespace Studio.Tests
 	{
-	/// <summary>What several test classes need: finding controls, mouse events, counting drawn pixels, exporter steps.</summary>
+	/// <summary>What several test classes need: finding controls, mouse events, images of one colour, counting drawn pixels, exporter steps.</summary>
 	static class TestHelpers
 		{
 		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
@@ -24,6 +25,15 @@ namespace Studio.Tests
 		public static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
 			{
 			return new HCMouseEvent(X, Y, Button, 0, 0);
+			}
+
+		/// <summary>An image of one colour added to the movie's library.</summary>
+		public static BitmapItem FilledImage(Movie Movie, string Name, System.Drawing.Color Color, int Width, int Height)
+			{
+			var Picture = new System.Drawing.Bitmap(Width, Height);
+			using (var G = System.Drawing.Graphics.FromImage(Picture))
+				G.Clear(Color);
+			return Movie.Library.AddImage(Name, new HCImage(Picture), null);
 			}
 
 		/// <summary>The number of pixels that are not fully transparent.</summary>

@@ -148,10 +148,7 @@ namespace Studio.Tests.JalveVel
 		public void AFilterInTheImageTabChangesPixelsAndUndoRestoresThem()
 			{
 			var Movie = new Movie();
-			var Red = new System.Drawing.Bitmap(20, 20);
-			using (var G = System.Drawing.Graphics.FromImage(Red))
-				G.Clear(System.Drawing.Color.Red);
-			var Image = Movie.Library.AddImage("Red", new HCImage(Red), null);
+			var Image = FilledImage(Movie, "Red", System.Drawing.Color.Red, 20, 20);
 			var Tab = new ImageTab();
 			Tab.SetImage(Movie, Image);
 			Tab.OnToolBarSelect(null, "Negative");

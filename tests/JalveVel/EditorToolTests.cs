@@ -21,10 +21,7 @@ namespace Studio.Tests.JalveVel
 		static ImageTab RedImageTab(out BitmapItem Image, string Tool, int Zoom)
 			{
 			var Movie = new Movie();
-			var Red = new System.Drawing.Bitmap(64, 48);
-			using (var G = System.Drawing.Graphics.FromImage(Red))
-				G.Clear(System.Drawing.Color.Red);
-			Image = Movie.Library.AddImage("Red", new HCImage(Red), null);
+			Image = FilledImage(Movie, "Red", System.Drawing.Color.Red, 64, 48);
 			Image.Zoom = Zoom;
 			var Tab = new ImageTab();
 			Tab.SetImage(Movie, Image);

@@ -77,23 +77,12 @@ namespace Studio.Tests.JalveVel
 		public void TheImageEditorsDrawLineDrawsBetweenTheClickedPoints()
 			{
 			var Movie = new Movie();
-			var White = new System.Drawing.Bitmap(40, 40);
-			using (var G = System.Drawing.Graphics.FromImage(White))
-				G.Clear(System.Drawing.Color.White);
-			var Image = Movie.Library.AddImage("White", new HCImage(White), null);
+			var Image = FilledImage(Movie, "White", System.Drawing.Color.White, 40, 40);
 			var Tab = new ImageTab();
 			Tab.SetImage(Movie, Image);
 			Tab.OnToolBarSelect(null, "ImageDrawLine");
 			// The editor sits inside the tab's image panel.
-			var Open = new Queue<HCControl>(new HCControl[] { Tab });
-			ImageEditor Editor = null;
-			while (Editor == null)
-				{
-				var Control = Open.Dequeue();
-				Editor = Control as ImageEditor;
-				for (var I = 0; I < Control.Controls.Count; I++)
-					Open.Enqueue(Control.Controls[I]);
-				}
+			var Editor = Find<ImageEditor>(Tab.Controls);
 			Editor.OnMouseDown(new HCMouseEvent(5, 20, MouseButtons.Left, 1, 0));
 			Editor.OnMouseUp(new HCMouseEvent(5, 20, MouseButtons.Left, 1, 0));
 			Editor.OnMouseDown(new HCMouseEvent(35, 20, MouseButtons.Left, 1, 0));

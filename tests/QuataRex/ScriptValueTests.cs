@@ -4,20 +4,12 @@ using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Xml;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.QuataRex
 	{
 	public class ScriptValueTests
 		{
-		/// <summary>The first control of type T that Parent holds.</summary>
-		static T Child<T>(HCControl Parent, string Name = null) where T : HCControl
-			{
-			for (var I = 0; I < Parent.Controls.Count; I++)
-				if (Parent.Controls[I] is T Found && (Name == null || ((IPropertyInput)Found).Name.Value == Name))
-					return Found;
-			return null;
-			}
-
 		[Fact]
 		public void NewButtonsOnClickOpensTheScriptEditorAndKeepsWhatIsTyped()
 			{
@@ -27,13 +19,13 @@ namespace Studio.Tests.QuataRex
 			Editor.SetObject(Button, Name);
 			TextBoxParseTypes Opened = TextBoxParseTypes.None;
 			Editor.OnScriptEdit += (Owner, OwnerName, Event, ParseType) => Opened = ParseType;
-			var Row = Child<PropertyScript>(Editor, "~OnClick");
+			var Row = Find<PropertyScript>(Editor.Controls, Row => ((IPropertyInput)Row).Name.Value == "~OnClick");
 
 			// The "..." button asks for the Script editor although the new button's script is unset.
-			Child<HCButton>(Row).OnMouseUp(new HCMouseEvent(1, 1, MouseButtons.Left, 0, 0));
+			Find<HCButton>(Row.Controls).OnMouseUp(new HCMouseEvent(1, 1, MouseButtons.Left, 0, 0));
 			Assert.Equal(TextBoxParseTypes.Script, Opened);
 
-			Child<HCTextBox>(Row).Text = "GotoAndPlay(5);";
+			Find<HCTextBox>(Row.Controls).Text = "GotoAndPlay(5);";
 			var Doc = new XmlDocument();
 			Doc.LoadXml(Movie.Library.ToXml());
 			var Back = new Movie();
@@ -48,7 +40,7 @@ namespace Studio.Tests.QuataRex
 			var Option = Movie.Library.AddInputOption(false, out string Name);
 			var Editor = new PropertyEditor();
 			Editor.SetObject(Option, Name);
-			Assert.Equal(ScriptId.Parse(""), Child<PropertyScriptId>(Editor).Value);
+			Assert.Equal(ScriptId.Parse(""), Find<PropertyScriptId>(Editor.Controls).Value);
 
 			var Frame = new ScriptFrame(Movie.CurrentScene.Scripts);
 			Movie.CurrentScene.Scripts.AddFrame(Frame);

@@ -8,6 +8,7 @@ using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using DragDropEffects = System.Windows.Forms.DragDropEffects;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.SolbeRia
 	{
@@ -26,9 +27,7 @@ namespace Studio.Tests.SolbeRia
 			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
 			var Movie = (Movie)Tab.Movie;
 			var Text = Movie.Library.AddText("Hi", out string Name);
-			MovieEditor Editor = null;
-			for (var I = 0; I < Tab.Controls.Count && Editor == null; I++)
-				Editor = FindEditor(Tab.Controls[I]);
+			var Editor = Find<MovieEditor>(Tab.Controls);
 			Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(new DataObject(new NamedObject(Name, Text)), 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
 			LocalChange.Get(Movie).SelectedFrame = Movie.CurrentScene[0][0][0];
 			foreach (var Command in new[] { KeyControlTypes.Move, KeyControlTypes.Resize, KeyControlTypes.Rotate, KeyControlTypes.Delete, KeyControlTypes.Rename, KeyControlTypes.Duplicate })
@@ -46,19 +45,6 @@ namespace Studio.Tests.SolbeRia
 			Assert.Equal("Image1", Library.AddItem(new BitmapItem(new HCImage(4, 4))));
 			Assert.Equal("MobileApp", MovieTypes.MobileApp.ToString());
 			Assert.Equal("Gradient", FillTypes.Gradient.ToString());
-			}
-
-		static MovieEditor FindEditor(HCControl Control)
-			{
-			if (Control is MovieEditor)
-				return (MovieEditor)Control;
-			for (var I = 0; I < Control.Controls.Count; I++)
-				{
-				var Found = FindEditor(Control.Controls[I]);
-				if (Found != null)
-					return Found;
-				}
-			return null;
 			}
 		}
 	}
