@@ -490,9 +490,6 @@ namespace QuataRex.Controls
 					object Value = GetValue(ValueRequirements[i]);
 					string Text = Value == null ? null : Value.ToString();
 					string Wanted = ValueRequirements[i + 1];
-					// An enum value can go by several names, so a wanted name of the same value matches.
-					if (Value is Enum && Enum.IsDefined(Value.GetType(), Wanted.TrimStart('!')) && Enum.Parse(Value.GetType(), Wanted.TrimStart('!')).Equals(Value))
-						Text = Wanted.TrimStart('!');
 					if (Wanted.StartsWith("!"))
 					{
 						if (Text == Wanted.Substring(1)) return false;
