@@ -20,7 +20,7 @@ namespace Studio.Tests.SolbeRia
 			}
 
 		[Fact]
-		public void ASelectedStageItemAllowsTheEditCommandsAndAnEmptySelectionNone()
+		public void ASelectedStageItemAllowsTheCommandsItRunsAndAnEmptySelectionNone()
 			{
 			var Tab = new AnimatorTab();
 			Tab.Size = new HCSize(900, 600);
@@ -30,8 +30,9 @@ namespace Studio.Tests.SolbeRia
 			var Editor = Find<MovieEditor>(Tab.Controls);
 			Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(new DataObject(new NamedObject(Name, Text)), 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
 			LocalChange.Get(Movie).SelectedFrame = Movie.CurrentScene[0][0][0];
-			foreach (var Command in new[] { KeyControlTypes.Move, KeyControlTypes.Resize, KeyControlTypes.Rotate, KeyControlTypes.Delete, KeyControlTypes.Rename, KeyControlTypes.Duplicate })
+			foreach (var Command in new[] { KeyControlTypes.Move, KeyControlTypes.Resize, KeyControlTypes.Rotate, KeyControlTypes.Delete, KeyControlTypes.Duplicate })
 				Assert.True(Allows(Editor, Command), Command.ToString());
+			Assert.False(Allows(Editor, KeyControlTypes.Rename));
 			LocalChange.Get(Movie).SelectedFrame = null;
 			Assert.False(Allows(Editor, KeyControlTypes.Move));
 			Assert.False(Allows(Editor, KeyControlTypes.Duplicate));

@@ -178,8 +178,8 @@ namespace SolbeRia
         /// <summary>
         /// Other names the controls use. The keys a control takes for itself (letters typed,
         /// a name search, tab) allow no command; arrow keys are Move; a stage item takes the
-        /// moves (Math), the turns (Punctuation) and the item commands (Symbol); timeline rows
-        /// and list rows take the commands their RunShortcut runs.
+        /// moves (Math), the turns (Punctuation) and the item commands its RunShortcut runs (Symbol:
+        /// delete and duplicate); timeline rows and list rows take the commands their RunShortcut runs.
         /// </summary>
         Letter = None,
         KeyPress = None,
@@ -188,7 +188,7 @@ namespace SolbeRia
         Both = Move,
         Math = Move | Resize,
         Punctuation = Rotate,
-        Symbol = Delete | Rename | Duplicate,
+        Symbol = Delete | Duplicate,
         Frame = Move | Resize | Rotate,
         Layer = Delete | Rename | Duplicate,
         Sprite = Delete | Duplicate,
