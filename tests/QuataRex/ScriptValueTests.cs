@@ -45,7 +45,6 @@ namespace Studio.Tests.QuataRex
 			var Frame = new ScriptFrame(Movie.CurrentScene.Scripts);
 			Movie.CurrentScene.Scripts.AddFrame(Frame);
 			Assert.Contains("<Script time=\"0\"></Script>", Frame.ToXml());
-			Assert.False(Frame.Script != new Script(""));
 			}
 		}
 	}

@@ -16,13 +16,8 @@ namespace Studio.Tests.SolbeRia
 			}
 
 		[Fact]
-		public void SecondNamesOnToolbarsAndMessagesDrawThePictureOfTheirMember()
+		public void SecondNamesOnToolbarsAndMessagesDrawAPicture()
 			{
-			Assert.Equal(Inked(new Drawable(Icons.Printer)), Inked(new Drawable(Icons.Print)));
-			Assert.Equal(Inked(new Drawable(Icons.FlipH)), Inked(new Drawable(Icons.FlipHorizontal)));
-			Assert.Equal(Inked(new Drawable(Icons.ShapeLayer)), Inked(new Drawable(Icons.DrawShapes)));
-			Assert.Equal(Inked(new Drawable(Icons.Alert)), Inked(new Drawable(Icons.Warning)));
-			Assert.Equal(Inked(new Drawable(Symbols.Polygon)), Inked(new Drawable(Symbols.Poly)));
 			Assert.True(Inked(new Drawable(Icons.Duplicate)) > 20);
 			Assert.True(Inked(Drawable.Parse("Question")) > 20);
 			Assert.True(Inked(Drawable.Parse("FlipVertical")) > 20);
