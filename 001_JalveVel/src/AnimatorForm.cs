@@ -112,6 +112,7 @@ namespace JalveVel
 			ToolBar.Add(CommonMenus.Cut, "~TopEdit");
 			ToolBar.Add(CommonMenus.Copy, "~TopEdit");
 			ToolBar.Add(CommonMenus.Paste, "~TopEdit");
+			ToolBar.Add(CommonMenus.Delete, "~TopEdit");
 			ToolBar.AddBreak("MoveBreak", "~TopEdit");
 			ToolBar.Add(CommonMenus.Align, "~TopEdit");
 			ToolBar.Add(CommonMenus.Move, "~TopEdit");

@@ -7,6 +7,7 @@ using QuataRex.Controls;
 using QuataRex.CustomValues;
 using SolbeRia;
 using SolbeRia.Art;
+using SolbeRia.Menus;
 using Xunit;
 using DragDropEffects = System.Windows.Forms.DragDropEffects;
 using static Studio.Tests.TestHelpers;
@@ -52,6 +53,33 @@ namespace Studio.Tests.JalveVel
 				Assert.Equal(1, Movie.CurrentScene[0].Count);
 				Assert.Equal(2, Sprite.Count);
 				Assert.Equal(10, Sprite[1].Time);
+				}
+			finally
+				{
+				Form.Dispose();
+				SoftwareSettings.StartPage = StartPageTypes.StartPage;
+				}
+			}
+
+		[Fact]
+		public void TheDeleteKeyRemovesTheSelectedStageItemAndUndoBringsItBack()
+			{
+			SoftwareSettings.StartPage = StartPageTypes.NewMovie;
+			var Form = new AnimatorForm(null);
+			try
+				{
+				var Tab = Find<AnimatorTab>(Form.Controls);
+				var Movie = (Movie)Tab.Movie;
+				var Text = Movie.Library.AddText("Hi", out string Name);
+				var Data = new DataObject(new NamedObject(Name, Text));
+				var Editor = Find<MovieEditor>(Tab.Controls);
+				Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+				var Sprite = Movie.CurrentScene[0][0];
+				Editor.Focus();
+				Assert.True(Form.ToolBar.RunShortcut(ShortcutKey.Delete));
+				Assert.Equal(0, Sprite.Count);
+				Form.OnToolBarSelect(null, "Undo");
+				Assert.Equal(1, Sprite.Count);
 				}
 			finally
 				{
