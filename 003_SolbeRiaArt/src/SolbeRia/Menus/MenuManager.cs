@@ -593,10 +593,11 @@ namespace SolbeRia.Menus
                 Keys[] macHelpKeys = new Keys[] { Keys.Control, Keys.OemBackslash };
                 this.Add("~Help", "Help", "~HelpHelp", new SolbeRia.Art.Drawable(Icons.Help), group, new ShortcutKey(helpKeys), new ShortcutKey(macHelpKeys), true);
             }
-            // The trial entry is added only when Keyboard.F5 is false, and it never goes on the
-            // toolbar.
+            // The buy and trial entries are added only when Keyboard.F5 is false; the trial entry
+            // never goes on the toolbar.
             if (IncludeGoPro && !Keyboard.F5)
             {
+                this.Add(CommonMenus.BuyFull, group);
                 this.Add("~TryPro", "TryPro", "~TryProHelp", new SolbeRia.Art.Drawable(Icons.BuyFull), group, new ShortcutKey(), false, false);
             }
             if (IncludeDemos)
