@@ -104,6 +104,47 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
+		public void AnItemTakenOffTheTimelineInItsFramePanelIsMovedByAScriptThroughItsScriptId()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Movie.AutoPlay = true;
+			Movie.CurrentScene.AddLayer();
+			string Name;
+			Movie.Library.AddTextBox("", out Name);
+			Place(Movie, Name, "Hi", 150, 110);
+			var Button = Movie.Library.AddButton("Go", out Name);
+			Button.OnClick = new Script("Hi.X = 50;");
+			Place(Movie, Name, "Go", 350, 250);
+			var Hi = Movie.CurrentScene[0][0];
+			var Panel = new PropertyEditor();
+			Panel.SetObject(Hi[0], "0", Movie.Library);
+			Find<PropertyBoolean>(Panel.Controls, Row => Row.Name.Value == "~UseTimeline").Value = false;
+			Assert.False(Hi.UseTimeline);
+			double Moved = 0;
+			var Timer = new Timer { Interval = 1500 };
+			Timer.Tick += (S, E) =>
+				{
+				Timer.Stop();
+				foreach (Form Open in Application.OpenForms)
+					if (Open is Player)
+						{
+						var Player = Find<MoviePlayer>(((Player)Open).Controls);
+						var At = Mouse(350, 250);
+						Player.OnMouseMove(At);
+						Player.OnMouseDown(At);
+						Player.OnMouseUp(At);
+						Moved = ((Movie)Player.Movie).CurrentScene[0][0].State.X;
+						Open.Close();
+						break;
+						}
+				};
+			Timer.Start();
+			Player.Show(new HCForm(true, true), Movie, 0, 0);
+			Assert.Equal(50, Moved);
+			}
+
+		[Fact]
 		public void TheFramePanelGivesTheSpriteAScriptIdThatNoOtherSpriteHolds()
 			{
 			var Movie = new Movie();

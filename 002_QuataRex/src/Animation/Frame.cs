@@ -251,6 +251,7 @@ namespace QuataRex.Animation
 			set { if (MyTransition != value) { MyTransition = value; GlobalChange.ChangeValue(this, "Transition"); } }
 		}
 
+		[Editable(Help = "~UseTimelineHelp", Requires = new string[] { "HasUseTimeline" })]
 		public bool UseTimeline
 		{
 			get { return MyParent == null || MyParent.UseTimeline; }
@@ -262,6 +263,8 @@ namespace QuataRex.Animation
 				}
 			}
 		}
+
+		public bool HasUseTimeline { get { return MyParent != null && MyParent.HasUseTimeline; } }
 
 		public bool Hidden
 		{
