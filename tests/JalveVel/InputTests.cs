@@ -30,6 +30,35 @@ namespace Studio.Tests.JalveVel
 			Sprite.Parent.AddSprite(Sprite);
 			}
 
+		/// <summary>Plays the movie in the studio's player and, once it runs, gives its MoviePlayer to Act before closing it.</summary>
+		static T Played<T>(Movie Movie, System.Func<MoviePlayer, T> Act)
+			{
+			T Seen = default(T);
+			var Timer = new Timer { Interval = 1500 };
+			Timer.Tick += (S, E) =>
+				{
+				Timer.Stop();
+				foreach (Form Open in Application.OpenForms)
+					if (Open is Player)
+						{
+						Seen = Act(Find<MoviePlayer>(((Player)Open).Controls));
+						Open.Close();
+						break;
+						}
+				};
+			Timer.Start();
+			Player.Show(new HCForm(true, true), Movie, 0, 0);
+			return Seen;
+			}
+
+		static void Click(MoviePlayer Player, int X, int Y)
+			{
+			var At = Mouse(X, Y);
+			Player.OnMouseMove(At);
+			Player.OnMouseDown(At);
+			Player.OnMouseUp(At);
+			}
+
 		[Fact]
 		public void TheButtonScriptCopiesTheTypedTickedChosenAndSlidValuesIntoTheTextBox()
 			{
@@ -53,34 +82,18 @@ namespace Studio.Tests.JalveVel
 			var Button = Movie.Library.AddButton("Go", out Name);
 			Button.OnClick = new Script("TextBoxSet('Out', InputGet('Who') + ' ' + InputGetChecked('Tick') + ' ' + InputGet('Pick') + ' ' + SliderGet('Level'));");
 			Place(Movie, Name, "Go", 350, 250);
-			string Shown = null;
-			var Timer = new Timer { Interval = 1500 };
-			Timer.Tick += (S, E) =>
+			var Shown = Played(Movie, Player =>
 				{
-				Timer.Stop();
-				foreach (Form Open in Application.OpenForms)
-					if (Open is Player)
-						{
-						var Player = Find<MoviePlayer>(((Player)Open).Controls);
-						Find<InputTextViewer>(Player.Controls).Content = "Ann";
-						var Tick = Find<InputCheckboxViewer>(Player.Controls);
-						Tick.OnMouseEnter();
-						Tick.OnMouseMove(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.None, 0, 0));
-						Tick.OnMouseUp(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.Left, 0, 0));
-						Find<InputSelectViewer>(Player.Controls).Content = "b";
-						foreach (var At in new[] { new HCMouseEvent(150, 250, MouseButtons.Left, 0, 0), new HCMouseEvent(350, 250, MouseButtons.Left, 0, 0) })
-							{
-							Player.OnMouseMove(At);
-							Player.OnMouseDown(At);
-							Player.OnMouseUp(At);
-							}
-						Shown = Out.GetContent("Out");
-						Open.Close();
-						break;
-						}
-				};
-			Timer.Start();
-			Player.Show(new HCForm(true, true), Movie, 0, 0);
+				Find<InputTextViewer>(Player.Controls).Content = "Ann";
+				var Tick = Find<InputCheckboxViewer>(Player.Controls);
+				Tick.OnMouseEnter();
+				Tick.OnMouseMove(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.None, 0, 0));
+				Tick.OnMouseUp(new HCMouseEvent(Tick.Width / 2, Tick.Height / 2, MouseButtons.Left, 0, 0));
+				Find<InputSelectViewer>(Player.Controls).Content = "b";
+				Click(Player, 150, 250);
+				Click(Player, 350, 250);
+				return Out.GetContent("Out");
+				});
 			Assert.Equal("Ann true b 50", Shown);
 			}
 
@@ -121,26 +134,11 @@ namespace Studio.Tests.JalveVel
 			Panel.SetObject(Hi[0], "0", Movie.Library);
 			Find<PropertyBoolean>(Panel.Controls, Row => Row.Name.Value == "~UseTimeline").Value = false;
 			Assert.False(Hi.UseTimeline);
-			double Moved = 0;
-			var Timer = new Timer { Interval = 1500 };
-			Timer.Tick += (S, E) =>
+			var Moved = Played(Movie, Player =>
 				{
-				Timer.Stop();
-				foreach (Form Open in Application.OpenForms)
-					if (Open is Player)
-						{
-						var Player = Find<MoviePlayer>(((Player)Open).Controls);
-						var At = Mouse(350, 250);
-						Player.OnMouseMove(At);
-						Player.OnMouseDown(At);
-						Player.OnMouseUp(At);
-						Moved = ((Movie)Player.Movie).CurrentScene[0][0].State.X;
-						Open.Close();
-						break;
-						}
-				};
-			Timer.Start();
-			Player.Show(new HCForm(true, true), Movie, 0, 0);
+				Click(Player, 350, 250);
+				return ((Movie)Player.Movie).CurrentScene[0][0].State.X;
+				});
 			Assert.Equal(50, Moved);
 			}
 

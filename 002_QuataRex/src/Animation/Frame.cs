@@ -264,7 +264,7 @@ namespace QuataRex.Animation
 			}
 		}
 
-		public bool HasUseTimeline { get { return MyParent != null && MyParent.HasUseTimeline; } }
+		public bool HasUseTimeline { get { return MyParent != null && MyParent.HasUseTimeline && !MyParent.IsAnimation; } }
 
 		public bool Hidden
 		{

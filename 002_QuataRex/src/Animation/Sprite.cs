@@ -662,14 +662,11 @@ namespace QuataRex.Animation
         #endregion
 
         #region Public Properties
-        /// <summary>
-        /// Whether the sprite can leave the timeline: sprites in an animation always follow it.
-        /// </summary>
         public bool HasUseTimeline
         {
             get
             {
-                return !IsAnimation;
+                return true;
             }
         }
 
