@@ -32,8 +32,8 @@ namespace Studio.Tests.JalveVel
 			Assert.Equal(45.5, (double)Frame.Angle);
 			}
 
-		[Fact]
-		public void CopyAndPasteCommandsReachTheFocusedRowOfAStageItem()
+		/// <summary>Opens the studio on a new movie, drops a text on its stage and gives the form, tab and the text's sprite to Act.</summary>
+		static void WithATextOnTheStage(System.Action<AnimatorForm, AnimatorTab, Sprite> Act)
 			{
 			SoftwareSettings.StartPage = StartPageTypes.NewMovie;
 			var Form = new AnimatorForm(null);
@@ -44,15 +44,7 @@ namespace Studio.Tests.JalveVel
 				var Text = Movie.Library.AddText("Hi", out string Name);
 				var Data = new DataObject(new NamedObject(Name, Text));
 				Find<MovieEditor>(Tab.Controls).OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
-				var Sprite = Movie.CurrentScene[0][0];
-				Find<TimelineSprite>(Tab.Controls).Focus();
-				Form.OnToolBarSelect(null, "Copy");
-				// Pasted at the playhead, the copied keyframe lands on frame 10 of the same sprite.
-				LocalChange.Get(Movie).Time = 10;
-				Form.OnToolBarSelect(null, "Paste");
-				Assert.Equal(1, Movie.CurrentScene[0].Count);
-				Assert.Equal(2, Sprite.Count);
-				Assert.Equal(10, Sprite[1].Time);
+				Act(Form, Tab, Movie.CurrentScene[0][0]);
 				}
 			finally
 				{
@@ -62,30 +54,32 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
+		public void CopyAndPasteCommandsReachTheFocusedRowOfAStageItem()
+			{
+			WithATextOnTheStage((Form, Tab, Sprite) =>
+				{
+				Find<TimelineSprite>(Tab.Controls).Focus();
+				Form.OnToolBarSelect(null, "Copy");
+				// Pasted at the playhead, the copied keyframe lands on frame 10 of the same sprite.
+				LocalChange.Get(Tab.Movie).Time = 10;
+				Form.OnToolBarSelect(null, "Paste");
+				Assert.Equal(1, Sprite.Parent.Count);
+				Assert.Equal(2, Sprite.Count);
+				Assert.Equal(10, Sprite[1].Time);
+				});
+			}
+
+		[Fact]
 		public void TheDeleteKeyRemovesTheSelectedStageItemAndUndoBringsItBack()
 			{
-			SoftwareSettings.StartPage = StartPageTypes.NewMovie;
-			var Form = new AnimatorForm(null);
-			try
+			WithATextOnTheStage((Form, Tab, Sprite) =>
 				{
-				var Tab = Find<AnimatorTab>(Form.Controls);
-				var Movie = (Movie)Tab.Movie;
-				var Text = Movie.Library.AddText("Hi", out string Name);
-				var Data = new DataObject(new NamedObject(Name, Text));
-				var Editor = Find<MovieEditor>(Tab.Controls);
-				Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
-				var Sprite = Movie.CurrentScene[0][0];
-				Editor.Focus();
+				Find<MovieEditor>(Tab.Controls).Focus();
 				Assert.True(Form.ToolBar.RunShortcut(ShortcutKey.Delete));
 				Assert.Equal(0, Sprite.Count);
 				Form.OnToolBarSelect(null, "Undo");
 				Assert.Equal(1, Sprite.Count);
-				}
-			finally
-				{
-				Form.Dispose();
-				SoftwareSettings.StartPage = StartPageTypes.StartPage;
-				}
+				});
 			}
 		}
 	}
