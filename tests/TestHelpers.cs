@@ -1,13 +1,15 @@
 using System;
 using System.Reflection;
+using JalveVel.Controls;
 using JalveVel.Exporters;
+using QuataRex.CustomValues;
 using QuataRex.Animation;
 using SolbeRia;
 using SolbeRia.Art;
 
 namespace Studio.Tests
 	{
-	/// <summary>What several test classes need: finding controls, mouse events, images of one colour, counting drawn pixels, exporter steps.</summary>
+	/// <summary>What several test classes need: finding controls, mouse events, a text dropped on the stage, images of one colour, counting drawn pixels, exporter steps.</summary>
 	static class TestHelpers
 		{
 		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
@@ -25,6 +27,15 @@ namespace Studio.Tests
 		public static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
 			{
 			return new HCMouseEvent(X, Y, Button, 0, 0);
+			}
+
+		/// <summary>Adds a text to the movie's library and drops it on the stage at 100, 100, as a drag from the library does; gives its name.</summary>
+		public static string DropText(MovieEditor Editor, Movie Movie)
+			{
+			var Text = Movie.Library.AddText("Hi", out string Name);
+			var Data = new System.Windows.Forms.DataObject(new NamedObject(Name, Text));
+			Editor.OnDragDrop(new HCDragEvent(new System.Windows.Forms.DragEventArgs(Data, 0, 100, 100, System.Windows.Forms.DragDropEffects.All, System.Windows.Forms.DragDropEffects.Move)));
+			return Name;
 			}
 
 		/// <summary>An image of one colour added to the movie's library.</summary>

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using JalveVel;
 using JalveVel.Controls;
 using QuataRex;
@@ -9,7 +8,6 @@ using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Menus;
 using Xunit;
-using DragDropEffects = System.Windows.Forms.DragDropEffects;
 using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
@@ -41,9 +39,7 @@ namespace Studio.Tests.JalveVel
 				{
 				var Tab = Find<AnimatorTab>(Form.Controls);
 				var Movie = (Movie)Tab.Movie;
-				var Text = Movie.Library.AddText("Hi", out string Name);
-				var Data = new DataObject(new NamedObject(Name, Text));
-				Find<MovieEditor>(Tab.Controls).OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+				DropText(Find<MovieEditor>(Tab.Controls), Movie);
 				Act(Form, Tab, Movie.CurrentScene[0][0]);
 				}
 			finally

@@ -7,14 +7,12 @@ using JalveVel.Templates;
 using QuataRex;
 using QuataRex.Animation;
 using QuataRex.Controls;
-using QuataRex.CustomValues;
 using QuataRex.DocHelp;
 using QuataRex.VectorDrawing;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
 using MouseButtons = SolbeRia.MouseButtons;
-using DragDropEffects = System.Windows.Forms.DragDropEffects;
 using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
@@ -54,9 +52,7 @@ namespace Studio.Tests.JalveVel
 			Tab.OnToolBarSelect(null, "AddLayer");
 			Assert.Equal(2, Movie.CurrentScene.LayerCount);
 			Assert.NotEqual(Movie.CurrentScene[0].Name, Movie.CurrentScene[1].Name);
-			var Text = Movie.Library.AddText("Hi", out string Name);
-			var Data = new DataObject(new NamedObject(Name, Text));
-			Find<MovieEditor>(Tab.Controls).OnDragDrop(new HCDragEvent(new DragEventArgs(Data, 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+			var Name = DropText(Find<MovieEditor>(Tab.Controls), Movie);
 			Assert.Equal(0, Movie.CurrentScene[1].Count);
 			var Sprite = Movie.CurrentScene[0][0];
 			Assert.Equal(Name, Sprite.ItemName);

@@ -1,13 +1,10 @@
-using System.Windows.Forms;
 using JalveVel.Controls;
 using QuataRex;
 using QuataRex.Animation;
-using QuataRex.CustomValues;
 using JalveVel.Templates;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
-using DragDropEffects = System.Windows.Forms.DragDropEffects;
 using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.SolbeRia
@@ -26,9 +23,8 @@ namespace Studio.Tests.SolbeRia
 			Tab.Size = new HCSize(900, 600);
 			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
 			var Movie = (Movie)Tab.Movie;
-			var Text = Movie.Library.AddText("Hi", out string Name);
 			var Editor = Find<MovieEditor>(Tab.Controls);
-			Editor.OnDragDrop(new HCDragEvent(new DragEventArgs(new DataObject(new NamedObject(Name, Text)), 0, 100, 100, DragDropEffects.All, DragDropEffects.Move)));
+			DropText(Editor, Movie);
 			LocalChange.Get(Movie).SelectedFrame = Movie.CurrentScene[0][0][0];
 			foreach (var Command in new[] { KeyControlTypes.Move, KeyControlTypes.Resize, KeyControlTypes.Rotate, KeyControlTypes.Delete, KeyControlTypes.Duplicate })
 				Assert.True(Allows(Editor, Command), Command.ToString());
