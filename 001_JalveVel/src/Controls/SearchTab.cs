@@ -369,7 +369,7 @@ namespace JalveVel.Controls
 					}
 				}
 				//Check the script
-				for (int j = 0; j < MyScene.Scripts.Count; j++)
+				for (int j = 0; MyScene.Scripts != null && j < MyScene.Scripts.Count; j++)
 				{
 					MyScript = MyScene.Scripts[j];
 					Times = Contains(MyScript.Script.Value, Query);

@@ -132,7 +132,7 @@ namespace QuataRex.Animation
 			set { if (value == "" || MyParent.FindScriptId(value) == null) MyParent.ScriptId = value; }
 		}
 
-		public bool HasScriptId { get { return MyParent != null && MyParent.ItemName != null && MyParent.HasScriptId; } }
+		public bool HasScriptId { get { return MyParent != null && MyParent.ItemName != null && MyParent.HasScriptId && !MyParent.IsAnimation; } }
 
 		public bool IsSound { get { return MyParent != null && MyParent.IsSound; } }
 

@@ -71,7 +71,7 @@ namespace QuataRex.Animation
 			{
 				MyLayers.Add(Copy[i].Duplicate(this, Full));
 			}
-			MyScripts = Copy.Scripts.Duplicate(this);
+			MyScripts = Copy.MyScripts.Duplicate(this);
 			for (int i = 0; i < Copy.GuideCount; i++)
 			{
 				MyGuides.Add(Copy.GetGuide(i).Duplicate());
@@ -131,7 +131,10 @@ namespace QuataRex.Animation
 			set { if (MyZoomY != value) { MyZoomY = value; GlobalChange.ChangeValue(this, "ZoomY"); } }
 		}
 
-		public FrameScripts Scripts { get { return MyScripts; } }
+		/// <summary>
+		/// The scene's script track; an Animation Or Video holder has none, as its timeline shows none.
+		/// </summary>
+		public FrameScripts Scripts { get { return MyParent != null && MyParent.IsAnimation ? null : MyScripts; } }
 
 		public Layer this[int Index] { get { return MyLayers[Index]; } }
 
@@ -395,7 +398,7 @@ namespace QuataRex.Animation
 					return false;
 				}
 			}
-			return MyScripts.Match(OldScene.Scripts);
+			return MyScripts.Match(OldScene.MyScripts);
 		}
 
 		public string ToXml()
