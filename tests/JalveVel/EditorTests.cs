@@ -92,6 +92,29 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
+		public void InAnAnimationAClickOnTheLastItemsTimelineRowSelectsThatItemsFrame()
+			{
+			var Tab = new AnimatorTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
+			var Movie = (Movie)Tab.Movie;
+			var Editor = Find<MovieEditor>(Tab.Controls);
+			DropText(Editor, Movie);
+			Tab.OnToolBarSelect(null, "AddLayer");
+			DropText(Editor, Movie);
+			Tab.OnToolBarSelect(null, "AddLayer");
+			DropText(Editor, Movie);
+			// The bottom row of the name column is the first text's, in the bottom layer.
+			var Last = Movie.CurrentScene[2][0];
+			var Row = Find<TimelineSprite>(Tab.Controls, S => S.Sprite == Last);
+			var Timeline = Find<TimeLine>(Tab.Controls);
+			var At = Mouse(20, Row.Top + Row.Height / 2);
+			Timeline.OnMouseDown(At);
+			Timeline.OnMouseUp(At);
+			Assert.Same(Last[0], LocalChange.Get(Movie).SelectedFrame);
+			}
+
+		[Fact]
 		public void TheLibraryRenamesWithoutBadCharactersUndoesTheRenameAndDeletes()
 			{
 			var Movie = new Movie();
