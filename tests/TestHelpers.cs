@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using JalveVel.Controls;
 using JalveVel.Exporters;
+using JalveVel.Templates;
 using QuataRex.CustomValues;
 using QuataRex.Animation;
 using SolbeRia;
@@ -9,7 +10,7 @@ using SolbeRia.Art;
 
 namespace Studio.Tests
 	{
-	/// <summary>What several test classes need: finding controls, mouse events, a text dropped on the stage, images of one colour, counting drawn pixels, exporter steps.</summary>
+	/// <summary>What several test classes need: finding controls, mouse events, a new animation in the movie tab, a text dropped on the stage, images of one colour, counting drawn pixels, exporter steps.</summary>
 	static class TestHelpers
 		{
 		/// <summary>The first control of type T (that Match accepts) inside a list of controls.</summary>
@@ -27,6 +28,16 @@ namespace Studio.Tests
 		public static HCMouseEvent Mouse(int X, int Y, MouseButtons Button = MouseButtons.Left)
 			{
 			return new HCMouseEvent(X, Y, Button, 0, 0);
+			}
+
+		/// <summary>The studio's movie tab holding a new 640 x 480 Animation Or Video movie, as New > Create opens it.</summary>
+		public static AnimatorTab NewAnimation(out Movie Movie)
+			{
+			var Tab = new AnimatorTab();
+			Tab.Size = new HCSize(900, 600);
+			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
+			Movie = (Movie)Tab.Movie;
+			return Tab;
 			}
 
 		/// <summary>Adds a text to the movie's library and drops it on the stage at 100, 100, as a drag from the library does; gives its name.</summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using JalveVel;
 using JalveVel.Controls;
 using JalveVel.Forms;
-using JalveVel.Templates;
 using QuataRex;
 using QuataRex.Animation;
 using QuataRex.Controls;
@@ -41,10 +40,7 @@ namespace Studio.Tests.JalveVel
 		[Fact]
 		public void ATemplateStartsAMovieWhereADroppedLibraryItemBecomesASpriteOnTheSelectedLayer()
 			{
-			var Tab = new AnimatorTab();
-			Tab.Size = new HCSize(900, 600);
-			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
-			var Movie = (Movie)Tab.Movie;
+			var Tab = NewAnimation(out Movie Movie);
 			Assert.Equal(MovieTypes.AnimationOrVideo, Movie.MovieType);
 			Assert.Equal(640, Movie.Width);
 			Assert.Equal(1, Movie.CurrentScene.LayerCount);
@@ -94,10 +90,7 @@ namespace Studio.Tests.JalveVel
 		[Fact]
 		public void InAnAnimationAClickOnTheLastItemsTimelineRowSelectsThatItemsFrame()
 			{
-			var Tab = new AnimatorTab();
-			Tab.Size = new HCSize(900, 600);
-			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
-			var Movie = (Movie)Tab.Movie;
+			var Tab = NewAnimation(out Movie Movie);
 			var Editor = Find<MovieEditor>(Tab.Controls);
 			DropText(Editor, Movie);
 			Tab.OnToolBarSelect(null, "AddLayer");

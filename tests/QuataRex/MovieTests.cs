@@ -47,6 +47,22 @@ namespace Studio.Tests.QuataRex
 			}
 
 		[Fact]
+		public void ADuplicatedSceneShowsTheSameNestedTimelineAndNoTemporaryEntry()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			Movie.Library.AddTimeline(Movie, out string Name);
+			var Layer = Movie.CurrentScene.AddLayer();
+			var Sprite = new Sprite(Layer);
+			Sprite.ItemName = Name;
+			Layer.AddSprite(Sprite);
+
+			var Copy = Movie.SceneList.Duplicate(0);
+			Assert.Equal(Name, Copy[0][0].ItemName);
+			Assert.False(Movie.Library.Contains("TEMP1"));
+			}
+
+		[Fact]
 		public void MovieFileIsRefusedWhenTheProgramFilesTimesDiffer()
 			{
 			// The test host is not written beside SolbeRia.dll: the saved movie holds no scenes

@@ -1,7 +1,6 @@
 using JalveVel.Controls;
 using QuataRex;
 using QuataRex.Animation;
-using JalveVel.Templates;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
@@ -19,10 +18,7 @@ namespace Studio.Tests.SolbeRia
 		[Fact]
 		public void ASelectedStageItemAllowsTheCommandsItRunsAndAnEmptySelectionNone()
 			{
-			var Tab = new AnimatorTab();
-			Tab.Size = new HCSize(900, 600);
-			Tab.NewMovie(new AnimationBlank(new HCSize(640, 480)));
-			var Movie = (Movie)Tab.Movie;
+			var Tab = NewAnimation(out Movie Movie);
 			var Editor = Find<MovieEditor>(Tab.Controls);
 			DropText(Editor, Movie);
 			LocalChange.Get(Movie).SelectedFrame = Movie.CurrentScene[0][0][0];

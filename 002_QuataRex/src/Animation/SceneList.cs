@@ -57,13 +57,14 @@ namespace QuataRex.Animation
 		}
 
 		/// <summary>
-		/// Puts a full copy of the scene right after it, under the first free name "Name (n)",
-		/// and makes the copy the only chosen scene.
+		/// Puts a copy of the scene right after it under the first free name "Name (n)" and makes
+		/// the copy the only chosen scene. Like the editor's layer and sprite copies it is not a
+		/// full copy, which would point nested timelines at the player's temporary entries.
 		/// </summary>
 		public Scene Duplicate(int Index)
 		{
 			Scene Old = MyScenes[Index];
-			Scene NewScene = Old.Duplicate(MyHolder ?? Old.Parent, true);
+			Scene NewScene = Old.Duplicate(MyHolder ?? Old.Parent, false);
 			string BaseName = GetTempName(Old);
 			int n = 0;
 			string NewName;
