@@ -2924,6 +2924,7 @@ namespace JalveVel
 
 				Tools.TrackError("Save " + e.ToString());
 				MessageForm.Show(this, Lang.Get("ErrorSave") + "\r\n\r\n" + e.Message, Lang.Get("Save"), Icons.Save, MessageBoxButtons.OK);
+				return false;
 				}
 
 			UpdateTitle();
