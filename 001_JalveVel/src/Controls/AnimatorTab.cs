@@ -1578,7 +1578,7 @@ namespace JalveVel.Controls
                     {
                         bImport = true;
                         BestId = System.IO.Path.GetFileNameWithoutExtension(Dialog.FileNames[i]);
-                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.Yes)
+                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.OK)
                         {
                             bImport = false;
                         }
@@ -1641,7 +1641,7 @@ namespace JalveVel.Controls
                     {
                         bImport = true;
                         BestId = System.IO.Path.GetFileNameWithoutExtension(Dialog.FileNames[i]);
-                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.Yes)
+                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.OK)
                         {
                             bImport = false;
                         }
@@ -1702,7 +1702,7 @@ namespace JalveVel.Controls
                     {
                         bImport = true;
                         BestId = System.IO.Path.GetFileNameWithoutExtension(Dialog.FileNames[i]);
-                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.Yes)
+                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.OK)
                         {
                             bImport = false;
                         }
@@ -1774,7 +1774,7 @@ namespace JalveVel.Controls
                     {
                         bImport = true;
                         BestId = System.IO.Path.GetFileNameWithoutExtension(Dialog.FileNames[i]);
-                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.Yes)
+                        if (MyMovie.Movie.Library.Contains(BestId) && MessageForm.Show(this, Lang.Get("ErrorFileExists", BestId), Lang.Get("Import"), Icons.Import, MessageBoxButtons.OKCancel) != DialogResult.OK)
                         {
                             bImport = false;
                         }
