@@ -467,9 +467,8 @@ namespace JalveVel.Controls
                     MyCurrentLayer = NewD;
                     // Name the layer with the localized word "Shape" followed by 1.
                     NewD.Name = SolbeRia.Languages.Lang.Get("Shape") + "1";
-                    // The undo entry uses index 0, but Add appends the layer. The two match only
-                    // when the drawing had no layers.
-                    UndoHistory.AddItem(MyDrawing.DrawingData, 0, NewD);
+                    // The undo entry uses the index where Add appended the layer.
+                    UndoHistory.AddItem(MyDrawing.DrawingData, MyDrawing.DrawingData.Count - 1, NewD);
                     if (OnRefreshLayers != null) OnRefreshLayers(NewD);
                     return NewD;
                 }
@@ -724,11 +723,10 @@ namespace JalveVel.Controls
                                     }
                                 }
                                 NewL.Add(NewD);
+                                // Each created part gets its own undo entry.
+                                UndoHistory.AddItem(NewL, NewL.Count - 1, NewD);
                             }
                             NewL.Refresh();
-                            // Only the last created part gets an undo entry, even when the symbol
-                            // has several parts that each added a shape.
-                            UndoHistory.AddItem(NewL, NewL.Count - 1, NewD);
                         }
                         Invalidate();
                     }
