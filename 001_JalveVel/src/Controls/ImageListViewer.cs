@@ -95,6 +95,8 @@ namespace JalveVel.Controls
         if (ReferenceEquals(MyLibrary, value) == false)
         {
           MyLibrary = value;
+          Reload();
+          this.Refresh();
         }
       }
     }
