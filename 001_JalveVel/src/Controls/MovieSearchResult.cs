@@ -415,6 +415,7 @@ namespace JalveVel.Controls
 			{
 				Go += MaxWidth;
 			}
+			X = Go;
 
 			if (CyratroSettings.LanguageRTL)
 			{
