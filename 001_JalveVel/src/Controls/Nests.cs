@@ -88,7 +88,7 @@ namespace JalveVel.Controls
 			// adjusted.
 			for (int i = 0; i < MySceneList.Count; i++)
 			{
-				if (MySceneList[i].Name == Cleaned)
+				if (MySceneList.GetTempName(MySceneList[i]) == Cleaned)
 				{
 					Skip = true;
 					break;
