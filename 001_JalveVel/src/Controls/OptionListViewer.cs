@@ -129,6 +129,7 @@ namespace JalveVel.Controls
           if (CurrentIndex > -1)
           {
             OptionList.Remove(CurrentIndex);
+            GlobalChange.ChangeValue(OptionList, "Delete");
             Reload();
             Refresh();
             SelectNearest(CurrentIndex);
@@ -229,6 +230,8 @@ namespace JalveVel.Controls
         if (MyLibrary != value)
         {
           MyLibrary = value;
+          Reload();
+          Refresh();
         }
       }
     }
