@@ -450,7 +450,7 @@ namespace JalveVel.Controls
 		/// </summary>
 		private int Contains(String Value, String Query)
 		{
-			if (String.IsNullOrEmpty(Value))
+			if (String.IsNullOrEmpty(Value) || String.IsNullOrEmpty(Query))
 				return 0;
 
 			Value = Value.ToLower();
