@@ -105,6 +105,7 @@ namespace JalveVel.Controls
                 if (this.MyFrameWidth != value)
                 {
                     this.MyFrameWidth = value;
+                    this.SetWidth();
                     this.OnResize();
                     this.Invalidate();
                     CyratroSettings.SetInteger("TimelineZoom", value);
@@ -249,7 +250,7 @@ namespace JalveVel.Controls
                         {
                             if (Selected[i1] != null)
                             {
-                                if (this.MyFrameTimeOffsets.ContainsKey(Selected[i1]))
+                                if (this.MyFrameTimeOffsets != null && this.MyFrameTimeOffsets.ContainsKey(Selected[i1]))
                                 {
                                     Offset = this.MyFrameTimeOffsets[Selected[i1]];
                                 }
