@@ -152,8 +152,8 @@ namespace JalveVel.Controls
 
 		private void MyLine_OnPasteFrames()
 		{
-			// Drawing stays off for the whole paste; the early return on an unreadable clipboard
-			// skips the line that turns it back on.
+			// Drawing stays off for the whole paste and is turned back on before every exit,
+			// including the early return on an unreadable clipboard.
 			Rendering = false;
             Tools.WriteLine("Paste Frames!");
 			try
@@ -176,6 +176,7 @@ namespace JalveVel.Controls
 				}
 				catch
 				{
+					Rendering = true;
 					return; //May fail if no text is in the clipboard
 				}
 
@@ -623,9 +624,9 @@ namespace JalveVel.Controls
 					}
 				}
 				}
-				// Only the primary selected frame's Time is recorded for undo, although every
-				// selected frame that uses the timeline is shifted.
-				LocalChange.Get(MyMovie).Undo.ChangeProperty(LocalChange.Get(MyMovie).SelectedFrame, "Time");
+				// The times of the whole selection are recorded as one undo step before any
+				// frame is shifted.
+				LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "Time");
 				ITimelineFrame sel = LocalChange.Get(MyMovie).SelectedFrame;
                 for (int j = 0; j < frames.Length; j++)
                 {
@@ -704,7 +705,7 @@ namespace JalveVel.Controls
 						}
 					}
 				}
-				LocalChange.Get(MyMovie).Undo.ChangeProperty(LocalChange.Get(MyMovie).SelectedFrame, "Time");
+				LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "Time");
 				ITimelineFrame sel = LocalChange.Get(MyMovie).SelectedFrame;
                 for (int j = 0; j < frames.Length; j++)
                 {
