@@ -771,12 +771,16 @@ namespace JalveVel.Controls
             {
                 LocalChange.Get(MyMovie).SelectedLayer = Layer;
                 Pressed = true;
+                if (e != null)
+                    GrabPoint = new HCPoint(e.X, e.Y);
                 Focus();
                 Invalidate();
             }
             else if (e == null || e.Button != HCMouseButtons.Right)
             {
                 Pressed = true;
+                if (e != null)
+                    GrabPoint = new HCPoint(e.X, e.Y);
                 Invalidate();
             }
             else
@@ -873,6 +877,7 @@ namespace JalveVel.Controls
             }
             else if (e.Key.IsApps)
             {
+                LocalChange.Get(MyMovie).SelectedLayer = Layer;
                 ShowLayerMenu(MyMenuButton.Left + MyMenuButton.Width / 2,
                               MyMenuButton.Top + MyMenuButton.Height / 2);
             }
