@@ -55,7 +55,7 @@ namespace JalveVel.Controls
           {
             Sprite mSprite = mScene[l][i];
             ILibraryItem mLibItem = MyMovie.Library[mSprite.ItemName];
-            if (mLibItem.Type == LibraryItemTypes.Timeline)
+            if (mLibItem != null && mLibItem.Type == LibraryItemTypes.Timeline)
             {
               Timeline mTimeLine = (Timeline)mLibItem;
               TimelineBackLink mBackLink = new TimelineBackLink(mTimeLine, BackLink);
