@@ -248,7 +248,7 @@ namespace JalveVel.Controls
             Layer newL = MyMovie.CurrentScene[newLayer];
             // A sprite moved to another layer always lands at index 0 of that layer. Undo is
             // recorded before the move.
-            LocalChange.Get(MyMovie).Undo.MoveFolderItem(oldLayer, newL, newLayer, 0, thisSprite);
+            LocalChange.Get(MyMovie).Undo.MoveFolderItem(oldLayer, newL, Index, 0, thisSprite);
             oldLayer.RemoveSprite(thisSprite);
             thisSprite.ParentItem = newL;
             newL.AddSprite(0, thisSprite);
@@ -422,12 +422,12 @@ namespace JalveVel.Controls
 
                 }
                 // IncreaseTime is offered only for this sprite's own selected keyframe. The next
-                // keyframe must be more than 1/12 later. For example, a frame at 2.0 with the next
-                // one at 2.05 hides it, while a next frame at 2.1 allows it.
-                MySpriteMenu[8].Visible = Lock == false && HasTime && MyFrame.Time < CommonSettings.TimeLineMaxFrame / 12 && (AfterFrame == null || AfterFrame.Time > MyFrame.Time + (1.0 / 12.0));
-                // DecreaseTime needs a time above 0.001 and a previous keyframe more than 1/12
+                // keyframe must be more than one frame later. For example, a frame at 20 with the
+                // next one at 21 hides it, while a next frame at 22 allows it.
+                MySpriteMenu[8].Visible = Lock == false && HasTime && MyFrame.Time < CommonSettings.TimeLineMaxFrame / 12 && (AfterFrame == null || AfterFrame.Time > MyFrame.Time + 1);
+                // DecreaseTime needs a time above 0 and a previous keyframe more than one frame
                 // earlier.
-                MySpriteMenu[9].Visible = Lock == false && HasTime && MyFrame.Time > 0.001 && (BeforeFrame == null || BeforeFrame.Time < MyFrame.Time - (1.0 / 12.0));
+                MySpriteMenu[9].Visible = Lock == false && HasTime && MyFrame.Time > 0.001 && (BeforeFrame == null || BeforeFrame.Time < MyFrame.Time - 1);
             }
             else
             {
