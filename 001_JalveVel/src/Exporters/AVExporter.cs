@@ -101,6 +101,7 @@ namespace JalveVel.Exporters {
 					for (int i = 0; i < MyMovie.SceneCount; i++) {
 						MyScene = MyMovie[i];
 						SceneFrame = 0;
+						LastSoundFrame = -1;
 						MyMovie.MoveToScene(MyScene);
 						double SceneLastTime = 0;
 						while (SceneLastTime <= MyScene.LastTime) {
@@ -110,7 +111,7 @@ namespace JalveVel.Exporters {
 								g.VerySmooth();
 								MyMovie.Render(g, new HCRectangle(0, 0, NewWidth, NewHeight), SceneLastTime, null, false, false, false, true, null);
 								MyDetails.Update(AudioFrameRate * MyMovie.Speed, MyMovie.Speed);
-								Animate(MyWriter, MyMovie, CurrentFrame, SceneFrame, AudioFrameRate, MyMovie.Speed);
+								Animate(MyWriter, MyMovie, Counter * AudioFrameRate * MyMovie.Speed, SceneFrame, AudioFrameRate, MyMovie.Speed);
 								g.Dispose();
 								Counter++;
 								// Images are numbered from 1 with eight zero-padded digits, giving
@@ -270,6 +271,7 @@ namespace JalveVel.Exporters {
 				// below can reach it.
 				if (TFrame > MyTimeline.TimelineData.CurrentScene.LastTime) {
 					TFrame = MyTimeline.TimelineData.CurrentScene.LastTime;
+					NewFrame = (TFrame != PreviousFrame);
 				}
 				for (int i = 0; i < MyTimeline.TimelineData.CurrentScene.LayerCount; i++) {
 					for (int j = 0; j < MyTimeline.TimelineData.CurrentScene[i].Count; j++) {
@@ -319,7 +321,7 @@ namespace JalveVel.Exporters {
 													Diff = ThisFrame.Time - NextFrame.Time + MyTimeline.TimelineData.CurrentScene.LastTime;
 												}
 											}
-											double Duration = (Diff / Math.Abs(MovieSpeed * MyTimeline.Speed)) / (12.0 / Rate);
+											double Duration = (Diff / Math.Abs(MovieSpeed * MyTimeline.Speed)) / 12.0;
 											Writer.AddSound(Time, Duration, ThisFrame.Loop, MySound.GetWaveFile());
 										} else {
 											Writer.AddSound(Time, MySound.GetWaveFile());
