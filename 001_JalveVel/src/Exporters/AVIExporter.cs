@@ -136,6 +136,7 @@ namespace JalveVel.Exporters
 					{
 						MyScene = MyMovie[i];
 						SceneFrame = 0;
+						LastSoundFrame = -1;
 						// Switching scenes makes CurrentScene, which Animate reads, the scene
 						// being rendered.
 						MyMovie.MoveToScene(MyScene);
@@ -153,7 +154,7 @@ namespace JalveVel.Exporters
 								ImageDetails.Update(MS * MyMovie.Speed, MyMovie.Speed);
 
 								// Get the list of Sounds / Animate properties of all items
-								Animate(Writer, MyMovie, ElapsedTime, SceneFrame, MS, MyMovie.Speed);
+								Animate(Writer, MyMovie, ElapsedTime - StartFrame, SceneFrame, MS, MyMovie.Speed);
 
 								ig.Dispose();
 
