@@ -396,17 +396,20 @@ namespace JalveVel.Exporters
         /// </summary>
         public static List<int> GetWaveData(SoundItem Item)
         {
-            if (MySounds.ContainsKey(Item))
+            lock (MySounds)
             {
-                return MySounds[Item];
-            }
-            else
-            {
-                MySounds.Add(Item, null);
+                if (MySounds.ContainsKey(Item))
+                {
+                    return MySounds[Item];
+                }
+                else
+                {
+                    MySounds.Add(Item, null);
 
-                HCSafeThread.Start(CollectWaveData, Item);
+                    HCSafeThread.Start(CollectWaveData, Item);
 
-                return null;
+                    return null;
+                }
             }
         }
         /// <summary>
@@ -417,7 +420,7 @@ namespace JalveVel.Exporters
         {
             SoundItem S = (SoundItem)Obj;
 
-            lock (typeof (HTMLExportItems))
+            lock (MySounds)
             {
                 if (MySounds.ContainsKey(S))
                 {
@@ -459,7 +462,10 @@ namespace JalveVel.Exporters
 
                         S.Seconds = Seconds;
 
-                        MySounds[S] = D;
+                        lock (MySounds)
+                        {
+                            MySounds[S] = D;
+                        }
                     }
                 }
                 catch (Exception e)
