@@ -73,7 +73,7 @@ namespace JalveVel.Exporters {
 								// The nested styles are appended in place. Because ObjectList is
 								// passed by ref, child ids are interleaved right after their
 								// parent's position in the list.
-								styles.Append(GetStyles(((Timeline)li).TimelineData, "C" + t + "L" + u + "S" + v, ref ObjectList, HED));
+								styles.Append(GetStyles(((Timeline)li).TimelineData, ParentId + "C" + t + "L" + u + "S" + v, ref ObjectList, HED));
 							} else if (li.Type == LibraryItemTypes.Text) {
 								Text full = (Text)li;
 								// StylesAdded is keyed by library item name, so a symbol placed
@@ -913,7 +913,7 @@ namespace JalveVel.Exporters {
 
 									while (ienm.MoveNext()) {
 										if (!foundNorm) {
-											if (ienm.Current.Value.Cursor == full.Cursor) {
+											if (ienm.Current.Value.Cursor == full.Cursor && ienm.Current.Value.Color == full.Color) {
 												HED.RepeatStyle.Add(s.ItemName + "Style", ienm.Current.Key);
 												foundNorm = true;
 											}
