@@ -55,7 +55,7 @@ namespace JalveVel.Exporters {
 				if (i > 0) Output.Append(",");
                 // The scene name passes through two string layers, so its double quotes are
                 // rewritten before being embedded in the generated array literal.
-                Output.Append("\\\"" + MyMovie[i].Name.Replace("\"", "\\\"\\\"") + "\\\"");
+                Output.Append("\\\"" + MyMovie[i].Name.Replace("\"", "\\\\\\\"") + "\\\"");
             }
             Output.Append(");" + HED.ER + "\";" + HED.E);
 
