@@ -339,7 +339,7 @@ namespace JalveVel.Exporters {
                                 else
                                     TempBody.Append(@"\\");
                                 if (i < Script.Length - 1 && Script[i + 1] == '"') {
-                                    TempBody.Append("\"");
+                                    TempBody.Append(IsExternal ? "\"" : "\\\"");
                                     i++;
                                 }
                             } else if (Status == AddScriptStates.InSingleQuote) {
@@ -491,6 +491,8 @@ namespace JalveVel.Exporters {
                             break;
                         case '\n':
                         case '\r':
+                            if (!LastCharIsSpace)
+                                Body.Append(" ");
                             LastCharIsSpace = true;
                             Status = AddScriptStates.None;
                             break;
@@ -502,7 +504,7 @@ namespace JalveVel.Exporters {
                             if (Status == AddScriptStates.InDoubleQuote) {
                                 Body.Append(@"\\");
                                 if (i < Script.Length - 1 && Script[i + 1] == '"') {
-                                    Body.Append("\"");
+                                    Body.Append("\\\"");
                                     i++;
                                 }
                             } else if (Status == AddScriptStates.InSingleQuote) {
