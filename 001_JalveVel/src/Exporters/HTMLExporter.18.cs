@@ -408,7 +408,7 @@ namespace JalveVel.Exporters
 		// OnClick runs on mouse down below instead.
 		if (String.IsNullOrEmpty(MyMovie.OnRelease) || !MyMovie.UseRelease)
 		{
-			if (!String.IsNullOrEmpty(MyMovie.OnClick))
+			if (!String.IsNullOrEmpty(MyMovie.OnClick) && !MyMovie.UseRelease)
 			{
 				B.Append(" \"+MouseClick+\"=\\\"var m=" + GetFunctionName("GetMouse", HED) + "(event);var X=m.X,Y=m.Y,MouseButton=" + GetFunctionName("GetButton", HED) + "(event);" + GetMouseButtonFunction("Movie_OnClick", MyMovie.OnClick, HED) + "\\\"");
 			}
