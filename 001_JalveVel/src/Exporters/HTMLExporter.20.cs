@@ -397,9 +397,9 @@ namespace JalveVel.Exporters
                 NewHtml.Append("<script type=\"text/javascript\">" + NewDetails.E);
                 NewHtml.Append("//<![CDATA[\r\n");
 
-                // The generated page script calls getElementById without "document."; the iframe
-                // holding the movie has the id "Movie".
-                NewHtml.Append("function GetMovie(){return getElementById(\"Movie\").contentWindow;}");
+                // The generated page script finds the iframe holding the movie by its id
+                // "Movie".
+                NewHtml.Append("function GetMovie(){return document.getElementById(\"Movie\").contentWindow;}");
 
                 // Orientation handlers are emitted only for widgets without plugins; with plugins,
                 // orientation is locked inside DeviceReady instead.
