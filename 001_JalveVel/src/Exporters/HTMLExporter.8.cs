@@ -24,7 +24,7 @@ namespace JalveVel.Exporters
             HCStringBuilder BackString = new HCStringBuilder();
             BackString.Append("B+=\"function " + GetFunctionName("UpdateStates", HED) + "(Span,MovieSpeed,ParentId,X,Y,ZoomX,ZoomY,Angle){" + HED.ER + "\";" + HED.E);
             BackString.Append("B+=\"for(var i=0;i<" + GetVariableName("States") + ".length;i++){" + HED.ER + "\";" + HED.E);
-            BackString.Append("B+=\"if(" + GetVariableName("States") + "[i].ParentId==ParentId&&(ParentId==\\\"\\\"||" + GetVariableName("States") + "[i].Scene==" + GetVariableName("Scene") + ")){" + HED.ER + "\";" + HED.E);
+            BackString.Append("B+=\"if(" + GetVariableName("States") + "[i].ParentId==ParentId&&(ParentId!=\\\"\\\"||" + GetVariableName("States") + "[i].Scene==" + GetVariableName("Scene") + ")){" + HED.ER + "\";" + HED.E);
             // Timeline states call their own show function through Function1 and their hide
             // function through Function2, so they get no direct sprite call here.
             BackString.Append("B+=\"if(" + GetVariableName("States") + "[i].Type==" + (int)LibraryItemTypes.Timeline + "){" + HED.ER + "\";" + HED.E);
@@ -187,7 +187,7 @@ namespace JalveVel.Exporters
                                                     if(CF.EasingType != EasingTypes.Linear && CF.EasingStrength == 100)
                                                         BackString.Append("Pos=" + GetFunctionName(CF.EasingType.ToString(), HED) + "(Pos);");
                                                     else if(CF.EasingType != EasingTypes.Linear && CF.EasingStrength > 0)
-                                                        BackString.Append("Pos=(" + (1 - (0.01 * CF.EasingStrength)) + "*Pos)+(" + (0.01 * CF.EasingStrength) + "*" + GetFunctionName(CF.EasingType.ToString(), HED) + "(Pos));");
+                                                        BackString.Append("Pos=(" + ToDoubleString(1 - (0.01 * CF.EasingStrength)) + "*Pos)+(" + ToDoubleString(0.01 * CF.EasingStrength) + "*" + GetFunctionName(CF.EasingType.ToString(), HED) + "(Pos));");
                                                 }
                                             }
                                             else
@@ -313,6 +313,8 @@ namespace JalveVel.Exporters
                                                     // Scrolling text boxes are always drawn unrotated.
                                                     if(SpriteItem.Type == LibraryItemTypes.TextBox && ((TextBox)SpriteItem).Scroll)
                                                         BackString.Append(",0");
+                                                    else if(SpriteItem.RotateDivision(MyMovie) == 360)
+                                                        BackString.Append(",0");
                                                     else if(SpriteItem.RotateDivision(MyMovie) == 0)
                                                     {
                                                         if (CF.Rotations == 0)
@@ -336,7 +338,7 @@ namespace JalveVel.Exporters
                                                             else
                                                                 BackString.Append("," + GetFunctionName("ToNinety", HED) + "(Angle+" + CF.Angle + "+(Pos*" + ToDoubleString(EndAngle - CF.Angle) + "))");
                                                         }
-                                                        else if (CF.RotateDir == RotationDirection.Clockwise)
+                                                        else if (Forward)
                                                             BackString.Append("," + GetFunctionName("ToNinety", HED) + "(Angle+" + CF.Angle + "+(Pos*" + ToDoubleString((EndAngle + CF.Rotations * 360) - CF.Angle) + "))");
                                                         else
                                                             BackString.Append("," + GetFunctionName("ToNinety", HED) + "(Angle+" + CF.Angle + "+(Pos*" + ToDoubleString((EndAngle - CF.Rotations * 360) - CF.Angle) + "))");
