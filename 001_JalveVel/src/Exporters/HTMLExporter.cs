@@ -456,7 +456,7 @@ namespace JalveVel.Exporters {
                                 // A timeline's own scenes are resolved with this sprite's id as a
                                 // prefix. For example, sprite 2 of layer 1 in scene 0 of a
                                 // timeline placed at C0L3S4 becomes "C0L3S4C0L1S2".
-                                B.Append(GetElements(((Timeline)LibraryItem).TimelineData, "C" + i + "L" + j + "S" + k, HED));
+                                B.Append(GetElements(((Timeline)LibraryItem).TimelineData, ParentId + "C" + i + "L" + j + "S" + k, HED));
                             } else if (LibraryItem.Type != LibraryItemTypes.Path && LibraryItem.Type != LibraryItemTypes.Mask) {
                                 B.Append(ParentId + "C" + i + "L" + j + "S" + k + "=" + GetFunctionName("GetNode", HED) + "(\\\"" + ParentId + "C" + i + "L" + j + "S" + k + "\\\");");
                             }
