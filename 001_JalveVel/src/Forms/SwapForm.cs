@@ -112,6 +112,7 @@ public SwapForm(Library NewLibrary, bool IsSound, bool IsTimeline) : base(false,
   // The size is recomputed when the interface size changes, because the button height can change
   // with it.
   ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
+  Disposed += delegate { ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged); };
 
   Rendering = true;
 }
