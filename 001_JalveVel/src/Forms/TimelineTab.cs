@@ -785,6 +785,7 @@ namespace JalveVel.Forms
                     // If nothing selected make sure selected layer is not locked
                     if (MyLayer == null || MyLayer.Lock)
                     {
+                        MyLayer = null;
                         // The loop does not stop at the first match, so the last unlocked layer in
                         // scene order becomes the selection.
                         for (int L = 0; L < Scene.LayerCount; L++)
