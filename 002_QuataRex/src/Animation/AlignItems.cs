@@ -21,9 +21,9 @@ namespace QuataRex.Animation
                 LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "Y");
                 if (LocalChange.Get(MyMovie).SelectedFrameCount == 1)
                 {
-                    // With one frame, the top edge is placed at 0. The zoom is not wrapped in Abs
-                    // here, unlike the multi-frame path.
-                    LocalChange.Get(MyMovie).SelectedFrame.Y = LocalChange.Get(MyMovie).SelectedFrame.ZoomY * 50;
+                    // With one frame, the top edge is placed at 0. The zoom is wrapped in Abs
+                    // here, as in the multi-frame path.
+                    LocalChange.Get(MyMovie).SelectedFrame.Y = Math.Abs(LocalChange.Get(MyMovie).SelectedFrame.ZoomY * 50);
                 }
                 else
                 {
