@@ -593,9 +593,9 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
   
   /// <summary>
   /// Padding, checkbox type and the shadow switch must always match, and the shadow offsets are
-  /// compared only when shadows are on. After that, the result is true when both items have the
-  /// same UseNativeStyle value; the normal colours, border type and border width are compared only
-  /// when that value differs.
+  /// compared only when shadows are on. After that, both items must have the same UseNativeStyle
+  /// value, and when it is false the normal colours, border type and border width must match as
+  /// well.
   /// </summary>
   public bool MatchesStyle(InputCheckbox NewInputCheckbox){
     if (NewInputCheckbox.Padding != Padding
@@ -608,12 +608,12 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
       return false;
     }
     return NewInputCheckbox.UseNativeStyle == UseNativeStyle
-        || (NewInputCheckbox.CheckedColor == CheckedColor
+        && (UseNativeStyle || (NewInputCheckbox.CheckedColor == CheckedColor
         && NewInputCheckbox.ForeColor == ForeColor
         && NewInputCheckbox.BorderColor == BorderColor
         && NewInputCheckbox.BackColor == BackColor
         && NewInputCheckbox.BorderType == BorderType
-        && NewInputCheckbox.BorderWidth == BorderWidth);
+        && NewInputCheckbox.BorderWidth == BorderWidth));
   }
   
   /// <summary>
@@ -631,12 +631,12 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
       return false;
     }
     return NewInputCheckbox.UseNativeStyle == UseNativeStyle
-        || (NewInputCheckbox.CheckedOverColor == CheckedOverColor
+        && (UseNativeStyle || (NewInputCheckbox.CheckedOverColor == CheckedOverColor
         && NewInputCheckbox.ForeOverColor == ForeOverColor
         && NewInputCheckbox.BorderOverColor == BorderOverColor
-        && NewInputCheckbox.BackOverColor == BackColor
+        && NewInputCheckbox.BackOverColor == BackOverColor
         && NewInputCheckbox.BorderType == BorderType
-        && NewInputCheckbox.BorderWidth == BorderWidth);
+        && NewInputCheckbox.BorderWidth == BorderWidth));
   }
   
   /// <summary>
@@ -654,12 +654,12 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
       return false;
     }
     return NewInputCheckbox.UseNativeStyle == UseNativeStyle
-        || (NewInputCheckbox.CheckedFocusColor == CheckedFocusColor
+        && (UseNativeStyle || (NewInputCheckbox.CheckedFocusColor == CheckedFocusColor
         && NewInputCheckbox.ForeFocusColor == ForeFocusColor
         && NewInputCheckbox.BorderFocusColor == BorderFocusColor
-        && NewInputCheckbox.BackFocusColor == BackColor
+        && NewInputCheckbox.BackFocusColor == BackFocusColor
         && NewInputCheckbox.BorderType == BorderType
-        && NewInputCheckbox.BorderWidth == BorderWidth);
+        && NewInputCheckbox.BorderWidth == BorderWidth));
   }
         
   #region IPropertyPreview Members
@@ -791,8 +791,8 @@ public class InputCheckbox : ILibraryItem, IEditableObject, Controls.IPropertyPr
 		{
 		  B.Append(" borderwidth=\"" + MyBorderWidth.ToString() + "\"");
 		}
-		// Padding is written only when it differs from 10.
-		if (MyPadding != 10)
+		// Padding is written only when it differs from the default (25 for an option, else 10).
+		if (MyPadding != (MyOption? 25: 10))
 		{
 		  B.Append(" padding=\"" + MyPadding.ToString() + "\"");
 	  }
