@@ -635,6 +635,11 @@ namespace QuataRex.Animation
             // by a sprite, since GetIdDetails(string) never adds one.
             InputSliderState State = GetIdDetails(ScriptId);
 
+            if (State == null)
+            {
+                return;
+            }
+
             if (State.CurrentValue != NewValue)
             {
                 State.CurrentValue = NewValue;
@@ -649,6 +654,10 @@ namespace QuataRex.Animation
         public int GetValue(string ScriptId)
         {
             InputSliderState State = GetIdDetails(ScriptId);
+            if (State == null)
+            {
+                return MyInitialValue;
+            }
             return State.CurrentValue;
         }
 
@@ -2239,7 +2248,7 @@ namespace QuataRex.Animation
 
             if (!MyIndentOnPress)
             {
-                NewXML.Append(" indentOnpress=\"" + IndentOnPress + "\"");
+                NewXML.Append(" indentonpress=\"" + IndentOnPress + "\"");
             }
 
             if (ShadowWidth != 1)
