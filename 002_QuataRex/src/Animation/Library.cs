@@ -122,6 +122,7 @@ namespace QuataRex.Animation
 					// The name comes from the XML, so the file path is checked to stay inside
 					// NewFolder before anything is opened.
 					if (!IsInFolder(NewFolder,NewFolder+Name+".png") || !File.Exists(NewFolder+Name+".png")){continue;}
+					Img=null;
 					try
 					{
 						Img=new HCImage(NewFolder+Name+".png");
