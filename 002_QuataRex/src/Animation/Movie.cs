@@ -195,6 +195,8 @@ namespace QuataRex.Animation
 				MyClip= true;
 				MyAllowGestures = Gestures.GestureBlockZoom;
 				MyDisableMenu = false;
+				MyTransparentBackground = false;
+				MyBuild = -1;
 				MyTrace=true;
 				MyLoop = true;
 				MySpeed = 1;
@@ -775,6 +777,7 @@ namespace QuataRex.Animation
 			MyGridColor = NewMovie.GridColor;
 			MyGuideColor = NewMovie.GuideColor;
 			MyLibrary = NewMovie.Library;
+			MyLibraryShared = true;
 			MyOutputFolder = NewMovie.OutputFolder;
 			MyBackgroundImage = NewMovie.BackgroundImage;
 			MyFilename = NewMovie.Filename;
@@ -3193,8 +3196,8 @@ namespace QuataRex.Animation
 
 
 		/// <summary>
-		/// Scenes are disposed and removed. The library is only cleared, because a copied movie can
-		/// share it.
+		/// Scenes are disposed and removed. The library is only cleared, and a copied movie, which
+		/// shares it with its source, leaves it untouched.
 		/// </summary>
 		public void Dispose()
 		{
@@ -3204,7 +3207,10 @@ namespace QuataRex.Animation
 			}
 
 			MyScenes.Clear();
-			MyLibrary.Clear(); // Take the dispose off Library
+			if (!MyLibraryShared)
+			{
+				MyLibrary.Clear(); // Take the dispose off Library
+			}
 		}
 
 		private MovieTypes MyMovieType = MovieTypes.Universal;
@@ -3268,6 +3274,7 @@ namespace QuataRex.Animation
 		private double MySpeed = 1;
 		private int MyBuild = -1;
 		private MovieCursors MyCursor = MovieCursors.CursorArrow;
+		private bool MyLibraryShared = false;
 
 	}
 }
