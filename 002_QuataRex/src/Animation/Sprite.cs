@@ -3557,9 +3557,8 @@ namespace QuataRex.Animation
                                 {
                                     YScale = Math.Min((double)Box.Width / 200, (double)Box.Height / 50);
                                 }
-                                // In edit mode the font size is multiplied by YScale and also
-                                // rendered with YScale. It is restored below either way.
-                                TextBoxItem.Font.FontSize = (int)Math.Round(YScale * TextBoxItem.Font.FontSize);
+                                // In edit mode the stored font size is rendered with YScale, as
+                                // in play mode.
                                 TextBoxItem.Font.Render(Canvas,
                                     TextBoxItem.Content, T, new HCRectangle(Box.Left, Box.Top, Box.Width + NewW, Box.Height),
                                 YScale, false, false, false, TextBoxItem.AllowWrap, ArtColors.ShadowBrush, 0, 0);
