@@ -19,6 +19,7 @@ namespace QuataRex.Animation {
 		/// Creates a new Symbol Shape.
 		/// </summary>
 		public SymbolShape() {
+			MySymbol = SymbolHelper.Get(MyType);
 		}
 
 		/// <summary>
