@@ -116,9 +116,9 @@ namespace QuataRex.Controls
         {
             if (Pressed)
             {
-                // Centre is computed from Width here but OnRender uses a square of side Height-1,
-                // so the two agree only when the hit area matches the drawn circle.
-                int CentX = (Width - 1) / 2;
+                // Centre is computed from Height here, matching the square of side Height-1
+                // that OnRender draws at the left.
+                int CentX = (Height - 1) / 2;
                 int CentY = (Height - 1) / 2;
                 // Points within 30% of the radius from the centre are ignored, because the angle
                 // there jumps wildly with tiny mouse moves.
