@@ -96,7 +96,7 @@ public class FlatButton : HCControl
                 if (Drag != null)
                 {
                     // Pressed is cleared before Drag so the drag fires only once and the following
-                    // mouse up does not draw a pressed button; Click still fires on that release.
+                    // mouse up does not draw a pressed button; no Click fires on that release.
                     Pressed = false;
                     Drag(this);
                 }
@@ -115,10 +115,11 @@ public class FlatButton : HCControl
         }
 
         // Process:
+        bool WasPressed = Pressed;
         Pressed = false;
         Invalidate();
 
-        if (Click != null)
+        if (WasPressed && Click != null)
         {
             Click(this);
         }
