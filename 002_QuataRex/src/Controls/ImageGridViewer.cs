@@ -239,6 +239,11 @@ namespace QuataRex.Controls
                     int W = (int)System.Math.Round(MyImageGrid.ImageWidth * ZoomY);
                     int H = (int)System.Math.Round(MyImageGrid.ImageHeight * ZoomY);
                     int S = (int)System.Math.Round(MyImageGrid.ImageSpacing * ZoomY);
+                    int LayoutWidth = Box.Width;
+                    if (MyImageGrid.ArrangeType == Animation.GridArrangeTypes.VerticalScroll)
+                    {
+                        LayoutWidth = Box.Width - Tools.VScrollWidth;
+                    }
                     for (int i = 0; i < List.Count; i++)
                     {
                         HCRectangle Recto = new HCRectangle(PX, PY, W, H);
@@ -256,7 +261,7 @@ namespace QuataRex.Controls
                         if ((MyImageGrid.ArrangeType == Animation.GridArrangeTypes.Vertical) || (MyImageGrid.ArrangeType == Animation.GridArrangeTypes.VerticalScroll))
                         {
                             PX = PX + W + S;
-                            if (PX > (Box.Width - W))
+                            if (PX > (LayoutWidth - W))
                             {
                                 PX = 0;
                                 PY = PY + H + S;
@@ -365,8 +370,7 @@ namespace QuataRex.Controls
                         FillBrush = new HCBrush(MyImageGrid.Color);
                     }
                     e.Graphics.FillPath(FillBrush, OverlayPath);
-                    // FillBrush is created only for Solid, so any other non-None fill type reaches
-                    // Dispose with null.
+                    // FillBrush is always set here: Solid is the only fill type besides None.
                     FillBrush.Dispose();
                 }
                 if (MyImageGrid.BorderType != BorderTypes.None)
@@ -399,8 +403,8 @@ namespace QuataRex.Controls
             if (MyImageGrid.ArrangeType == Animation.GridArrangeTypes.VerticalScroll)
             {
                 int VWidth = Tools.VScrollWidth;
-                // Space for the scroll bar is taken off the image area here, while OnResize
-                // measures overflow without it.
+                // Space for the scroll bar is taken off the image area here, matching the layout
+                // width used by OnResize.
                 Box = new HCRectangle(Box.Left, Box.Top, Box.Width - VWidth, Box.Height);
             }
             else if (MyImageGrid.ArrangeType == Animation.GridArrangeTypes.HorizontalScroll)
