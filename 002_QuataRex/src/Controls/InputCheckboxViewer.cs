@@ -229,6 +229,7 @@ namespace QuataRex.Controls
                 if ((!MyInputCheckbox.ReadOnly) && (MyChecked != value))
                 {
                     MyChecked = value;
+                    Invalidate();
                     if (OnChange != null)
                     {
                         OnChange(this);
