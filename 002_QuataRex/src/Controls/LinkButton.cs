@@ -85,10 +85,13 @@ namespace QuataRex.Controls {
             }
             Pressed = false;
             Invalidate();
-            // new Uri throws when Url is null or not an absolute URI.
-            Tools.OpenWebBrowser(new Uri(Url));
-            if (Form != null) {
-                Form.Rendering = true;
+            try {
+                // new Uri throws when Url is null or not an absolute URI.
+                Tools.OpenWebBrowser(new Uri(Url));
+            } finally {
+                if (Form != null) {
+                    Form.Rendering = true;
+                }
             }
         }
 
