@@ -141,6 +141,9 @@ namespace QuataRex.Controls {
 					MyMovieScript.OnAddSprite -= new VSprite(CreateObject);
 					MyMovieScript.OnRemoveSprite -= new VSprite(DeleteObject);
 					MyMovieScript.OnSceneChanged -= new VInt(MyMovieScript_OnSceneChanged);
+					MyMovieScript.ClearTimers();
+					MyMovieScript.ClearScriptIds();
+					MyMovieScript.ClearSounds();
 				}
 				//Create new
 				MyMovieScript = new ScriptMovie(FindForm(), MyHolder, MySceneHolder);
@@ -824,8 +827,9 @@ namespace QuataRex.Controls {
 				ImageViewer b = (ImageViewer)a;
 				b.AddState(S);
 				if (!string.IsNullOrEmpty(b.OnChange)) {
-					// The handler is attached once per sprite sharing this item, so a single
-					// change can run the script several times.
+					// The handler is attached only once, even when several sprites share this
+					// item.
+					b.OnIndexChanged -= new VObjectString(IV_OnIndexChanged);
 					b.OnIndexChanged += new VObjectString(IV_OnIndexChanged);
 				}
 				return;
@@ -842,6 +846,7 @@ namespace QuataRex.Controls {
 				InputSlider b = (InputSlider)a;
 				b.AddState(S);
 				if (!string.IsNullOrEmpty(b.OnChange)) {
+					b.OnValueChanged -= new VObjectString(IS_OnValueChanged);
 					b.OnValueChanged += new VObjectString(IS_OnValueChanged);
 				}
 				return;
@@ -1366,8 +1371,9 @@ namespace QuataRex.Controls {
 				} else if (Change < 0) {
 					for (int c = j; c >= i; c--) {
 						if (c != MyLastPlaySounds || MyMovieScript.CurrentSceneIndex != MyLastPlayScene) {
-							// Unlike the forward branch, this does not update MyLastPlayScene.
+							// As in the forward branch, this records both the frame and the scene.
 							MyLastPlaySounds = c;
+							MyLastPlayScene = MyMovieScript.CurrentSceneIndex;
 							MyMovieScript.PlayFrameSounds(c);
 							if (MyEngine != null) {
 								string Id = "_" + MyMovieScript.CurrentSceneIndex + "_" + c;
@@ -1399,10 +1405,9 @@ namespace QuataRex.Controls {
 		private void RunUpdateScript(double FrameChange) {
 			if (MyUpdateFunction != null && MyEngine != null) {
 				// The second argument turns the frame change into seconds: 0.08333333 ≈ 1/12, the
-				// inverse of the 12 frames per second rate. It is scaled by Speed again, even
-				// though FrameChange already includes Speed.
+				// inverse of the 12 frames per second rate. FrameChange already includes Speed.
 				MyEngine.RunFunction(MyUpdateFunction, null, new NumberObject(FrameChange, MyEngine),
-				                     new NumberObject(FrameChange * 0.08333333 * MyMovieScript.Speed, MyEngine));
+				                     new NumberObject(FrameChange * 0.08333333, MyEngine));
 			}
 		}
 		
@@ -1595,10 +1600,9 @@ namespace QuataRex.Controls {
 									StopTooltip();
 								}
 							}
-							// This is a separate if rather than an else-if, so for every
-							// non-slider item the else below stops the tooltip the branches above
-							// just started.
-							if (LI.Type==LibraryItemTypes.InputSlider) {
+							// Only items that are not buttons, hotspots, links or sliders reach
+							// the else below, which stops any pending tooltip.
+							else if (LI.Type==LibraryItemTypes.InputSlider) {
 								InputSlider B = (InputSlider)LI;
 								if (B.UseMouseOver && !B.ReadOnly) {
 									G.Sprite.Over = true;
@@ -1763,8 +1767,9 @@ namespace QuataRex.Controls {
 		
 		public override void OnMouseUp(HCMouseEvent e) {
 			// A release outside the control is ignored, so dragging off a button cancels its click
-			// and leaves Grabbed unchanged.
+			// and releases the grab.
 			if (e.X < 0 || e.Y < 0 || e.X >= Width || e.Y >= Height) {
+				Grabbed = false;
 				base.OnMouseUp(e);
 				return;
 			}
