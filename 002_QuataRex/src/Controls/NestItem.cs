@@ -180,8 +180,10 @@ namespace QuataRex.Controls {
         }
         public bool AllowDrag { get { return MyAllowDrag; } set { MyAllowDrag = value; } }
         void MyTextBox_OnEnter(object Value) {
+            MyTextBox.LostFocus -= MyTextBox_LostFocus;
             EndRename();
             if (Parent != null) { Focus(); }
+            MyTextBox.LostFocus += MyTextBox_LostFocus;
         }
         void MyTextBox_LostFocus(object sender) {
             EndRename();
@@ -252,9 +254,10 @@ namespace QuataRex.Controls {
         public override void OnMouseDown(HCMouseEvent e) {
             if (CanPress) {
                 Rendering = false;
-                // A right button press records the grab point without pressing the row, and a null
-                // event, as sent from the keyboard path, counts as a left press.
-                if (e == null || e.Button != HCMouseButtons.Right) { Pressed = true; } else { GrabPoint = new HCPoint(e.X, e.Y); }
+                // A right button press records the grab point without pressing the row, a left press
+                // records it and presses the row, and a null event, as sent from the keyboard path,
+                // counts as a left press.
+                if (e == null || e.Button != HCMouseButtons.Right) { Pressed = true; if (e != null) { GrabPoint = new HCPoint(e.X, e.Y); } } else { GrabPoint = new HCPoint(e.X, e.Y); }
                 if (Focused == false) { Focus(); } else if (OnFocus != null) { OnFocus(this); }
                 if (ManualAllowMultiChoose == true || AllowMultiChoose == true) { Chosen = !Chosen; } else { Chosen = true; }
                 Invalidate();
@@ -423,7 +426,7 @@ namespace QuataRex.Controls {
             } else {
                 // A closed folder icon is swapped for the yellow folder, while an open one keeps
                 // its own icon.
-                if (Icon.IsFolder && Open == false) { DrawIcon = IconHelper.Get(III.YellowFolder); } else {
+                if (Icon != null && Icon.IsFolder && Open == false) { DrawIcon = IconHelper.Get(III.YellowFolder); } else {
                     DrawIcon = Icon;
                 }
             }
