@@ -384,7 +384,7 @@ namespace QuataRex.Controls
             {
                 return;
             }
-            if (MyComboBox.CurrentSelected == 0)
+            if (MyComboBox.CurrentSelected <= 0)
             {
                 MyComboBox.CurrentSelected = MyChoice.Length - 1;
             }
@@ -437,10 +437,15 @@ namespace QuataRex.Controls
                     }
                 }
 
-                // The selected index is not revised here, so it may point at a different entry, or
-                // past the end, of the new array.
+                // The selected index is not revised here unless it falls past the end, so it may
+                // point at a different entry of the new array.
                 MyChoice = value;
                 MyComboBox.Choice = value;
+                if (value == null || SelectedIndex >= value.Length)
+                {
+                    SelectedIndex = -1;
+                    MyComboBox.CurrentSelected = -1;
+                }
             }
         }
 
@@ -522,7 +527,8 @@ namespace QuataRex.Controls
                         if (SelectedIndex > 0)
                         {
                             SelectedIndex--;
-                            MyValue = MyChoice[SelectedIndex];
+                            MyComboBox.CurrentSelected = SelectedIndex;
+                            MyValue = MyChoice[SelectedIndex].Value;
                             Invalidate();
                             if (OnChanged != null)
                             {
@@ -537,7 +543,8 @@ namespace QuataRex.Controls
                         if (SelectedIndex < MyChoice.Length - 1)
                         {
                             SelectedIndex++;
-                            MyValue = MyChoice[SelectedIndex];
+                            MyComboBox.CurrentSelected = SelectedIndex;
+                            MyValue = MyChoice[SelectedIndex].Value;
                             Invalidate();
                             if (OnChanged != null)
                             {
