@@ -39,13 +39,13 @@ namespace QuataRex.Controls
         {
             // Reading Value parses the text, clamps it and may restart the reformat timer; the
             // dial is then moved to the parsed value.
-            if ((double)Value != MyValue)
+            double OldValue = MyValue;
+            if ((double)Value != OldValue)
             {
                 MyValue = (double)Value;
                 MyDial.Value = new Degrees((double)Value);
-                // OnChanged fires only while the text box still has focus and the value lies
-                // within Min to Max.
-                if (OnChanged != null && MyTextBox.Focused && MyValue >= Min && MyValue <= Max)
+                // OnChanged fires only when the value lies within Min to Max.
+                if (OnChanged != null && MyValue >= Min && MyValue <= Max)
                     OnChanged(this);
             }
         }
@@ -77,6 +77,8 @@ namespace QuataRex.Controls
                 MyTimer.Dispose();
                 MyTimer = null;
             }
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
             base.Dispose();
         }
 
