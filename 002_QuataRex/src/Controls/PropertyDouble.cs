@@ -140,18 +140,20 @@ namespace QuataRex.Controls
                 MyTimer.Dispose();
                 MyTimer = null;
             }
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
             base.Dispose();
         }
 
         void MyTextBox_LostFocus(object sender)
         {
             MyMore.ForceFocus = false;
-            if (Value != MyValue)
+            double OldValue = MyValue;
+            MyValue = Value;
+            if (OldValue != MyValue)
             {
-                MyValue = Value;
-                // OnChanged fires only while the text box is focused and the parsed value is
-                // within Min to Max.
-                if (OnChanged != null && MyTextBox.Focused && MyValue >= Min && MyValue <= Max)
+                // OnChanged fires only when the parsed value is within Min to Max.
+                if (OnChanged != null && MyValue >= Min && MyValue <= Max)
                     OnChanged(this);
             }
         }
