@@ -89,6 +89,8 @@ namespace QuataRex.Controls
         }
         public override void Dispose()
         {
+            CyratroSettings.OnLanguageChanged -= CyratroSettings_OnLanguageChanged;
+            ArtTools.OnInterfaceSizeChanged -= Art_OnInterfaceSizeChanged;
             if (MyTimer != null)
             {
                 MyTimer.Dispose();
