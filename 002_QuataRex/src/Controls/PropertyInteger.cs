@@ -123,12 +123,13 @@ namespace QuataRex.Controls
         private void MyTextBox_LostFocus(object sender)
         {
             MyMore.ForceFocus=false ;
-            if (Value != MyValue)
+            int OldValue = MyValue;
+            if (Value != OldValue)
             {
                 MyValue = Value;
-                // Only reports while focused and in range; a value outside Min..Max is kept but
+                // Only reports when in range; a value outside Min..Max is kept but
                 // not announced.
-                if (OnChanged != null && MyTextBox.Focused && MyValue >= Min && MyValue <= Max)
+                if (OnChanged != null && MyValue >= Min && MyValue <= Max)
                 {
                     OnChanged(this);
                 }
