@@ -50,12 +50,13 @@ namespace QuataRex.Controls
         }
         private void MyTextBox_LostFocus(object sender)
         {
-            if (Value != MyValue)
+            int OldValue = MyValue;
+            if (Value != OldValue)
             {
                 MyValue = Value;
                 MySlider.Value=Value;
-                // Only reports while focused and in range; the slider is still updated either way.
-                if (OnChanged != null && MyTextBox.Focused && MyValue >= Min && MyValue <= Max)
+                // Only reports while in range; the slider is still updated either way.
+                if (OnChanged != null && MyValue >= Min && MyValue <= Max)
                 {
                     OnChanged(this);
                 }
