@@ -76,6 +76,8 @@ namespace QuataRex.Controls
                 MyTimer.Dispose();
                 MyTimer = null;
             }
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
             base.Dispose();
         }
 
