@@ -179,12 +179,12 @@ namespace QuataRex.Controls
 					{
 						// Thumb start in pixels: 1 plus the value's share of the travel, where
 						// travel is the width less the thumb and a 3 pixel margin.
-						int offset = 1 + Tools.RoundDouble((float)this.Value/ (float)(this.Maximum- this.Minimum) * (Width -this.BarLength- 3));
+						int offset = 1 + Tools.RoundDouble((float)(this.Value - this.Minimum)/ (float)(this.Maximum- this.Minimum) * (Width -this.BarLength- 3));
 						this.MyDiffX = e.X - offset;
 					}
 					else
 					{
-						int offset = 1 + Tools.RoundDouble((float)this.Value / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3));
+						int offset = 1 + Tools.RoundDouble((float)(this.Value - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3));
 						this.MyDiffY = e.Y - offset;
 					}
 				}
@@ -193,9 +193,9 @@ namespace QuataRex.Controls
 				if(this.MyPress == 0)
 				{
 					if(Width > Height)
-						this.Value = Tools.RoundDouble((this.Maximum - this.Minimum) * ((float)(e.X - 1 - this.BarLength / 2) / (float)(Width - this.BarLength - 3)));
+						this.Value = this.Minimum + Tools.RoundDouble((this.Maximum - this.Minimum) * ((float)(e.X - 1 - this.BarLength / 2) / (float)(Width - this.BarLength - 3)));
 					else
-						this.Value = Tools.RoundDouble((this.Maximum - this.Minimum) * ((float)(e.Y - 1 - this.BarLength / 2) / (float)(Height - this.BarLength - 3)));
+						this.Value = this.Minimum + Tools.RoundDouble((this.Maximum - this.Minimum) * ((float)(e.Y - 1 - this.BarLength / 2) / (float)(Height - this.BarLength - 3)));
 				}
 			}
 		}
@@ -279,7 +279,7 @@ namespace QuataRex.Controls
 								// The grab point snaps to where the new value's thumb actually
 								// sits plus the saved offset, so rounding does not make the thumb
 								// drift from the pointer.
-								int pval= 1 + Tools.RoundDouble((float)newValue / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3));
+								int pval= 1 + Tools.RoundDouble((float)(newValue - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3));
 								this.MyGrabPoint = new HCPoint(pval+MyDiffX, this.MyGrabPoint.Y);
 								this.Value= newValue;
 							}
@@ -295,7 +295,7 @@ namespace QuataRex.Controls
 									newValue = this.Minimum;
 								if (newValue > this.Maximum)
 									newValue = this.Maximum;
-								int pval= 1 + Tools.RoundDouble((float)newValue / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3));
+								int pval= 1 + Tools.RoundDouble((float)(newValue - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3));
 								this.MyGrabPoint = new HCPoint(this.MyGrabPoint.X, pval+MyDiffY);
 								this.Value= newValue;
 							}
@@ -307,12 +307,12 @@ namespace QuataRex.Controls
 					int over= this.MyOver;
 					if (Width > Height)
 					{
-						if (new HCRectangle(1 + Tools.RoundDouble((float)this.Value / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3)), 1, this.BarLength, Height - 3).Contains(e.X, e.Y))
+						if (new HCRectangle(1 + Tools.RoundDouble((float)(this.Value - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3)), 1, this.BarLength, Height - 3).Contains(e.X, e.Y))
 							this.MyOver = 2;
 						else
 							this.MyOver = 0;
 					}
-					else if (new HCRectangle(1, 1 + Tools.RoundDouble((float)this.Value / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3)), Width - 3, this.BarLength).Contains(e.X, e.Y))
+					else if (new HCRectangle(1, 1 + Tools.RoundDouble((float)(this.Value - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3)), Width - 3, this.BarLength).Contains(e.X, e.Y))
 						this.MyOver = 2;
 					else
 						this.MyOver = 0;
@@ -337,11 +337,11 @@ namespace QuataRex.Controls
 				HCRectangle rect;
 				if(Width>Height)
 				{
-					rect= new HCRectangle(1 + Tools.RoundDouble((float)this.Value / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3)), 1, this.BarLength, Height - 4);
+					rect= new HCRectangle(1 + Tools.RoundDouble((float)(this.Value - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Width - this.BarLength - 3)), 1, this.BarLength, Height - 4);
 				}
 				else
 				{
-					rect= new HCRectangle(1, 1 + Tools.RoundDouble((float)this.Value / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3)), Width - 4, this.BarLength);
+					rect= new HCRectangle(1, 1 + Tools.RoundDouble((float)(this.Value - this.Minimum) / (float)(this.Maximum - this.Minimum) * (Height - this.BarLength - 3)), Width - 4, this.BarLength);
 				}
 				// The thumb takes the highlight brush while hovered or being dragged.
 				if (this.MyOver == 2 || MyPress == 2)
