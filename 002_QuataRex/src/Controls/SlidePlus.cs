@@ -252,22 +252,26 @@ namespace QuataRex.Controls
 			switch (NewId)
 			{
 				case "MoveLeft":
-					// Shortcuts rely on the Value setter for clamping, so in release mode they
-					// raise no event.
+					// Shortcuts rely on the Value setter for clamping; in release mode they
+					// raise the event themselves.
 					this.Value--;
 					this.Invalidate();
+					if (this.NotifyOnRelease && this.OnChanged != null) this.OnChanged(this);
 					return true;
 				case "MoveRight":
 					this.Value++;
 					this.Invalidate();
+					if (this.NotifyOnRelease && this.OnChanged != null) this.OnChanged(this);
 					return true;
 				case "MoveFastLeft":
 					this.Value-= 5;
 					this.Invalidate();
+					if (this.NotifyOnRelease && this.OnChanged != null) this.OnChanged(this);
 					return true;
 				case "MoveFastRight":
 					this.Value+= 5;
 					this.Invalidate();
+					if (this.NotifyOnRelease && this.OnChanged != null) this.OnChanged(this);
 					return true;
 			}
 			return false;
