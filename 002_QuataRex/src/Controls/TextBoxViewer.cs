@@ -151,6 +151,12 @@ namespace QuataRex.Controls
             Invalidate();
         }
 
+        private void ResetScroll()
+        {
+            if (MyScroll != null)
+                MyScroll.Value = 0;
+        }
+
         public string ScriptId
         {
             get
@@ -177,8 +183,10 @@ namespace QuataRex.Controls
 
                     // New text always starts scrolled to the top, because an old offset could
                     // point past the end of shorter text.
-                    if (MyScroll != null)
-                        MyScroll.Value = 0;
+                    if (InvokeRequired)
+                        Invoke(new VEmpty(ResetScroll));
+                    else
+                        ResetScroll();
 
                     // Content may be set from another thread. Layout and repaint are marshalled to
                     // the UI thread, and layout runs first so the scrollbar range fits the new
