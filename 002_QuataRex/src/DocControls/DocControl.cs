@@ -269,8 +269,8 @@ public class DocControl : HCControl
         }
 
     /// <summary>
-    /// Match is set when any word is found and is never cleared, so this returns the same result as
-    /// Contains.
+    /// Match is set only when every word is found in the text or the keywords; an empty list gives
+    /// false.
     /// </summary>
     public bool ContainsAll(List<string> Words)
         {
@@ -283,6 +283,7 @@ public class DocControl : HCControl
             {
             if (!string.IsNullOrEmpty(S) && S.IndexOf(Words[n]) > -1) Match = true;
             else if (MyKeywords != null && MyKeywords.IndexOf(Words[n]) > -1) Match = true;
+            else return false;
             }
 
 	return Match;
