@@ -119,7 +119,7 @@ namespace QuataRex.DocHelp
 
         /// <summary>
         /// The word-wrap pass for plain text. It must split and space words the same way DrawText
-        /// does. It also trims Text first, which DrawText does not.
+        /// does. It also trims Text first, as DrawText does.
         /// </summary>
         public static void MeasureText(HCGraphics Canvas, string Text, HCFont F, int Left, int Right, ref int X, ref int Y)
         {
@@ -363,7 +363,7 @@ namespace QuataRex.DocHelp
         }
 
         /// <summary>
-        /// The drawing pass that matches MeasureText. It does not trim Text first, but each part is
+        /// The drawing pass that matches MeasureText. It trims Text first, and each part is
         /// trimmed before it is measured.
         /// </summary>
         public static void DrawText(HCGraphics Canvas, string Text, HCFont F, HCBrush B, int Left, int Right, ref int X, ref int Y, bool Print, List<string> SearchWords)
@@ -371,6 +371,7 @@ namespace QuataRex.DocHelp
             if (String.IsNullOrEmpty(Text))
                 return;
 
+            Text = Text.Trim();
             bool SymbolLanguage = IsSymbolLanguage;
             string[] Parts = SplitText(Text);
             bool RightToLeft = CyratroSettings.LanguageRTL;
