@@ -75,7 +75,7 @@ internal class HelpVideoData : QuataRex.DocControls.DocControl
     /// </summary>
     void AddDuration(string NewDuration)
         {
-	string[] A = NewDuration.Split(':');
+	string[] A = (NewDuration ?? string.Empty).Split(':');
 
 	if (A.Length == 2)
             {
