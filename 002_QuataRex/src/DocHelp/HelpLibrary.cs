@@ -80,9 +80,9 @@ namespace QuataRex.DocHelp
 
             if (CyratroSettings.LanguageRTL)
             {
-                // For right-to-left, X becomes capped minus requested width, e.g. 300 - 500 =
-                // -200, which is zero or negative whenever the cap applied.
-                X = MaxWidth - OldMaxWidth;
+                // For right-to-left, X becomes requested minus capped width, e.g. 500 - 300 =
+                // 200, which is zero or positive whenever the cap applied.
+                X = OldMaxWidth - MaxWidth;
             }
 
             if (MyDrawing)
