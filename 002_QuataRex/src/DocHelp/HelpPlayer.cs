@@ -76,8 +76,8 @@ namespace QuataRex.DocHelp
             if (MaxWidth > MyWidth) { MaxWidth = MyWidth; }
 
             // Right-aligns under right-to-left languages. For example, MaxWidth 800 with cap 600
-            // gives X = 600 - 800 = -200. The value is computed after the clamp.
-            if (CyratroSettings.LanguageRTL) { X = MaxWidth - Width; }
+            // gives X = 800 - 600 = 200. The value is computed after the clamp.
+            if (CyratroSettings.LanguageRTL) { X = Width - MaxWidth; }
 
             HelpRender.RenderTitlebar(Canvas, new Drawable(Icons.RoundedRectangle), "~Player", true, X, ref Y, MaxWidth);
             // RenderTitlebar moves Y down, so the player body is drawn just below the bar.
