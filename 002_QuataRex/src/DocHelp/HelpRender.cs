@@ -565,9 +565,8 @@ namespace QuataRex.DocHelp
 
                Canvas.FillFlatRectangle(HCBrush.White, Box);
 
-               // Grid lines every 5% of the image width; an image under 20 pixels wide gives a
-               // step of 0, and the loop never ends.
-               int xx = (int)(Box.Width * 0.05);
+               // Grid lines every 5% of the image width, at least one pixel apart.
+               int xx = Math.Max(1, (int)(Box.Width * 0.05));
                for (int y = Box.Top; y <= Box.Bottom; y += xx)
                   Canvas.DrawLine(ArtColors.LightShadowPen, Box.Left, y, Box.Right, y);
                for (int x = Box.Left; x <= Box.Right; x += xx)
@@ -1083,7 +1082,7 @@ namespace QuataRex.DocHelp
       public static void RenderMenu(HCGraphics Canvas, HelpMenuData Menu, int Left, ref int Pos)
       {
          // The menu draws at (Left + X, Pos + Y); X and Y are offsets set by whoever placed the
-         // anchor. Pos is not changed.
+         // anchor. Pos ends at the bottom of the menu, shadow included.
          int Margin = (int)(MenuHeight * 0.1f);
          int Width = MenuWidth;
          int Height = MenuHeight;
@@ -1128,6 +1127,8 @@ namespace QuataRex.DocHelp
                new HCRectangle(SelItemBox.Left + (SelItemBox.Width / 2) - (ISize / 2),
                SelItemBox.Top + (SelItemBox.Height / 2), ISize, ISize), IconDrawStyle.Flat);
          }
+
+         Pos = MT + (Height * Menu.Count) + Margin + Margin;
       }
       #endregion
 
