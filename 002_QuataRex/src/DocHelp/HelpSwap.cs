@@ -49,13 +49,13 @@ namespace QuataRex.DocHelp
 		public void Render(HCGraphics Canvas, int X, int Y, int MaxWidth, Boolean Print, List<String> Search)
 		{
 			int OldMaxWidth = MaxWidth;
-			// Drawn at most 300 wide. In RTL, with MaxWidth 500, X becomes -200 before it is
+			// Drawn at most 300 wide. In RTL, with MaxWidth 500, X becomes 200 before it is
 			// passed to the rendering helpers.
 			if (MaxWidth > 300)
 			{
 				MaxWidth = 300;
 			}
-			if (CyratroSettings.LanguageRTL == true) { X = MaxWidth - OldMaxWidth; }
+			if (CyratroSettings.LanguageRTL == true) { X = OldMaxWidth - MaxWidth; }
 			HelpRender.RenderTitlebar(Canvas, new Drawable(Icons.Rewind), "~Swap", true, X, ref Y, MaxWidth);
 			HelpRender.RenderLibrary(Canvas, MyItems, X, ref Y, MaxWidth);
 			// A null first label leaves that button out, so only Cancel is shown.
