@@ -36,6 +36,14 @@ namespace QuataRex.DocHelp
 					MyColumnWidths[i] = Tools.ToInt(Splitted[i]);
 				}
 			}
+			else if (MyColumns > MyColumnWidths.Length)
+			{
+				MyColumnWidths = new int[MyColumns];
+				for (int i = 0; i < MyColumns; i++)
+				{
+					MyColumnWidths[i] = 100 / MyColumns;
+				}
+			}
 
 			for (XmlNode CurrentNode = N.FirstChild; CurrentNode != null; CurrentNode = CurrentNode.NextSibling)
 			{
@@ -95,14 +103,18 @@ namespace QuataRex.DocHelp
 					Left = 0;
 					Y += RowMax;
 					// At row end every cell in that row gets the tallest cell height, so borders
-					// and backgrounds line up; a partial last row is not equalized and its height
-					// is not added to Y.
+					// and backgrounds line up; a partial last row is not equalized, and its height
+					// is added to Y after the loop.
 					for (int j = i; j > i - MyColumns; j--)
 					{
 						MyItems[j].Height = RowMax;
 					}
 					RowMax = 0;
 				}
+			}
+			if (C != 0)
+			{
+				Y += RowMax;
 			}
 
 			if (Print)
