@@ -45,7 +45,7 @@ internal class HelpToolBar : DocControl
         if (CyratroSettings.LanguageRTL) MX = RW - MaxWidth;
 
 	int Y = 0;
-	HelpRender.RenderToolBar(e.Graphics, MyItems, MX, ref Y, Width);
+	HelpRender.RenderToolBar(e.Graphics, MyItems, MX, ref Y, MaxWidth);
         }
     }
 }
