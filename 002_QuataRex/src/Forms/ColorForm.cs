@@ -167,6 +167,7 @@ namespace QuataRex.Forms
             MyWheel.Controls.Add(MyCode);
 
             MyAlpha.NameWidth = 75;
+            MyAlpha.Visible = MyAllowAlpha;
             MyRed.NameWidth = 75;
             MyGreen.NameWidth = 75;
             MyBlue.NameWidth = 75;
