@@ -137,10 +137,11 @@ namespace QuataRex.Forms
                 }
                 else {
                     // When the stored ID is not in the list, the first visible phrase is shown.
-                    // CurrentID is left unchanged, so edits still save under the old ID until
-                    // OnShow fires.
+                    // CurrentID follows it, so edits save under the phrase that is displayed.
                     NestItem toSelect = this.MyPhrases.SelectFirst();
                     if (toSelect != null) {
+                        this.CurrentID = toSelect.Text;
+                        this.LastID = this.CurrentID;
                         this.MyScrollPhrases.ShowBox(toSelect.Bounds);
                         this.MyEnglish.Text = Lang.GetWords(toSelect.Text, LanguageNames.USEnglish);
                         this.MyTrans.Text = Lang.GetWords(toSelect.Text);
@@ -334,7 +335,7 @@ namespace QuataRex.Forms
             // After matching, any leftover entry means a variable was dropped, added or renamed.
             // When the counts differed from the start nothing was removed, so the first English
             // variable is reported, or the first translation variable if English has none.
-            if (english.Count != foreign.Count) {
+            if (english.Count > 0 || foreign.Count > 0) {
                 if (english.Count > 0) {
                     this.MyError = Lang.Get("ErrorLanguageVariable", english[0]);
                 }
