@@ -125,6 +125,8 @@ namespace QuataRex.Forms
         /// </summary>
         protected void SetTXT(object NewOwner, string NewOwnerName, string NewEvent)
         {
+            MyValue.History = new TextHistory();
+            MyEvent = null;
             MyOwnerName = NewOwnerName;
             MyOwner = NewOwner;
             SetNewEvent(NewEvent);
