@@ -249,7 +249,7 @@ namespace QuataRex.Scripting.CustomObjects
 					MyStroke.Dispose();
 					// A line-width change rebuilds the pen from the stored stroke string, so the
 					// color is kept.
-					MyStroke = new HCPen(Tools.ToColor(MyStrokeStyle, HCColors.Black), MyLineWidth);
+					MyStroke = new HCPen(Tools.ToWebColor(MyStrokeStyle, HCColors.Black), MyLineWidth);
 				}
 			}
 		}
@@ -485,6 +485,9 @@ namespace QuataRex.Scripting.CustomObjects
 
 			// AddArc takes the bounding square of the circle and angles in degrees.
 			MyCurrentPath.AddArc(x - r, y - r, r + r, r + r, RadiansToDegrees(sAngle), RadiansToDegrees(Angle));
+
+			// The current position is where the arc ends.
+			MyCurrentPoint = new HCPointD(x + r * Math.Cos(sAngle + Angle), y + r * Math.Sin(sAngle + Angle));
 		}
 
 
