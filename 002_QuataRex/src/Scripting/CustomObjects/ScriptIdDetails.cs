@@ -249,8 +249,8 @@ namespace QuataRex.Scripting.CustomObjects
 		private ScriptNode MyRoot;
 		private FunctionObject MyFunction;
 		/// <summary>
-		/// Status starts at 200 and is never reset, so after one failed Open or Parse every later
-		/// Open on the same object skips the download. Values seen here are 200 for success, 1 for
+		/// Status starts at 200 and is set back to 200 at the start of each Open, so an earlier
+		/// failure does not stop a later download. Values seen here are 200 for success, 1 for
 		/// an address that Uri rejects, 400 when the download throws, and 2 when the text is not
 		/// well-formed XML. DownloadText may also write its own status through the ref argument.
 		/// </summary>
@@ -286,6 +286,7 @@ namespace QuataRex.Scripting.CustomObjects
 			string Result=null;
 			XmlDocument Doc=new XmlDocument();			
 			string Text=null;
+			MyStatus=200;
 			try
 			{
 				// The Uri is built only to check the address format. A rejected address sets
@@ -489,14 +490,14 @@ namespace QuataRex.Scripting.Blocks
 		}
 		public override Nest AddBlock(Nest NewBlock)
 		{		
-			// This is not an else-if. After position 2 advances to 3, the second branch also runs,
-			// so the same block is added twice to the value expression.
+			// The first block moves position 2 to 3, and each later block at position 3 is added
+			// once to the value expression.
 			if(Position==2)
 			{				
 				CurrentExpression=CurrentExpression.AddBlock(NewBlock);
 				Position++;				
 			}						
-			if(Position==3)
+			else if(Position==3)
 			{							
 				CurrentExpression=CurrentExpression.AddBlock(NewBlock);				
 			}			
