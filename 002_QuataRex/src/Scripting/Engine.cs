@@ -159,6 +159,7 @@ namespace QuataRex.Scripting
             // Host objects are forgotten so that adding the same object after a new Initialise
             // registers it again instead of returning IsNew false.
             MyForeignObjects.Clear();
+            MyGlobalObjects.Clear();
 
             Tools.WriteLine("Engine Cleared");
         }
@@ -731,8 +732,11 @@ namespace QuataRex.Scripting
                 ScriptErrorEventArgs E = new ScriptErrorEventArgs(MyExc);
                 OnScriptError(E);
             }
-            MyRunning = false;
-            RunThread = null;
+            finally
+            {
+                MyRunning = false;
+                RunThread = null;
+            }
         }
 
         public void Run(bool Background)
