@@ -103,8 +103,8 @@ namespace QuataRex.Utilities
 
                                     // The offset is taken from the current pixel's pointer, so it
                                     // reaches the neighbour at (x + loopFW, y + loopFH). Each row
-                                    // step is width * 4 bytes, with no row padding added.
-                                    p = &srcPixel[(loopFH * bytes + loopFW * 4)];
+                                    // step is the source's BytesPerRow, row padding included.
+                                    p = &srcPixel[(loopFH * rimg.BytesPerRow + loopFW * 4)];
                                     alpha += bpp2 * p[3];
                                     red += bpp2 * p[2];
                                     green += bpp2 * p[1];
@@ -230,6 +230,7 @@ namespace QuataRex.Utilities
                 byte* pFilterdIMage = (byte*)NewImage.CreatePointerToData().ToPointer();
                 byte* pNewImage = (byte*)FilterdIMage.CreatePointerToData().ToPointer();
                 for (int y = 0; y < height; y++)
+                {
                     for (int x = 0; x < width; x++)
                     {
                         pNewImage[3] = pFilterdIMage[3];
@@ -239,10 +240,10 @@ namespace QuataRex.Utilities
                         pFilterdIMage += 4;
                         pNewImage += 4;
                     }
-                // These pitch steps come after both loops end, so row padding is never skipped
-                // inside the loops.
-                pFilterdIMage += niPitch;
-                pNewImage += fPitch;
+                    // These pitch steps skip the row padding after each row.
+                    pFilterdIMage += niPitch;
+                    pNewImage += fPitch;
+                }
             }
             catch
             {
