@@ -603,6 +603,7 @@ namespace QuataRex.VectorDrawing {
 							Str.Append(" M" + Tools.ToDoubleOrInt(Line.A.X - Left) + "," + Tools.ToDoubleOrInt(Line.A.Y - Top));
 						} else {
 							Str.Append(" L" + Tools.ToDoubleOrInt(Line.A.X - Left) + "," + Tools.ToDoubleOrInt(Line.A.Y - Top));
+							LastPoint = new HCPointD(Line.A.X, Line.A.Y);
 						}
 					}
 					// When the end shares the previous point's X or Y, the shorter V or H command
@@ -623,12 +624,12 @@ namespace QuataRex.VectorDrawing {
 						double MyBy = (Line.B.Y - Top);
 						if (Tools.ToDoubleOrInt(MyAX) != Tools.ToDoubleOrInt(LastPoint.X) || Tools.ToDoubleOrInt(MyAY) != Tools.ToDoubleOrInt(LastPoint.Y)) {
 							if (LastPoint.X == -1 && LastPoint.Y == -1) {
-								Str.Append(" M" + Tools.ToDoubleOrInt(MyAX - Left) + "," + Tools.ToDoubleOrInt(MyAY - Top));
+								Str.Append(" M" + Tools.ToDoubleOrInt(MyAX) + "," + Tools.ToDoubleOrInt(MyAY));
 							} else {
-								Str.Append(" L" + Tools.ToDoubleOrInt(MyAX - Left) + "," + Tools.ToDoubleOrInt(MyAY - Top));
+								Str.Append(" L" + Tools.ToDoubleOrInt(MyAX) + "," + Tools.ToDoubleOrInt(MyAY));
 							}
 						}
-						HCPointD Result = ArtTools.GetCPoint(new HCPointD(MyAX,MyAY), new HCPointD(MyAX,MyAY), (double)Line.AdjustX, (double)Line.AdjustY);
+						HCPointD Result = ArtTools.GetCPoint(new HCPointD(MyAX,MyAY), new HCPointD(MyBX,MyBy), (double)Line.AdjustX, (double)Line.AdjustY);
 						Str.Append(" Q" + Tools.ToDoubleOrInt(Result.X) + " " + Tools.ToDoubleOrInt(Result.Y) + " " + Tools.ToDoubleOrInt(MyBX) + " " + Tools.ToDoubleOrInt(MyBy));
 						LastPoint = new HCPointD(MyBX, MyBy);
 					}
