@@ -139,8 +139,15 @@ namespace QuataRex.VectorDrawing
 			T = BPt.Y;
 			R = BPt.X;
 			Bt = BPt.Y;
-			// Curved bounds are sampled at the interior steps only and start from A, so B is never
-			// added and the box can miss the far end of the curve.
+			if (MyB.X < L)
+				L = MyB.X;
+			if (MyB.Y < T)
+				T = MyB.Y;
+			if (MyB.X > R)
+				R = MyB.X;
+			if (MyB.Y > Bt)
+				Bt = MyB.Y;
+			// Curved bounds start from A and B and are widened by the samples at the interior steps.
 			if (AdjustX != 0 || AdjustY != 0)
 			{
 				SolbeRia.Art.HCPointD C = SolbeRia.Art.ArtTools.GetCPoint(A, B, AdjustX, AdjustY);
