@@ -271,6 +271,7 @@ namespace QuataRex.VectorDrawing
 				// value.
 				int MoveX = value.X - MyMove.X;
 				int MoveY = value.Y - MyMove.Y;
+				MyMove = value;
 				for (int i = 0; i < MyLines.Count; i++)
 				{
 					MyLines[i].A = new SolbeRia.Art.HCPointD(MyLines[i].A.X + MoveX, MyLines[i].A.Y + MoveY);
@@ -290,10 +291,10 @@ namespace QuataRex.VectorDrawing
 				int ScaleH = value.Height - MyScale.Height;
 				SolbeRia.Art.HCRectangleD E = GetBounds();
 				// The ratio is the new size over the old. For a width of 200 and ScaleW of 50,
-				// XRatio is 1.25, measured from the left edge. A zero width or height gives an
-				// infinite or NaN ratio.
-				double XRatio = (double)(E.Width + ScaleW) / (double)E.Width;
-				double YRatio = (double)(E.Height + ScaleH) / (double)E.Height;
+				// XRatio is 1.25, measured from the left edge. A zero width or height keeps a
+				// ratio of 1.
+				double XRatio = E.Width != 0 ? (double)(E.Width + ScaleW) / (double)E.Width : 1;
+				double YRatio = E.Height != 0 ? (double)(E.Height + ScaleH) / (double)E.Height : 1;
 				// A change that would collapse or invert the box is ignored, and MyScale is left
 				// unchanged.
 				if (XRatio > 0 && YRatio > 0)
