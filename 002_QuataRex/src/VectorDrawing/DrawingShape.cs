@@ -191,6 +191,7 @@ namespace QuataRex.VectorDrawing
                 // OldLine.B is read into NewLine first, so it can only be moved after the new line
                 // is built.
                 OldLine.B = NewLine.A;
+                OldLine.AdjustX /= 2;
                 OldLine.AdjustY /= 2;
 
                 MyLines.Insert(Index + 1, NewLine);
