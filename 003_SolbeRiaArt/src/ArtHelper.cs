@@ -29,7 +29,7 @@ namespace SolbeRia.Art
         {
             // The current culture may write a comma as the decimal separator, so it is swapped for
             // a dot; 3.456 becomes "3.46".
-            return String.Format("{0:F2}", (float)Value).Replace(',', '.');
+            return String.Format("{0:F2}", Value).Replace(',', '.');
         }
         
         public static double FastArcAdjust(double Sweep)
