@@ -53,6 +53,7 @@ public class CharacterForm : HCForm
         LoadMax(true);
         CyratroSettings.OnLanguageChanged += CyratroSettings_OnLanguageChanged;
         ArtTools.OnInterfaceSizeChanged += Art_OnInterfaceSizeChanged;
+        Disposed += CharacterForm_Disposed;
         MyList.OnCharacter += MyList_OnCharacter;
         Rendering = true;
     }
@@ -149,6 +150,12 @@ public class CharacterForm : HCForm
     private void Art_OnInterfaceSizeChanged()
     {
         SetInnerSize(new HCSize(300, 300));
+    }
+
+    private void CharacterForm_Disposed(object? sender, EventArgs e)
+    {
+        CyratroSettings.OnLanguageChanged -= CyratroSettings_OnLanguageChanged;
+        ArtTools.OnInterfaceSizeChanged -= Art_OnInterfaceSizeChanged;
     }
 
     protected override void OnResize(EventArgs e)
