@@ -218,8 +218,8 @@ internal class CharacterList : HCControl, IScrollControl
 	public void Refresh(int NewParentWidth, int NewParentHeight)
 	{
 		double W = ArtTools.ToolButtonL * 0.6;
-		// This uses Ceiling for columns while the rest of the grid uses Floor.
-		int Chars = (int)Math.Ceiling((NewParentWidth - SystemInformation.VerticalScrollBarWidth) / W);
+		// This uses Floor for columns, as the rest of the grid does, with at least one column.
+		int Chars = Math.Max(1, (int)Math.Floor((NewParentWidth - SystemInformation.VerticalScrollBarWidth) / W));
 		int Lines = (int)Math.Ceiling((Max - 32) / (double)Chars);
 		Size = new(NewParentWidth, Lines * (int)W);
 	}
