@@ -216,8 +216,9 @@ namespace SolbeRia
                 }
                 else
                 {
-                    // In toggle mode, Return flips HoldValue but does not change Pressed.
+                    // In toggle mode, Return flips HoldValue and the button stays drawn as pressed while it is on.
                     MyHoldValue = !HoldValue;
+                    Pressed = MyHoldValue;
                 }
                 if (Click != null)
                 {
