@@ -1011,6 +1011,7 @@ namespace SolbeRia
             {
                 if (MyVisible != value)
                 {
+                    Invalidate();
                     MyVisible = value;
                     Invalidate();
                     OnVisibleChanged(null);
