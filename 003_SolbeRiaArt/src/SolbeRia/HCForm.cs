@@ -943,9 +943,11 @@ Console.WriteLine("Save " + this.Bounds);
 				this.MyControls.Dispose();
 				this.MyControls = null;
 			}
-			// Detaches from the static theme event, which would otherwise keep a reference to this
-			// form.
+			// Detaches from the static theme and render events, which would otherwise keep a
+			// reference to this form.
 			Art.ArtColors.OnInterfaceChanged -= this.ArtColors_OnInterfaceChanged;
+			CyratroSettings.OnStartRender -= OnStartRender;
+			CyratroSettings.OnEndRender -= OnEndRender;
 			base.Dispose(disposing);
 		}
 		/// <summary>
