@@ -120,7 +120,7 @@ namespace SolbeRia
         /// </summary>
         void FitScroll()
         {
-            if (Height > 0)
+            if (Height > 0 && MyControl != null)
             {
                 // This assumes the child is an IPopupControlList. A control of another kind makes
                 // this line throw.
