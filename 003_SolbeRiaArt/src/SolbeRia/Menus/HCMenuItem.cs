@@ -67,7 +67,7 @@ namespace SolbeRia.Menus
 		public void Create(string NewText, string NewId, IDrawable NewImage, VObjectString E, bool NewIsContext, ShortcutKey NewShortcut, ShortcutKey NewMacShortcut) {
 			Id = NewId;
 			Text = new LangText(NewText);
-	        MyImage = NewImage;
+	        MyImage = NewImage ?? Drawable.None;
 			Shortcut = NewShortcut;
 			// Uses += so calling Create again adds another handler instead of replacing the first.
 			OnClick += E;
