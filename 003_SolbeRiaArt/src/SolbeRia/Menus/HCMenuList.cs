@@ -76,7 +76,7 @@ namespace SolbeRia.Menus
             int TC = 0;
             // The loop stops when it reaches the current selection, so Home returns false when the
             // current item is already the first selectable one. It wraps to 0 after the last item.
-            while (TC != MyCurrentSelected)
+            while (TC != MyCurrentSelected && TC < MyItems.Count)
             {
                 if (IsItemVisible(MyItems[TC]) && MyItems[TC].Enabled)
                 {
@@ -87,6 +87,7 @@ namespace SolbeRia.Menus
                 TC++;
                 if (TC == MyItems.Count)
                 {
+                    if (MyCurrentSelected < 0) break;
                     TC = 0;
                 }
             }
@@ -149,6 +150,7 @@ namespace SolbeRia.Menus
                 TC--;
                 if (TC == -1)
                 {
+                    if (MyCurrentSelected < 0) break;
                     TC = MyItems.Count - 1;
                 }
             }
@@ -171,6 +173,7 @@ namespace SolbeRia.Menus
                 TC--;
                 if (TC == -1)
                 {
+                    if (MyCurrentSelected < 0) break;
                     TC = MyItems.Count - 1;
                 }
             }
@@ -433,7 +436,7 @@ namespace SolbeRia.Menus
 
         private void ShowSubMenu(int Index)
         {
-            if (Index > -1)
+            if (Index > -1 && Index < MyItems.Count)
             {
                 HCMenuItem Item = MyItems[Index];
                 MyPress = -1;
