@@ -398,11 +398,15 @@ namespace SolbeRia.Menus
         /// Bubble sort that is stable for buttons with equal rank. A favorite at index b ranks
         /// Count+1-b, so with three favorites the ranks are 4, 3, 2, and a non-favorite ranks 0.
         /// The method returns true only if some button moved, and callers save the favorites only
-        /// then. It needs MyOptions to be built, which OnResize does first.
+        /// then. Until OnResize has built MyOptions there is nothing to sort, and it returns false.
         /// </summary>
         private bool SortOptions()
         {
             var retu = false;
+            if (MyOptions == null)
+            {
+                return retu;
+            }
 
             // Sort MyOptions by Favs
             var Dic = new Dictionary<string, int>();
