@@ -231,7 +231,7 @@ namespace SolbeRia.Menus
 				if (!Hold)
 				{
 					Pressed = true;
-				} else {
+				} else if (e.Button != MouseButtons.Right) {
 					// The field is written directly, so this toggle skips the HoldValue setter and
 					// its side effects.
 					MyHoldValue = !HoldValue;
@@ -239,7 +239,7 @@ namespace SolbeRia.Menus
 						Pressed = true;
 				}
 		        Invalidate();
-		        if (Hold && Click != null)
+		        if (Hold && e.Button != MouseButtons.Right && Click != null)
 		            Click.Invoke(this);
             }
         }
