@@ -121,10 +121,10 @@ namespace SolbeRia
 						// Thumb offset starts at pixel 1 and uses the track minus thumb minus 3
 						// border pixels. The grab distance inside the thumb is kept so dragging
 						// does not make it jump.
-						int BarPos = 1 + Tools.RoundDouble((((float)Value / (float)(Maximum - Minimum)) * (Width - BarLength - 3)));
+						int BarPos = 1 + Tools.RoundDouble((((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Width - BarLength - 3)));
 						MyDiffX = e.X - BarPos;
 					} else {
-						int BarPos = 1 + Tools.RoundDouble((((float)Value / (float)(Maximum - Minimum)) * (Height - BarLength - 3)));
+						int BarPos = 1 + Tools.RoundDouble((((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Height - BarLength - 3)));
 						MyDiffY = e.Y - BarPos;
 					}
 				}
@@ -132,9 +132,9 @@ namespace SolbeRia
 					if (Width > Height) {
 						// A track click centers the thumb on the pointer; the value is not clamped
 						// here, since the Value setter does that.
-						Value = Tools.RoundDouble((Maximum - Minimum) * (((float)(e.X - 1 - (BarLength / 2))) / (Width - BarLength - 3.0f)));
+						Value = Minimum + Tools.RoundDouble((Maximum - Minimum) * (((float)(e.X - 1 - (BarLength / 2))) / (Width - BarLength - 3.0f)));
 					} else {
-						Value = Tools.RoundDouble((Maximum - Minimum) * (((float)(e.Y - 1 - (BarLength / 2))) / (Height - BarLength - 3.0f)));
+						Value = Minimum + Tools.RoundDouble((Maximum - Minimum) * (((float)(e.Y - 1 - (BarLength / 2))) / (Height - BarLength - 3.0f)));
 					}
 				}
 			}
@@ -176,7 +176,7 @@ namespace SolbeRia
 		}
 
 		public override void OnMouseUp(HCMouseEvent e) {
-			if (MyPress > 0) {
+			if (MyPress > -1) {
 				MyPress = -1;
 				StopTimer();
 				// Refreshes the hover state at the release point before user listeners are told.
@@ -204,7 +204,7 @@ namespace SolbeRia
 								int newv = Value + ScrollNow;
 								if (newv < Minimum) { newv = Minimum; }
 								if (newv > Maximum) { newv = Maximum; }
-								int BarPos = 1 + Tools.RoundDouble((((float)newv / (float)(Maximum - Minimum)) * (Width - BarLength - 3)));
+								int BarPos = 1 + Tools.RoundDouble((((float)(newv - Minimum) / (float)(Maximum - Minimum)) * (Width - BarLength - 3)));
 								// The grab point is moved to where the thumb actually lands, so
 								// rounding and clamping do not build up drift over the drag.
 								MyGrabPoint = new HCPoint(BarPos + MyDiffX, MyGrabPoint.Y);
@@ -217,7 +217,7 @@ namespace SolbeRia
 								int newv = Value + ScrollNow;
 								if (newv < Minimum) { newv = Minimum; }
 								if (newv > Maximum) { newv = Maximum; }
-								int BarPos = 1 + Tools.RoundDouble((((float)newv / (float)(Maximum - Minimum)) * (Height - BarLength - 3)));
+								int BarPos = 1 + Tools.RoundDouble((((float)(newv - Minimum) / (float)(Maximum - Minimum)) * (Height - BarLength - 3)));
 								MyGrabPoint = new HCPoint(MyGrabPoint.X, BarPos + MyDiffY);
 								Value = newv;
 							}
@@ -227,14 +227,14 @@ namespace SolbeRia
 					int old = MyOver;
 
 					if (Width > Height) {
-						HCRectangle RecPress = new HCRectangle(1 + Tools.RoundDouble(((float)Value / (float)(Maximum - Minimum)) * (Width - BarLength - 3)), 1, BarLength, Height - 3);
+						HCRectangle RecPress = new HCRectangle(1 + Tools.RoundDouble(((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Width - BarLength - 3)), 1, BarLength, Height - 3);
 						if (RecPress.Contains(e.X, e.Y)) {
 							MyOver = 2;
 						} else {
 							MyOver = 0;
 						}
 					} else {
-						HCRectangle RecPress = new HCRectangle(1, 1 + Tools.RoundDouble(((float)Value / (float)(Maximum - Minimum)) * (Height - BarLength - 3)), Width - 3, BarLength);
+						HCRectangle RecPress = new HCRectangle(1, 1 + Tools.RoundDouble(((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Height - BarLength - 3)), Width - 3, BarLength);
 						if (RecPress.Contains(e.X, e.Y)) {
 							MyOver = 2;
 						} else {
@@ -259,9 +259,9 @@ namespace SolbeRia
 				e.Graphics.FillFlatRectangle(ArtColors.ScrollBackBrush, new HCRectangle(0, 0, Width, Height));
 				HCRectangle RecPress;
 				if (Width > Height) {
-					RecPress = new HCRectangle(1 + Tools.RoundDouble(((float)Value / (float)(Maximum - Minimum)) * (Width - BarLength - 3)), 1, BarLength, Height - 4);
+					RecPress = new HCRectangle(1 + Tools.RoundDouble(((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Width - BarLength - 3)), 1, BarLength, Height - 4);
 				} else {
-					RecPress = new HCRectangle(1, 1 + Tools.RoundDouble(((float)Value / (float)(Maximum - Minimum)) * (Height - BarLength - 3)), Width - 4, BarLength);
+					RecPress = new HCRectangle(1, 1 + Tools.RoundDouble(((float)(Value - Minimum) / (float)(Maximum - Minimum)) * (Height - BarLength - 3)), Width - 4, BarLength);
 				}
 				if (MyOver == 2 || MyPress == 2) {					
 					ArtTools.FillRoundRectangle(e.Graphics, ArtColors.CurrentGUI.GetBrush(100), RecPress, 0.5);
