@@ -133,7 +133,9 @@ namespace SolbeRia
 			// Pressing Enter again with unchanged text steps to the next match and does not search
 			// again.
 			if (MyNext!=null && MyLastSearchText == MyText.Text) {
-				MyNext_Click(MyNext);
+				if (MyTotal > 0) {
+					MyNext_Click(MyNext);
+				}
 				return;
 			}
 
