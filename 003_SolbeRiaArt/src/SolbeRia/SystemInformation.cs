@@ -197,7 +197,7 @@ namespace SolbeRia {
         }
 
         static private string GetSharedDocsFolder() {
-            StringBuilder Path = new StringBuilder();
+            StringBuilder Path = new StringBuilder(260); // MAX_PATH, the buffer size SHGetFolderPath requires
             // CSIDL value passed to SHGetFolderPath; the result code is ignored, so a failed call
             // yields an empty string.
             const int WinFolder = 46; // = CSIDL_COMMON_DOCUMENTS;
