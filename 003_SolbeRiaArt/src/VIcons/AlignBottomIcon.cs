@@ -1,12 +1,12 @@
 namespace SolbeRia.Art.VIcons
 {
     /// <summary>
-    /// Name returns Icons.AlignTop, not AlignBottom; the red bar at y 70 meets both square bottoms
+    /// Name returns Icons.AlignBottom; the red bar at y 70 meets both square bottoms
     /// (30 + 40 and 50 + 20).
     /// </summary>
     internal class AlignBottomIcon : AVIcon
     {
-        public override Icons Name { get { return Icons.AlignTop; } }
+        public override Icons Name { get { return Icons.AlignBottom; } }
         public override int Count { get { return MyElements.Length; } }
         public override IVIconElement Vectors(int Index) { return MyElements[Index]; }
 
