@@ -1,12 +1,12 @@
 namespace SolbeRia.Art.VIcons
 {
     /// <summary>
-    /// Name returns Icons.AlignRight; the bar at x 26 to 30 sits just left of both squares' left
+    /// Name returns Icons.AlignLeft; the bar at x 26 to 30 sits just left of both squares' left
     /// edges at 30 and 50.
     /// </summary>
     internal class AlignLeftIcon : AVIcon
     {
-        public override Icons Name { get { return Icons.AlignRight; } }
+        public override Icons Name { get { return Icons.AlignLeft; } }
         public override int Count { get { return MyElements.Length; } }
         public override IVIconElement Vectors(int Index) { return MyElements[Index]; }
 
