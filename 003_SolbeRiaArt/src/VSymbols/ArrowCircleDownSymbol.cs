@@ -37,8 +37,8 @@ namespace SolbeRia.Art.VSymbols
 					v.Add(new VCurve(41.7, 20.8, 1.0, -20.7));
 					v.Add(new VLine(41.7, 53.5));
 					v.Add(new VLine(29.4, 41.2));
-					v.Add(new VCurve(26.4, 40.0, 1.0, -20.7));
-					v.Add(new VCurve(23.5, 41.2, -1.0, -20.7));
+					v.Add(new VCurve(26.4, 40.0, -1.7, -20.7));
+					v.Add(new VCurve(23.5, 41.2, 1.7, -20.7));
 					v.Add(new VLine(17.6, 47.1));
 					v.Add(new VCurve(16.4, 50.1, -1.7, -20.7));
 					v.Add(new VCurve(17.6, 53.0, 1.7, -20.7));
