@@ -123,8 +123,8 @@ namespace SolbeRia.Art.VSymbols
         }
 
         /// <summary>
-        /// Count is 1 even though Index 1 can return a path.
+        /// Count is 2; Index 1 returns an empty list unless the sweep is 360 or more.
         /// </summary>
-        public override int Count { get { return 1; } }
+        public override int Count { get { return 2; } }
     }
 }
