@@ -75,9 +75,9 @@ namespace SolbeRia.Art.VSymbols
                     {
                         x = 1 / x;
                         ShapeArc(L, D, D, Options.TopLeftCorner * S * x, Options.TopLeftCorner * S, 180, true);
-                        ShapeArc(L, 100 - D - 2 * Options.TopRightCorner * x, D, Options.TopRightCorner * S * x, Options.TopRightCorner * S, 270, false);
-                        ShapeArc(L, 100 - D - 2 * Options.BottomRightCorner * x, 100 - D - S * Options.BottomRightCorner, Options.BottomRightCorner * S * x, Options.BottomRightCorner * S, 0, false);
-                        ShapeArc(L, D, 100 - D - 2 * Options.BottomLeftCorner, Options.BottomLeftCorner * S * x, Options.BottomLeftCorner * S, 90, false);
+                        ShapeArc(L, 100 - D - S * Options.TopRightCorner * x, D, Options.TopRightCorner * S * x, Options.TopRightCorner * S, 270, false);
+                        ShapeArc(L, 100 - D - S * Options.BottomRightCorner * x, 100 - D - S * Options.BottomRightCorner, Options.BottomRightCorner * S * x, Options.BottomRightCorner * S, 0, false);
+                        ShapeArc(L, D, 100 - D - S * Options.BottomLeftCorner, Options.BottomLeftCorner * S * x, Options.BottomLeftCorner * S, 90, false);
                     }
                     else
                     {
