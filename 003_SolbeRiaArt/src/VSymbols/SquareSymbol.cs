@@ -62,7 +62,7 @@ namespace SolbeRia.Art.VSymbols
         }
 
         /// <summary>
-        /// Adds one rounded corner; a corner whose box starts at the origin begins the figure with
+        /// Adds one rounded corner; the first corner added begins the figure with
         /// a move, any other corner is joined by a line.
         /// </summary>
         private void ShapeArc(List<IVElement> L, double X, double Y, double Width, double Height, int Start)
@@ -91,7 +91,7 @@ namespace SolbeRia.Art.VSymbols
                 P = ArtHelper.GetRadiusPoint(i, XX, YY, R);
                 if (i == Start + 90)
                 {
-                    if (X == 0 && Y == 0)
+                    if (L.Count == 0)
                     {
                         L.Add(new VMove(P.X, P.Y));
                     }
