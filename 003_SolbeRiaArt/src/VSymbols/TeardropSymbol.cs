@@ -61,10 +61,10 @@ namespace SolbeRia.Art.VSymbols
                 list.Add(new VCurve(radiusPoint.X, radiusPoint.Y, 0.0, ArtHelper.FastArcAdjust(30)));
             }
             // If the arc is not a whole number of 30-degree steps, one shorter curve finishes it
-            // at angle 270 + num3, so the outline ends at the first tangent point before closing.
+            // at angle num3 + num6, so the outline ends at the first tangent point before closing.
             if (num6 % 30 != 0)
             {
-                HCPointD radiusPoint = ArtHelper.GetRadiusPoint((double)(270 + num3), 50.0, (double)num, (double)num2);
+                HCPointD radiusPoint = ArtHelper.GetRadiusPoint((double)(num3 + num6), 50.0, (double)num, (double)num2);
                 list.Add(new VCurve((double)radiusPoint.X, (double)radiusPoint.Y, 0.0, ArtHelper.FastArcAdjust(num6 % 30)));
             }
             list.Add(new VClose());
