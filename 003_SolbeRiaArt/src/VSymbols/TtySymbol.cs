@@ -99,7 +99,7 @@ namespace SolbeRia.Art.VSymbols
                     // Left cradle block, spanning x 0 to 28.7 and y 35.6 to 46.4. It mirrors
                     // outline 11 across x = 50.
                     Elements.Add(new VMove(3.7, 46.4));
-                    Elements.Add(new VCurve(1.1, 45.4, 1.2, 20.7));
+                    Elements.Add(new VCurve(1.1, 45.4, 0.1, 20.7));
                     Elements.Add(new VCurve(0.0, 42.8, -0.1, 20.7));
                     Elements.Add(new VLine(0.0, 35.6));
                     Elements.Add(new VLine(28.7, 35.6));
