@@ -762,10 +762,11 @@ namespace JalveVel.Controls
             Layer MyLayer = LocalChange.Get(MyMovie.Movie).SelectedLayer;
 
             // If the selected layer is missing or locked, the loop keeps the last unlocked layer
-            // it finds, not the first. A new layer is created only when nothing was selected at
-            // all.
+            // it finds, not the first. A new layer is created when every layer is locked or the
+            // scene has none.
             if (MyLayer == null || MyLayer.Lock)
             {
+                MyLayer = null;
                 for (int i = 0; i < MyScene.LayerCount; i++)
                 {
                     if (!MyScene[i].Lock)
