@@ -2789,9 +2789,9 @@ namespace JalveVel
 					UpdateTitle();
 
 					MyAnimatorTab.Focus();
-					Save(false);
+					bool Saved = Save(false);
 					AddInvalidate();
-					return true;
+					return Saved;
 					}
 				}
 			catch (Exception e)
