@@ -216,5 +216,40 @@ namespace Studio.Tests.JalveVel
 			Player.Show(new HCForm(true, true), Movie, 0, 0);
 			Assert.InRange(Position, 1, 100);
 			}
+
+		[Fact]
+		public void ASearchWithAnEmptyQueryRunsWithoutAnErrorInAMovieWithNamedItems()
+			{
+			var Tab = NewAnimation(out Movie Movie);
+			DropText(Find<MovieEditor>(Tab.Controls), Movie);
+			Assert.Null(Record.Exception(() => new SearchTab().Start(Movie, "")));
+			}
+
+		[Fact]
+		public void TwoScenesRenamedToOneNameBeforeSavingKeepDifferentNames()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, new Scene(Movie) { Name = "A" });
+			Movie.AddScene(1, new Scene(Movie) { Name = "B" });
+			var Form = SceneListForm.Create(Movie, Movie.SceneList);
+			try
+				{
+				var Viewer = Find<SceneListViewer>(Form.Controls);
+				foreach (var Scene in new[] { Form.SceneList[0], Form.SceneList[1] })
+					{
+					var Row = Viewer.FindObject(Scene);
+					Row.StartRename();
+					Find<HCTextBox>(Row.Controls).Text = "Intro";
+					Row.EndRename();
+					}
+				Form.SceneList.ApplyTempNames();
+				Assert.Equal("Intro", Form.SceneList[0].Name);
+				Assert.Equal("B", Form.SceneList[1].Name);
+				}
+			finally
+				{
+				Form.Dispose();
+				}
+			}
 		}
 	}
