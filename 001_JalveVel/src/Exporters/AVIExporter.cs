@@ -366,6 +366,7 @@ namespace JalveVel.Exporters
 				if (NewIndex > MyTimeline.TimelineData.CurrentScene.LastTime)
 				{
 					NewIndex = MyTimeline.TimelineData.CurrentScene.LastTime;
+					TimeChanged = (NewIndex != OldIndex);
 				}
             
                 Sprite S;
@@ -449,9 +450,9 @@ namespace JalveVel.Exporters
 														TotalTime = CF.Time - NF.Time + (MyTimeline.TimelineData.CurrentScene.LastTime);
 													}
 												}
-												// Converts the frame span into output time using the
-												// combined absolute speed and Rate.
-												double NextTime = TotalTime / Math.Abs(MovieSpeed * MyTimeline.Speed) / ((12.0) / Rate);
+												// Converts the frame span into seconds using the
+												// combined absolute speed.
+												double NextTime = TotalTime / Math.Abs(MovieSpeed * MyTimeline.Speed) / 12.0;
 												Writer.AddSound(Time, NextTime, CF.Loop, SI.GetWaveFile());
 											}
 											else
