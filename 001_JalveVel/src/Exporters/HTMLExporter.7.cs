@@ -393,6 +393,8 @@ namespace JalveVel.Exporters
 														//Rotation
 														if(I.Type == LibraryItemTypes.TextBox && ((TextBox)I).Scroll)
 															B.Append(",0");
+														else if(I.RotateDivision(MyMovie) == 360)
+															B.Append(",0");
 														else if(I.RotateDivision(MyMovie) == 0)
 														{
 															if(F1.Rotations == 0)
@@ -416,7 +418,7 @@ namespace JalveVel.Exporters
 																else
 																	B.Append("," + GetFunctionName("ToNinety", HED) + "(" + F1.Angle + "+(Pos*" + ToDoubleString(F2A - F1.Angle) + "))");
 															}
-															else if(F1.RotateDir == RotationDirection.Inwards)
+															else if(RotatedDirection)
 																B.Append("," + GetFunctionName("ToNinety", HED) + "(" + F1.Angle + "+(Pos*" + ToDoubleString(F2A + (F1.Rotations * 360) - F1.Angle) + "))");
 															else
 																B.Append("," + GetFunctionName("ToNinety", HED) + "(" + F1.Angle + "+(Pos*" + ToDoubleString(F2A - (F1.Rotations * 360) - F1.Angle) + "))");
