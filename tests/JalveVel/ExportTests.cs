@@ -42,6 +42,8 @@ namespace Studio.Tests.JalveVel
 
 		static string NewFolder() => Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
+		static string Id(byte[] Bytes, int At) => System.Text.Encoding.ASCII.GetString(Bytes, At, 4);
+
 		[Fact]
 		public void HtmlExportIsRefusedWhenTheProgramFilesTimesDiffer()
 			{
@@ -98,6 +100,50 @@ namespace Studio.Tests.JalveVel
 			Assert.Equal(41, System.BitConverter.ToInt32(Avi, 48));
 			Assert.Equal(120, System.BitConverter.ToInt32(Avi, 64));
 			Assert.Equal(90, System.BitConverter.ToInt32(Avi, 68));
+			Directory.Delete(Folder, true);
+			}
+
+		/// <summary>Two scenes of 2 seconds at 12 frames a second; the second starts a 1 second tone at its frame 0.</summary>
+		[Theory]
+		[InlineData(0, 2)]
+		[InlineData(24, 0)]
+		public void AviSoundOfALaterSceneStartsWithThatScene(int StartFrame, int ToneSecond)
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			var Second = new Scene(Movie);
+			Movie.AddScene(1, Second);
+			var Wav = new MemoryStream();
+			var W = new BinaryWriter(Wav);
+			W.Write("RIFF".ToCharArray()); W.Write(36 + 8000); W.Write("WAVEfmt ".ToCharArray()); W.Write(16); W.Write((short)1); W.Write((short)1);
+			W.Write(8000); W.Write(8000); W.Write((short)1); W.Write((short)8); W.Write("data".ToCharArray()); W.Write(8000);
+			for (var I = 0; I < 8000; I++)
+				W.Write((byte)(I % 8 < 4 ? 228 : 28));
+			Movie.Library.AddSound("Tone", Wav.ToArray(), null);
+			Movie.Library.AddSymbol(Symbols.Square, out string Shape);
+			foreach (var (S, Name) in new[] { (Movie.CurrentScene, Shape), (Second, "Tone") })
+				{
+				var Sprite = new Sprite(S.AddLayer());
+				Sprite.ItemName = Name;
+				Sprite.Parent.AddSprite(Sprite);
+				Sprite.AddFrame(new Frame(Sprite, 0));
+				Sprite.AddFrame(new Frame(Sprite, 23));
+				}
+			var Folder = NewFolder();
+			string Out = null;
+			Assert.True(AVIExporter.ToAVI(null, Movie, "Walk", Folder, 12, StartFrame, Movie.TotalFrames, ref Out, false));
+			var Avi = File.ReadAllBytes(Out);
+			// The movi list holds 00db frames, then the sound in 01wb chunks of one second each.
+			var Loud = new System.Collections.Generic.List<bool>();
+			for (var I = System.Text.Encoding.ASCII.GetString(Avi).IndexOf("movi") + 4; Id(Avi, I) != "idx1"; I += 8 + System.BitConverter.ToInt32(Avi, I + 4))
+				if (Id(Avi, I) == "01wb")
+					{
+					var Peak = 0;
+					for (var J = I + 8; J + 1 < I + 8 + System.BitConverter.ToInt32(Avi, I + 4); J += 2)
+						Peak = System.Math.Max(Peak, System.Math.Abs((int)System.BitConverter.ToInt16(Avi, J)));
+					Loud.Add(Peak > 1000);
+					}
+			Assert.Equal(ToneSecond, Loud.IndexOf(true));
 			Directory.Delete(Folder, true);
 			}
 
