@@ -1,8 +1,8 @@
 namespace SolbeRia.Art.VIcons
 {
     /// <summary>
-    /// Name returns Icons.AlignLeft; the bar at x 26 to 30 sits just left of both squares' left
-    /// edges at 30 and 50.
+    /// Name returns Icons.AlignLeft; the bar at x 26 to 30 sits just left of both squares, whose
+    /// left edges are at 30.
     /// </summary>
     internal class AlignLeftIcon : AVIcon
     {
@@ -13,7 +13,7 @@ namespace SolbeRia.Art.VIcons
         private IVIconElement[] MyElements = new IVIconElement[]
         {
             new IconElement(Symbols.Square, DrawColors.Dark, new HCRectangle(30, 15, 40, 40)),
-            new IconElement(Symbols.Square, DrawColors.Dark, new HCRectangle(50, 65, 20, 20)),
+            new IconElement(Symbols.Square, DrawColors.Dark, new HCRectangle(30, 65, 20, 20)),
             new IconElement(Symbols.Rectangle, DrawColors.Red, new HCRectangle(26, 0, 4, 100))
         };
     }
