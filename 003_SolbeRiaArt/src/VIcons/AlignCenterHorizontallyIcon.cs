@@ -1,12 +1,12 @@
 namespace SolbeRia.Art.VIcons
 {
     /// <summary>
-    /// Name returns AlignSpaceCenterHorizontally; the square at 30 to 70 sits centred between bars
+    /// Name returns AlignCenterHorizontally; the square at 30 to 70 sits centred between bars
     /// at x 0 and x 96.
     /// </summary>
     internal class AlignCenterHorizontallyIcon : AVIcon
     {
-        public override Icons Name { get { return Icons.AlignSpaceCenterHorizontally; } }
+        public override Icons Name { get { return Icons.AlignCenterHorizontally; } }
         public override int Count { get { return MyElements.Length; } }
         public override IVIconElement Vectors(int Index) { return MyElements[Index]; }
 

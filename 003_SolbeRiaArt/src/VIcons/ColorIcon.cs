@@ -24,15 +24,11 @@ namespace SolbeRia.Art.VIcons
 
 		#region Properties
 
-		/// <summary>
-		/// Name returns UsedFolder rather than a colour entry, and lookups by name resolve to that
-		/// value.
-		/// </summary>
 		public override Icons Name
 		{
 			get
 			{
-				return Icons.UsedFolder;
+				return Icons.Color;
 			}
 		}
 

@@ -1,8 +1,7 @@
 namespace SolbeRia.Art.VIcons
 {
     /// <summary>
-    /// Name returns AddFolder, not a cursor entry. Part 0 in black is drawn first, then part 1 in
-    /// white on top.
+    /// Part 0 in black is drawn first, then part 1 in white on top.
     /// </summary>
     class CursorIcon : AVIcon
     {
@@ -12,7 +11,7 @@ namespace SolbeRia.Art.VIcons
         {
             get
             {
-                return Icons.AddFolder;
+                return Icons.Cursor;
             }
         }
 

@@ -4,11 +4,11 @@ using System.Drawing;
 namespace SolbeRia.Art.VIcons
 {
 	/// <summary>
-	/// Reports Icons.Image as its Name, the same value ImageIcon returns.
+	/// Reports Icons.GIF as its Name.
 	/// </summary>
 	internal class GIFIcon : AVIcon
 	{
-		public override Icons Name { get { return Icons.Image; } }
+		public override Icons Name { get { return Icons.GIF; } }
 		public override int Count { get { return MyElements.Length; } }
 		public override IVIconElement Vectors(int Index) { return MyElements[Index]; }
 		
