@@ -220,7 +220,7 @@ internal class CharacterList : HCControl, IScrollControl
 		double W = ArtTools.ToolButtonL * 0.6;
 		// This uses Floor for columns, as the rest of the grid does, with at least one column.
 		int Chars = Math.Max(1, (int)Math.Floor((NewParentWidth - SystemInformation.VerticalScrollBarWidth) / W));
-		int Lines = (int)Math.Ceiling((Max - 32) / (double)Chars);
+		int Lines = (int)Math.Ceiling((Max - 31) / (double)Chars);
 		Size = new(NewParentWidth, Lines * (int)W);
 	}
 }
