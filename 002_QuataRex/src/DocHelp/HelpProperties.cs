@@ -72,8 +72,8 @@ namespace QuataRex.DocHelp
             if (MaxWidth > 300) { MaxWidth = 300; }
 
             // Same RTL offset as the player, with 300 as the cap. For example, with width 500, X =
-            // 300 - 500 = -200.
-            if (CyratroSettings.LanguageRTL) { X = MaxWidth - Width; }
+            // 500 - 300 = 200.
+            if (CyratroSettings.LanguageRTL) { X = Width - MaxWidth; }
             
             // The object header row, with its icon parsed from the type, is drawn only when a
             // "type" attribute was given.

@@ -55,9 +55,9 @@ namespace QuataRex.DocHelp
 			{
 				MaxWidth = 300;
 			}
-			// In right-to-left layouts X becomes 300 - 500 = -200 in that example; the rendering
-			// helpers are handed this negative offset.
-			if (CyratroSettings.LanguageRTL == true) { X = MaxWidth - OldMaxWidth; }
+			// In right-to-left layouts X becomes 500 - 300 = 200 in that example, so the dialog
+			// lines up on the right.
+			if (CyratroSettings.LanguageRTL == true) { X = OldMaxWidth - MaxWidth; }
 			HelpRender.RenderTitlebar(Canvas, new Drawable(Icons.Song), "~Scenes", true, X, ref Y, MaxWidth);
 			HelpRender.RenderLibrary(Canvas, MyItems, X, ref Y, MaxWidth);
 			HelpRender.RenderDialogButtons(Canvas, "~Add", "~OK", X, ref Y, MaxWidth);
