@@ -49,5 +49,24 @@ namespace Studio.Tests.QuataRex
 			Assert.Single(Errors);
 			Assert.Matches(@"ErrorVariableNotFound \(!?General : !?LineNumber 2\)", Errors[0]);
 			}
+
+		[Fact]
+		public void EngineClearedAndInitialisedAgainKeepsTheGlobalFunctions()
+			{
+			var Errors = new List<string>();
+			var Debug = new List<string>();
+			var MovieScript = new ScriptMovie(null, null, new Movie());
+			MovieScript.OnAddDebug += Debug.Add;
+			var Engine = new Engine(null);
+			Engine.ScriptError += (S, E) => Errors.Add(E.Message);
+			Engine.Initialise();
+			Engine.Clear();
+			Engine.Initialise();
+			Engine.AddScript("Debug(parseInt('41') + 1);\n", "~General");
+			Engine.AddGlobal(MovieScript);
+			Engine.Run(false);
+			Assert.Empty(Errors);
+			Assert.Equal(new[] { "42" }, Debug);
+			}
 		}
 	}

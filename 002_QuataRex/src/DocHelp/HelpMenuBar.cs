@@ -67,8 +67,7 @@ namespace QuataRex.DocHelp
 
             // Render the menu bar
             int Y = 0;
-            // The control's Width is passed here, not the capped MaxWidth.
-            HelpRender.RenderMenuBar(e.Graphics, MyItems, X, ref Y, Width);
+            HelpRender.RenderMenuBar(e.Graphics, MyItems, X, ref Y, MaxWidth);
             
         }
     }
