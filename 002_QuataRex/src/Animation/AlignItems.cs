@@ -50,7 +50,7 @@ namespace QuataRex.Animation
                 LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "Y");
                 if (LocalChange.Get(MyMovie).SelectedFrameCount == 1)
                 {
-                    LocalChange.Get(MyMovie).SelectedFrame.Y = MyMovie.Height - LocalChange.Get(MyMovie).SelectedFrame.ZoomY * 50;
+                    LocalChange.Get(MyMovie).SelectedFrame.Y = MyMovie.Height - Math.Abs(LocalChange.Get(MyMovie).SelectedFrame.ZoomY * 50);
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace QuataRex.Animation
                 LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "X");
                 if (LocalChange.Get(MyMovie).SelectedFrameCount == 1)
                 {
-                    LocalChange.Get(MyMovie).SelectedFrame.X = LocalChange.Get(MyMovie).SelectedFrame.ZoomX * 50;
+                    LocalChange.Get(MyMovie).SelectedFrame.X = Math.Abs(LocalChange.Get(MyMovie).SelectedFrame.ZoomX * 50);
                 }
                 else
                 {
@@ -100,7 +100,7 @@ namespace QuataRex.Animation
                 LocalChange.Get(MyMovie).Undo.ChangeProperty(frames, "X");
                 if (LocalChange.Get(MyMovie).SelectedFrameCount == 1)
                 {
-                    LocalChange.Get(MyMovie).SelectedFrame.X = MyMovie.Width - LocalChange.Get(MyMovie).SelectedFrame.ZoomX * 50;
+                    LocalChange.Get(MyMovie).SelectedFrame.X = MyMovie.Width - Math.Abs(LocalChange.Get(MyMovie).SelectedFrame.ZoomX * 50);
                 }
                 else
                 {
