@@ -208,7 +208,7 @@ namespace QuataRex.VectorDrawing
 				// point to the old B with both adjustments halved.
 				DrawingLine LineB = new DrawingLine(SolbeRia.Art.ArtTools.GetQPoint(0.5, LineA.A, SolbeRia.Art.ArtTools.GetCPoint(LineA.A, LineA.B, LineA.AdjustX, LineA.AdjustY), LineA.B), LineA.B, LineA.AdjustX / 2, LineA.AdjustY / 2);
 				LineA.B = LineB.A;
-				// Only AdjustY of the first half is halved; its AdjustX keeps its old value.
+				LineA.AdjustX = LineA.AdjustX / 2;
 				LineA.AdjustY = LineA.AdjustY / 2;
 				MyLines.Insert(Index + 1, LineB);
 				LineA.Refresh();
