@@ -47,6 +47,19 @@ namespace Studio.Tests.QuataRex
 			}
 
 		[Fact]
+		public void AnOptionsPaddingOf10AndASlidersIndentOnPressOffAreReadBack()
+			{
+			// Both are Pro items, so they are read back by the constructors Library.Import calls.
+			var Movie = new Movie();
+			var Option = Movie.Library.AddInputOption(false, out string OptionName);
+			Option.Padding = 10;
+			Assert.Equal(10, new InputCheckbox(Parse(Option.ToXml(OptionName)), true).Padding);
+			var Slider = Movie.Library.AddInputSlider(out string SliderName);
+			Slider.IndentOnPress = false;
+			Assert.False(new InputSlider(Parse(Slider.ToXml(SliderName))).IndentOnPress);
+			}
+
+		[Fact]
 		public void ADuplicatedSceneShowsTheSameNestedTimelineAndNoTemporaryEntry()
 			{
 			var Movie = new Movie();

@@ -1,4 +1,6 @@
 using QuataRex.Animation;
+using QuataRex.VectorDrawing;
+using SolbeRia.Art;
 using Xunit;
 
 namespace Studio.Tests.QuataRex
@@ -40,6 +42,20 @@ namespace Studio.Tests.QuataRex
 			Assert.Null(Undo.RunRedo());
 			Assert.Same(Frame, Undo.RunUndo());
 			Assert.Null(Undo.RunUndo());
+			}
+
+		[Fact]
+		public void MovingAStrokeTwiceAndUndoingPutsItBack()
+			{
+			var Lines = new DrawingLines();
+			Lines.Add(new HCPointD(0, 0), new HCPointD(10, 0));
+			var Undo = new UndoHistory();
+			Undo.ChangeProperty(Lines, "Move");
+			Lines.Move = new HCPoint(5, 0);
+			Lines.Move = new HCPoint(10, 0);
+			Assert.Equal(10, Lines[0].A.X);
+			Undo.RunUndo();
+			Assert.Equal(0, Lines[0].A.X);
 			}
 		}
 	}
