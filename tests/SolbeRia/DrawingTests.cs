@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
+using System.Text.RegularExpressions;
 using SolbeRia;
 using SolbeRia.Art;
+using QuataRex.VectorDrawing;
 using Xunit;
 using static Studio.Tests.TestHelpers;
 
@@ -37,6 +41,18 @@ namespace Studio.Tests.SolbeRia
 				Assert.Equal(Color.FromArgb(255, 200, 10, 30).ToArgb(), Back.GetPixel(1, 1).ToArgb());
 				Assert.Equal(0, Back.GetPixel(6, 1).A);
 				}
+			}
+
+		[Fact]
+		public void ACurvedStrokeIsExportedToSVGFromItsOwnCorner()
+			{
+			var Layer = new DrawingLayer();
+			Layer.Name = "Curve";
+			Layer.Add(new DrawingLines(new List<DrawingLine> { new DrawingLine(new HCPointD(10, 10), new HCPointD(30, 10), 0, 50) }));
+			Layer.Refresh();
+			// The control point is worked out in doubles, so the path is compared rounded.
+			var Rounded = Regex.Replace(Layer.ToSVG(10, 10, 0), @"-?\d+\.\d+", N => Math.Round(double.Parse(N.Value, CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture));
+			Assert.Contains("d=\" M0,0 Q10 -10 20 0", Rounded);
 			}
 		}
 	}
