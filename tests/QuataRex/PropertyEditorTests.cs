@@ -3,7 +3,9 @@ using QuataRex.Animation;
 using QuataRex.Controls;
 using QuataRex.CustomValues;
 using SolbeRia;
+using SolbeRia.Languages;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.QuataRex
 	{
@@ -41,6 +43,32 @@ namespace Studio.Tests.QuataRex
 			Editor.SetUndoHistory(Undo);
 			Editor.SetObject(new Frame(new Sprite(new Movie().CurrentScene.AddLayer()), 0), "Frame");
 			Assert.Null(Undo.RunUndo());
+			}
+
+		[Fact]
+		public void LeavingAPercentBoxTypedBelowMinReportsTheClampedValue()
+			{
+			var Box = new PropertyPercent();
+			Box.Min = 10;
+			Box.Value = new Percent(50);
+			var Reported = -1;
+			Box.OnChanged += Sender => Reported = (int)Box.Value;
+			var Text = Find<HCTextBox>(Box.Controls);
+			Text.Focus();
+			Text.Text = "5%";
+			Text.Blur();
+			Box.Dispose();
+			Assert.Equal(10, Reported);
+			}
+
+		[Fact]
+		public void AShorterChoiceListDropsASelectionPastItsEnd()
+			{
+			var Choice = new PropertyChoice();
+			Choice.Choice = new[] { new LangText("~A"), new LangText("~B"), new LangText("~C") };
+			Choice.Value = "C";
+			Choice.Choice = new[] { new LangText("~A") };
+			Assert.Null(Choice.Value);
 			}
 		}
 	}
