@@ -48,13 +48,13 @@ namespace QuataRex.Controls
         {
             // Value's getter can clamp the text or restart the clamp timer, so this comparison may
             // change the text box.
-            if (Value != MyValue)
+            double OldValue = MyValue;
+            if (Value != OldValue)
             {
                 MyValue = Value;
                 MySlider.Value = Value;
-                // Out-of-range values update the slider but raise no OnChanged; the timer tick
-                // reports the clamped value.
-                if (OnChanged != null && MyTextBox.Focused)
+                // Out-of-range values update the slider but raise no OnChanged.
+                if (OnChanged != null)
                 {
                     if (MyValue >= Min && MyValue <= Max)
                     {
