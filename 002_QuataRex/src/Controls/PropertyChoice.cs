@@ -147,6 +147,8 @@ namespace QuataRex.Controls
         public override void Dispose()
         {
             MyComboBox.Dispose();
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
             base.Dispose();
         }
 
@@ -586,6 +588,13 @@ namespace QuataRex.Controls
             Height = ArtTools.PropertyMediumHeight;
             CyratroSettings.OnLanguageChanged += new VEmpty(CyratroSettings_OnLanguageChanged);
             ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
+        }
+
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+            base.Dispose();
         }
 
         void Art_OnInterfaceSizeChanged()

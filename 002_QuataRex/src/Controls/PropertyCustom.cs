@@ -36,6 +36,13 @@ namespace QuataRex.Controls
             ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
         }
 
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+            base.Dispose();
+        }
+
         void Art_OnInterfaceSizeChanged()
         {
             this.Height = ArtTools.PropertySmallHeight;

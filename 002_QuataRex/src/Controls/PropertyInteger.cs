@@ -118,6 +118,8 @@ namespace QuataRex.Controls
                 MyTimer.Dispose();
                 MyTimer = null;
             }
+            CyratroSettings.OnLanguageChanged-=CyratroSettings_OnLanguageChanged;
+            ArtTools.OnInterfaceSizeChanged-=Art_OnInterfaceSizeChanged;
             base.Dispose();
         }
         private void MyTextBox_LostFocus(object sender)

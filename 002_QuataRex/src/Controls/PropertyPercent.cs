@@ -89,6 +89,8 @@ namespace QuataRex.Controls
                 MyTimer.Dispose();
                 MyTimer = null;
             }
+            CyratroSettings.OnLanguageChanged-=CyratroSettings_OnLanguageChanged;
+            ArtTools.OnInterfaceSizeChanged-=Art_OnInterfaceSizeChanged;
             base.Dispose();
         }
         private void OnTick(object State)

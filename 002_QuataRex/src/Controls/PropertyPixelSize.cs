@@ -47,6 +47,13 @@ namespace QuataRex.Controls
             ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
         }
 
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+            base.Dispose();
+        }
+
         public bool XY
         {
             get

@@ -44,6 +44,13 @@ namespace QuataRex.Controls
             ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
         }
 
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+            base.Dispose();
+        }
+
         /// <summary>
         /// Every keystroke writes the property back, exactly as losing focus does.
         /// </summary>

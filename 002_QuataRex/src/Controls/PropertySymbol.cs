@@ -33,6 +33,13 @@ namespace QuataRex.Controls
             ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
         }
 
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+            base.Dispose();
+        }
+
         /// <summary>
         /// The popup is created on first use and reused afterwards, so its handler is attached only
         /// once.

@@ -33,6 +33,13 @@ namespace QuataRex.Controls
 			ArtTools.OnInterfaceSizeChanged += new VEmpty(Art_OnInterfaceSizeChanged);
 		}
 
+		public override void Dispose()
+		{
+			CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+			ArtTools.OnInterfaceSizeChanged -= new VEmpty(Art_OnInterfaceSizeChanged);
+			base.Dispose();
+		}
+
 		
 
 		void Art_OnInterfaceSizeChanged()
