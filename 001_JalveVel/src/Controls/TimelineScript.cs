@@ -129,13 +129,12 @@ namespace JalveVel.Controls
 				}
 
 				// Forward is offered only while the frame is under the timeline limit divided by
-				// 12 and the next script would stay more than a twelfth ahead, so a one-step move
+				// 12 and the next script is more than one frame ahead, so a one-frame move
 				// never lands on or past its neighbour.
-				MySpriteMenu[2].Visible = CurrentFrame.Time < CommonSettings.TimeLineMaxFrame / 12 && (TimeNext == null || TimeNext.Time > CurrentFrame.Time + (1.0 / 12.0));
-				// Back is offered only above zero (0.001 absorbs rounding) and while the previous
-				// script stays more than a twelfth behind, so the frame never crosses a neighbour
-				// or goes negative.
-				MySpriteMenu[3].Visible = CurrentFrame.Time > 0.001 && (TimePrevious == null || TimePrevious.Time < CurrentFrame.Time - (1.0 / 12.0));
+				MySpriteMenu[2].Visible = CurrentFrame.Time < CommonSettings.TimeLineMaxFrame / 12 && (TimeNext == null || TimeNext.Time > CurrentFrame.Time + 1);
+				// Back is offered only above zero and while the previous script is more than one
+				// frame behind, so the frame never crosses a neighbour or goes negative.
+				MySpriteMenu[3].Visible = CurrentFrame.Time > 0.001 && (TimePrevious == null || TimePrevious.Time < CurrentFrame.Time - 1);
 			}
 			else
 			{
