@@ -883,8 +883,8 @@ namespace JalveVel.Controls
                         }
                     }
 
-                    this.MySpriteMenu[3].Visible = This.Time < CommonSettings.TimeLineMaxFrame / 12 && (After == null || After.Time > This.Time + (1.0 / 12));
-                    this.MySpriteMenu[4].Visible = This.Time > 0.001 && (Before == null || Before.Time < This.Time - (1.0 / 12));
+                    this.MySpriteMenu[3].Visible = This.Time < CommonSettings.TimeLineMaxFrame / 12 && (After == null || After.Time > This.Time + 1);
+                    this.MySpriteMenu[4].Visible = This.Time > 0.001 && (Before == null || Before.Time < This.Time - 1);
 
                     this.MySpriteMenu[5].Visible = true;
                     this.MySpriteMenu[6].Visible = true;
@@ -952,8 +952,8 @@ namespace JalveVel.Controls
                         }
                     }
 
-                    this.MyScriptMenu[3].Visible = This.Time < CommonSettings.TimeLineMaxFrame / 12 && (After == null || After.Time > This.Time + (1.0 / 12));
-                    this.MyScriptMenu[4].Visible = This.Time > 0.001 && (Before == null || Before.Time < This.Time - (1.0 / 12));
+                    this.MyScriptMenu[3].Visible = This.Time < CommonSettings.TimeLineMaxFrame / 12 && (After == null || After.Time > This.Time + 1);
+                    this.MyScriptMenu[4].Visible = This.Time > 0.001 && (Before == null || Before.Time < This.Time - 1);
                 }
                 else
                 {
