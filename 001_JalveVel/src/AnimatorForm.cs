@@ -6,7 +6,7 @@ using QuataRex.Animation;
 using QuataRex.CustomValues;
 using QuataRex.Utilities;
 using QuataRex.VectorDrawing;
-using QuataRex.ZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;

@@ -1,6 +1,6 @@
 using System.IO;
 using QuataRex.Animation;
-using QuataRex.ZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using SolbeRia;
 using SolbeRia.Xml;
 using Xunit;

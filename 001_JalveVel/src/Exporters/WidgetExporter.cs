@@ -3,7 +3,7 @@ using System.IO;
 using QuataRex.Animation;
 using QuataRex.CustomValues;
 using QuataRex.Utilities;
-using QuataRex.ZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;

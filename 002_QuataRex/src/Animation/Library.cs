@@ -9,7 +9,7 @@ using SolbeRia.Xml;
 using QuataRex.Animation;
 using QuataRex.Controls;
 using QuataRex.CustomValues;
-using QuataRex.ZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using QuataRex.VectorDrawing;
 
 namespace QuataRex.Animation

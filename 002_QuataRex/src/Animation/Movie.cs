@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using QuataRex.CustomValues;
-using QuataRex.ZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using SolbeRia;
 using SolbeRia.Art;
 using SolbeRia.Languages;
