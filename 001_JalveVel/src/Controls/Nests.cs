@@ -37,7 +37,7 @@ namespace JalveVel.Controls
 			new Drawable(Icons.Cascade), OnMenuPress, ShortcutKey.ControlD));
 			//Rename
 			MyMenu.AddItem(new HCMenuItem("~Rename", "Rename",
-				new Drawable(Icons.Rename), OnMenuPress, ShortcutKey.f2, ShortcutKey.ControlR));
+				new Drawable(Icons.Rename), OnMenuPress, ShortcutKey.F2, ShortcutKey.ControlR));
 			//Delete
 			MyMenu.AddItem(new HCMenuItem("~Delete", "Delete",
 				new Drawable(Icons.Recycle), OnMenuPress));
@@ -388,7 +388,7 @@ namespace JalveVel.Controls
 			new Drawable(Icons.Cascade), OnMenuPress, ShortcutKey.ControlD));
 			//Rename
 			MyMenu.AddItem(new HCMenuItem("~Rename", "Rename",
-				new Drawable(Icons.Rename), OnMenuPress, ShortcutKey.f2, ShortcutKey.ControlR));
+				new Drawable(Icons.Rename), OnMenuPress, ShortcutKey.F2, ShortcutKey.ControlR));
 			//Delete
 			MyMenu.AddItem(new HCMenuItem("~Delete", "Delete",
 				new Drawable(Icons.Recycle), OnMenuPress, ShortcutKey.Delete, ShortcutKey.Backspace));

@@ -199,7 +199,7 @@ namespace SolbeRia.Menus
 		public static ShortcutKey Down { get { return new ShortcutKey(Keys.Down); } }
 		public static ShortcutKey Left { get { return new ShortcutKey(Keys.Left); } }
 		public static ShortcutKey Right { get { return new ShortcutKey(Keys.Right); } }
-		public static ShortcutKey f2 { get { return new ShortcutKey(Keys.F2); } }
+		public static ShortcutKey F2 { get { return new ShortcutKey(Keys.F2); } }
 		public static ShortcutKey ControlLeft { get { return new ShortcutKey(Keys.Control, Keys.Left); } }
 		public static ShortcutKey ControlRight { get { return new ShortcutKey(Keys.Control, Keys.Right); } }
 		public static ShortcutKey ControlAltLeft { get { return new ShortcutKey(Keys.Control, Keys.Alt, Keys.Left); } }
