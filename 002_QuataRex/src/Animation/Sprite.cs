@@ -37,7 +37,7 @@ namespace QuataRex.Animation
 
         /// <summary>
         /// MyGrabPoints holds screen-space handle positions indexed [column, row]: 0 is left/top, 1
-        /// is middle and 2 is right/bottom. GetGrabs2 refills it whenever it is drawn in edit mode.
+        /// is middle and 2 is right/bottom. DrawGrabs refills it whenever it is drawn in edit mode.
         /// </summary>
         private HCPoint[,] MyGrabPoints = new HCPoint[3, 3];
 
@@ -1998,7 +1998,7 @@ namespace QuataRex.Animation
             HH = 0;
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewLine.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewLine.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewLine != null)
             {
@@ -2028,7 +2028,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewLine.RotateDivision(Lib.Movie), new HCRectangle(Box.Left, Box.Top - 3, Box.Width, 6), Edit);
+            DrawGrabs(Canvas, M, Angle, NewLine.RotateDivision(Lib.Movie), new HCRectangle(Box.Left, Box.Top - 3, Box.Width, 6), Edit);
             Canvas.RestoreState();
         }
 
@@ -2051,7 +2051,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewVideo.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewVideo.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewVideo.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewVideo != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2134,7 +2134,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, NewVideo.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewVideo.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -2156,7 +2156,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewVimeo.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewVimeo.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewVimeo.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && O > 0 && NewVimeo != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2204,7 +2204,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, NewVimeo.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewVimeo.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -2226,7 +2226,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewPage.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewPage.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewPage.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && O > 0 && NewPage != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2281,7 +2281,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, NewPage.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewPage.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
         private void DrawYouTube(HCGraphics Canvas, YouTube NewYouTube, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, Dictionary<Sprite, IControl> ControlItems, bool Edit)
@@ -2302,7 +2302,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewYouTube.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewYouTube.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewYouTube.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && O > 0 && NewYouTube != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2350,7 +2350,7 @@ namespace QuataRex.Animation
                 }
 
             }
-            GetGrabs2(Canvas, M, Angle, NewYouTube.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewYouTube.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -2487,7 +2487,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewHTMLItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewHTMLItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewHTMLItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewHTMLItem != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2555,7 +2555,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewHTMLItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewHTMLItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -2578,7 +2578,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewInputSlider.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewInputSlider.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewInputSlider.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewInputSlider != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -2722,7 +2722,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewInputSlider.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewInputSlider.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
         private void DrawDrawing(HCGraphics Canvas, Drawing NewDrawing, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, bool Edit)
@@ -2743,7 +2743,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewDrawing.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewDrawing.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewDrawing.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && Box.Width != 0 && Box.Height != 0)
             {
@@ -2771,7 +2771,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewDrawing.RotateDivision(Lib.Movie), Box, Edit);
+            DrawGrabs(Canvas, M, Angle, NewDrawing.RotateDivision(Lib.Movie), Box, Edit);
             Canvas.RestoreState();
         }
 
@@ -2793,7 +2793,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, LinkItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, LinkItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, LinkItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)LinkItem.Value;
             if (Visible && !string.IsNullOrEmpty(S) && Box.Width != 0 && Box.Height != 0)
@@ -2869,7 +2869,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, LinkItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, LinkItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
         private void DrawHotSpot(HCGraphics Canvas, HotSpot HotSpotItem, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, bool Edit)
@@ -2891,7 +2891,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, HotSpotItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, HotSpotItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, HotSpotItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)HotSpotItem.Value;
             if (Visible && Box.Width != 0 && Box.Height != 0)
@@ -2917,7 +2917,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, HotSpotItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, HotSpotItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
         private void DrawCanvas(HCGraphics Canvas, QuataRex.Animation.Canvas CanvasItem, Library Lib, Frame M, Frame End, double Time, SpriteBounds SBounds, bool Edit)
@@ -2938,7 +2938,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, true, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
 
             string S = (string)CanvasItem.Value;
             if (Visible && Box.Width != 0 && Box.Height != 0)
@@ -2979,7 +2979,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, CanvasItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, CanvasItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3001,7 +3001,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewButton.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewButton.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewButton.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && Box.Width != 0 && Box.Height != 0)
             {
@@ -3054,7 +3054,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewButton.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewButton.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3077,7 +3077,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, InputHiddenItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, InputHiddenItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, InputHiddenItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)InputHiddenItem.Value;
             if (Visible && Box.Width != 0 && Box.Height != 0)
@@ -3126,7 +3126,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, InputHiddenItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, InputHiddenItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3149,7 +3149,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, InputCheckboxItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, InputCheckboxItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, InputCheckboxItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && Box.Width != 0 && Box.Height != 0)
             {
@@ -3181,7 +3181,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, InputCheckboxItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, InputCheckboxItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3202,7 +3202,7 @@ namespace QuataRex.Animation
             double SpanPos = 0;
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, InputSelectItem.AllowSkew, ref SpanPos, Edit);
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, InputSelectItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, InputSelectItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)InputSelectItem.Value;
             if (Visible && Box.Width != 0 && Box.Height != 0)
@@ -3303,7 +3303,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, InputSelectItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, InputSelectItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3325,7 +3325,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, InputTextItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, InputTextItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, InputTextItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)InputTextItem.Value;
 
@@ -3456,7 +3456,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, InputTextItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, InputTextItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3479,7 +3479,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, TextBoxItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, TextBoxItem.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, TextBoxItem.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             string S = (string)TextBoxItem.Value;
             if (Visible)
@@ -3626,7 +3626,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, TextBoxItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, TextBoxItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3649,9 +3649,9 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewTimeline.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
             // Handles are placed before the box check, so hidden timelines are still grabbable.
-            GetGrabs2(Canvas, M, Angle, NewTimeline.RotateDivision(Lib.Movie), Box, Edit);
+            DrawGrabs(Canvas, M, Angle, NewTimeline.RotateDivision(Lib.Movie), Box, Edit);
 
             if (Visible && NewTimeline != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -3705,7 +3705,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, TextItem.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
 
             string S = (string)TextItem.Value;
             if (Visible && !string.IsNullOrEmpty(S) && Box.Width != 0 && Box.Height != 0)
@@ -3756,7 +3756,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, TextItem.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, TextItem.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3777,7 +3777,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewShape.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
 
             // The shape is inset by half the zoomed border on each side so the stroke stays inside
             // the box. For example, ZoomY 2 with border 3 gives 3 px. A negative size insets from
@@ -3855,7 +3855,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewShape.RotateDivision(Lib.Movie), Box, Edit);
+            DrawGrabs(Canvas, M, Angle, NewShape.RotateDivision(Lib.Movie), Box, Edit);
             Canvas.RestoreState();
         }
 
@@ -3878,7 +3878,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, Item.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
 
             if (Visible && NewImage != null && Box.Width != 0 && Box.Height != 0)
             {
@@ -3915,7 +3915,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, Item.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, Item.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -3942,7 +3942,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, true, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, 0, SkewX, SkewY);
 
             if (Visible && NewImage != null && Box.Width != 0 && Box.Height != 0)
             {
@@ -3977,13 +3977,13 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, 0, Box, true);
+            DrawGrabs(Canvas, M, Angle, 0, Box, true);
             Canvas.RestoreState();
         }
 
         #endregion Rendering
 
-        private void Pivot2(Frame M, ref double X, ref double Y, double CAngle, double CRadius)
+        private void ApplyPivot(Frame M, ref double X, ref double Y, double CAngle, double CRadius)
         {
             // Only a positive radius moves the point, by CRadius along CAngle degrees. For
             // example, radius 10 at 90 degrees adds 10 to Y.
@@ -3996,7 +3996,7 @@ namespace QuataRex.Animation
         }
 
 
-        private void GetGrabs2(HCGraphics Canvas, Frame M, double Angle, int AngleDiv, HCRectangle Box, bool Edit)
+        private void DrawGrabs(HCGraphics Canvas, Frame M, double Angle, int AngleDiv, HCRectangle Box, bool Edit)
         {
             if (Edit)
             {
@@ -4008,7 +4008,7 @@ namespace QuataRex.Animation
                 }
                 else if (AngleDiv == 90) // vertical/horizontal rotate only
                 {
-                    // The handles snap with the same 90 step as GetBox2, so they stay aligned with
+                    // The handles snap with the same 90 step as GetDrawBox, so they stay aligned with
                     // the drawn box.
                     NewAngle = 90 * ((int)((NewAngle - 45) / 90));
                 }
@@ -4057,7 +4057,7 @@ namespace QuataRex.Animation
         /// offset by the parent origin. Skew and rotation are applied to the canvas around that
         /// center, so the returned box is axis-aligned in the transformed space.
         /// </summary>
-        private HCRectangle GetBox2(HCGraphics Canvas, SpriteBounds SBounds, double X, double Y, double Width, double Height, double Angle, int AngleDiv, double SkewX, double SkewY)
+        private HCRectangle GetDrawBox(HCGraphics Canvas, SpriteBounds SBounds, double X, double Y, double Width, double Height, double Angle, int AngleDiv, double SkewX, double SkewY)
         {
             float NewAngle = (float)Angle;
             // A division of 360 draws this item upright and leaves rotation to the caller, while
@@ -4123,7 +4123,7 @@ namespace QuataRex.Animation
         /// <param name="Width">The Width transition value.</param>
         /// <param name="Height">The Height transition value.</param>
         /// <param name="Angle">The Angle transition value.</param>
-        public void GetTransition2(SpriteBounds SBounds, Frame M, Frame End, double Span, ref double SpanPos, double Time, ref double X, ref double Y, ref double Width, ref double Height, ref double Angle,
+        public void GetTransition(SpriteBounds SBounds, Frame M, Frame End, double Span, ref double SpanPos, double Time, ref double X, ref double Y, ref double Width, ref double Height, ref double Angle,
             ref double Opacity, ref double SkewX, ref double SkewY, ref double CAngle, ref double CRadius)
         {
             if (Span > 0)
@@ -4227,10 +4227,10 @@ namespace QuataRex.Animation
                 }
                 CAngle = M.CAngle;
                 CRadius = M.CRadius;
-                // The curve must be worked out before the transition, because GetTransition2 reads
+                // The curve must be worked out before the transition, because GetTransition reads
                 // HasCurve and MyCurveDetails.
                 GetCurve(M, End, SBounds.X, SBounds.Y, SBounds.ZoomX, SBounds.ZoomY, Edit);
-                GetTransition2(SBounds, M, End, Span, ref SpanPos, Time, ref X, ref Y, ref Width, ref Height, ref Angle, ref Opacity, ref SkewX, ref SkewY, ref CAngle, ref CRadius);
+                GetTransition(SBounds, M, End, Span, ref SpanPos, Time, ref X, ref Y, ref Width, ref Height, ref Angle, ref Opacity, ref SkewX, ref SkewY, ref CAngle, ref CRadius);
             }
 
             if (Edit)
@@ -4241,7 +4241,7 @@ namespace QuataRex.Animation
             }
             // The pivot angle includes the sprite's own angle without the parent's, so the offset
             // turns with the sprite.
-            Pivot2(M, ref X, ref Y, Angle + CAngle - SBounds.Angle, CRadius);
+            ApplyPivot(M, ref X, ref Y, Angle + CAngle - SBounds.Angle, CRadius);
         }
 
         private void GetCurve(Frame M, Frame End, int BLeft, int BTop, double ZoomX, double ZoomY, bool Edit)
@@ -4429,7 +4429,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewImageGrid.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewImageGrid.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewImageGrid.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && O > 0 && NewImageGrid != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -4499,7 +4499,7 @@ namespace QuataRex.Animation
                     ControlItems[this].Visible = false;
                 }
             }
-            GetGrabs2(Canvas, M, Angle, NewImageGrid.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewImageGrid.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -4633,7 +4633,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewImageSequence.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewImageSequence.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewImageSequence.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewImageSequence != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -4648,7 +4648,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewImageSequence.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewImageSequence.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
@@ -4716,7 +4716,7 @@ namespace QuataRex.Animation
             GetFrameDetails(SBounds, M, End, Time, ref W, ref H, ref WW, ref HH, ref O, ref SkewX, ref SkewY, ref Angle, ref CAngle, ref CRadius, ref Visible, NewImageViewer.AllowSkew, ref SpanPos, Edit);
 
             Canvas.SaveState();
-            HCRectangle Box = GetBox2(Canvas, SBounds, W, H, WW, HH, Angle, NewImageViewer.RotateDivision(Lib.Movie), SkewX, SkewY);
+            HCRectangle Box = GetDrawBox(Canvas, SBounds, W, H, WW, HH, Angle, NewImageViewer.RotateDivision(Lib.Movie), SkewX, SkewY);
 
             if (Visible && NewImageViewer != null && Box.Width + 2 != 0 && Box.Height + 2 != 0)
             {
@@ -4754,7 +4754,7 @@ namespace QuataRex.Animation
             {
                 DrawEmpyGrab(Canvas, Box);
             }
-            GetGrabs2(Canvas, M, Angle, NewImageViewer.RotateDivision(Lib.Movie), Box, true);
+            DrawGrabs(Canvas, M, Angle, NewImageViewer.RotateDivision(Lib.Movie), Box, true);
             Canvas.RestoreState();
         }
 
