@@ -11,7 +11,7 @@ using SolbeRia.Xml;
 namespace QuataRex.Animation
 {
     /// <summary>
-    /// A library shape whose outline comes from GetElements2 in subclasses. It holds the fill,
+    /// A library shape whose outline comes from GetElementGroups in subclasses. It holds the fill,
     /// gradient and border styling, loads and saves it as XML, and draws previews from the outline.
     /// </summary>
     [Editable(ReadOnly = true)]
@@ -249,7 +249,7 @@ namespace QuataRex.Animation
         /// Returns the outline as groups of elements. GetPath, GetSVG and GetVML walk the groups in
         /// order and join them into one continuous outline.
         /// </summary>
-        public virtual List<List<IVElement>> GetElements2(double Ratio)
+        public virtual List<List<IVElement>> GetElementGroups(double Ratio)
         {
             return null;
         }
@@ -542,7 +542,7 @@ namespace QuataRex.Animation
 
         public HCPath GetPath(HCRectangleD Box, double Ratio)
         {
-            List<List<IVElement>> Elements = GetElements2(Ratio);
+            List<List<IVElement>> Elements = GetElementGroups(Ratio);
             HCPath R = new HCPath();
             List<IVElement>  V;
             // W carries the last point from one element to the next, including across groups. Each
@@ -562,7 +562,7 @@ namespace QuataRex.Animation
             // Only the SVG box scales its width by Ratio. For example, a Ratio of 1.5 gives a box
             // 150 wide and 100 high at (Offset, Offset).
             HCRectangle Box = new HCRectangle(Offset, Offset, (int)Math.Round(100 * Ratio), 100);
-            List<List<IVElement>> Elements = GetElements2(Ratio);
+            List<List<IVElement>> Elements = GetElementGroups(Ratio);
             string R = "";
             List<IVElement>  V;
             HCPointD W = new HCPointD();
@@ -578,9 +578,9 @@ namespace QuataRex.Animation
         public string GetVML(int Offset, double Ratio)
         {
             // The VML box is always 100 by 100. Ratio only reaches the elements through
-            // GetElements2.
+            // GetElementGroups.
             HCRectangle Box = new HCRectangle(Offset, Offset, 100, 100);
-            List<List<IVElement>> Elements = GetElements2(Ratio);
+            List<List<IVElement>> Elements = GetElementGroups(Ratio);
             string R = "";
             List<IVElement> V;
             HCPointD W = new HCPointD();

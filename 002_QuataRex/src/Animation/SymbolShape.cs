@@ -267,7 +267,7 @@ namespace QuataRex.Animation {
 		/// Returns the Vectors that represent the shape.
 		/// </summary>
 		/// <param name="Ratio">The ratio the symbol should be drawn at.</param>
-		public override List<List<IVElement>> GetElements2(double Ratio) {
+		public override List<List<IVElement>> GetElementGroups(double Ratio) {
 			// The ratio is stored on the shared options before the vectors are built, so every
 			// collection uses the same ratio.
 			MyOptions.Ratio=Ratio;
