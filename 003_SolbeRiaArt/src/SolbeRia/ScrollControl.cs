@@ -16,7 +16,7 @@ namespace SolbeRia
 		private HCControl Box;
 		private HCControl MyControl;
 		private ScrollControlBars MyBars = ScrollControlBars.Both;
-		private VObject EH;
+		private VObject MyResizeHandler;
 		private bool MyAutoCenter = false;
 		private bool MyHasRulers;
 
@@ -175,7 +175,7 @@ namespace SolbeRia
 			} else {
 				// Detached during layout so resizing the content from IScrollControl.Refresh does
 				// not re-enter OnResize; it is attached again at the end.
-				MyControl.SizeChanged -= EH;
+				MyControl.SizeChanged -= MyResizeHandler;
 				int MaxX = 0;
 				int MaxY = 0;
 				int TestX = Width;
@@ -278,7 +278,7 @@ namespace SolbeRia
 						MyControl.Top = 0;
 					}
 				}
-				MyControl.SizeChanged += EH;
+				MyControl.SizeChanged += MyResizeHandler;
 			}
 			
 		}
@@ -289,8 +289,8 @@ namespace SolbeRia
 				MyControl.Location = new HCPoint(0, 0);
 
 				// The handler is stored in a field so the very same delegate can be removed later.
-				EH = new VObject(MyControl_Resize);
-				MyControl.SizeChanged += EH;
+				MyResizeHandler = new VObject(MyControl_Resize);
+				MyControl.SizeChanged += MyResizeHandler;
 				OnResize();
 				if (AutoCenter && MyControl!=null) {
 					hScrollBar1.Value = hScrollBar1.Maximum / 2;
@@ -302,7 +302,7 @@ namespace SolbeRia
 		private void RemoveControl() {
 			if (MyControl != null) {
 				Box.Controls.Remove(MyControl);
-				MyControl.SizeChanged -= EH;
+				MyControl.SizeChanged -= MyResizeHandler;
 			}
 		}
 
