@@ -274,7 +274,7 @@ namespace QuataRex.VectorDrawing
         /// <summary>
         /// The size is treated as a delta over the current bounds. With a box 100 wide, going from
         /// width 0 to 50 gives fX = 150/100 = 1.5, measured from the top-left corner. A zero-width
-        /// or zero-height box gives a factor that is not finite.
+        /// or zero-height box keeps a factor of 1.
         /// </summary>
         public HCSize ScalePoints
         {
@@ -289,8 +289,8 @@ namespace QuataRex.VectorDrawing
                 HCRectangleD Box = GetBounds();
 
                 // Calculate the scale factor
-                double fX = (Box.Width + sX) / Box.Width;
-                double fY = (Box.Height + sY) / Box.Height;
+                double fX = Box.Width != 0 ? (Box.Width + sX) / Box.Width : 1;
+                double fY = Box.Height != 0 ? (Box.Height + sY) / Box.Height : 1;
 
                 // Changes that would collapse or invert the shape are rejected, and the stored
                 // size is then left unchanged.
