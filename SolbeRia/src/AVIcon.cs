@@ -156,7 +156,7 @@ namespace SolbeRia.Art {
       }
     }
     public void Draw(HCGraphics Canvas,HCRectangle Box,IconDrawStyle Style) {
-      Draw(Canvas,new HCRectangleD((double)Box.Left,(double)Box.Top,(double)Box.Width,(double)Box.Height),Style);
+      Draw(Canvas,new HCRectangleD(Box.Left,Box.Top,Box.Width,Box.Height),Style);
     }
   }
 }

@@ -98,10 +98,10 @@ namespace JalveVel.Exporters
 			else if (L.Type == LibraryItemTypes.BitmapItem && ((BitmapItem)L).ExportSize == ImageExportSizeTypes.PercentScaleExport)
 			{
 				BitmapItem B2 = (BitmapItem)L;
-				EI.MaxZoom = Math.Max((double)B2.ExportWidth * 0.01, (double)B2.ExportHeight * 0.01);
-				EI.MaxZoomX = (double)B2.ExportWidth * 0.01;
-				EI.MaxZoomY = (double)B2.ExportHeight * 0.01;
-				EI.AddAverageSize((double)B2.ExportWidth * 0.01, (double)B2.ExportHeight * 0.01);
+				EI.MaxZoom = Math.Max(B2.ExportWidth * 0.01, B2.ExportHeight * 0.01);
+				EI.MaxZoomX = B2.ExportWidth * 0.01;
+				EI.MaxZoomY = B2.ExportHeight * 0.01;
+				EI.AddAverageSize(B2.ExportWidth * 0.01, B2.ExportHeight * 0.01);
 			}
 			else if (L.Type == LibraryItemTypes.BitmapItem && ((BitmapItem)L).ExportSize == ImageExportSizeTypes.Percentual)
 			{

@@ -285,8 +285,7 @@ namespace QuataRex.Controls
 
         private static SolbeRia.HCImage GetDemoImage(string DemoImage)
         {
-            SolbeRia.HCImage Ptr = SolbeRia.Art.ImageCache.GetImage(DemoImage, SolbeRia.Art.CacheTypes.FileCache);
-            return Ptr;
+            return SolbeRia.Art.ImageCache.GetImage(DemoImage, SolbeRia.Art.CacheTypes.FileCache);
         }
 
         #endregion

@@ -554,7 +554,7 @@ namespace QuataRex.Utilities
 					{
 						// Glass uses the button colour darkened and lightened by 35 as a vertical
 						// gradient. The highlight is added later by FillGlassButton.
-						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.Color, (int) (-35)), ArtTools.Adjust(NewButton.Color, (int) 35), 90);
+						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.Color, -35), ArtTools.Adjust(NewButton.Color, 35), 90);
 					}
 					else if (NewButton.FillType == ButtonFillTypes.RadialGradient)
 					{
@@ -685,7 +685,7 @@ namespace QuataRex.Utilities
 					}
 					else if (NewButton.FillType == ButtonFillTypes.Glass)
 					{
-						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.OverColor, (int) (-35)), ArtTools.Adjust(NewButton.OverColor, (int) 35), 90);
+						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.OverColor, -35), ArtTools.Adjust(NewButton.OverColor, 35), 90);
 					}
 					else if (NewButton.FillType == ButtonFillTypes.RadialGradient)
 					{
@@ -811,7 +811,7 @@ namespace QuataRex.Utilities
 					}
 					else if (NewButton.FillType == ButtonFillTypes.Glass)
 					{
-						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.PressColor, (int) (-35)), ArtTools.Adjust(NewButton.PressColor, (int) 35), 90);
+						Br = new HCBrush(new HCRectangle(PathBox.Left, PathBox.Top, PathBox.Width + 1, PathBox.Height + 1), ArtTools.Adjust(NewButton.PressColor, -35), ArtTools.Adjust(NewButton.PressColor, 35), 90);
 					}
 					else if (NewButton.FillType == ButtonFillTypes.RadialGradient)
 					{
