@@ -403,8 +403,8 @@ namespace QuataRex.Animation
 			// The average of the three channels measures how light the text colour is;
 			// (200,200,200) gives 200.
 			int Sum = (int)((Color.R + Color.G + Color.B) / 3);
-			// Very light text on the light interface, or very dark text on the dark one, gets a
-			// dark backing so it stays visible.
+			// Very light text on the light interface, or very dark text on the dark one, gets the
+			// ControlDark backing, which the dark interface mirrors to a light shade, so it stays visible.
 			if ((Sum > 191) && (ArtColors.Interface == Interfaces.Light))
 				Canvas.FillRectangle(ArtColors.ControlDarkBrush, InnerBox);
 			else

@@ -54,7 +54,7 @@ namespace QuataRex.Controls
         }
 
 		/// <summary>
-		/// MyHelp is dereferenced without a check, so Help must be set before a language change.
+		/// Refreshes the help text after a language change; an unset one has no key and stays empty.
 		/// </summary>
 		private void CyratroSettings_OnLanguageChanged()
 		{

@@ -374,8 +374,8 @@ namespace QuataRex.DocControls
         //*****************************************************
         private void CyratroSettings_OnLanguageChanged()
         {
-            // Both LangText fields are refreshed with no null check, although the default
-            // constructor leaves them unset.
+            // LangText is a struct: a field the default constructor leaves unset has no key, and
+            // Refresh leaves it as it is.
             MyTitle.Refresh();
             MySubText.Refresh();
         }

@@ -25,8 +25,8 @@ namespace QuataRex.DocHelp
 
         public HelpMenuItemData()
         {
-            // This constructor leaves MyText null, so a language change reaches Refresh on a null
-            // value unless Text is set first.
+            // This constructor leaves MyText unset until Text is set; a LangText without a key
+            // stays empty when a language change refreshes it.
             CyratroSettings.OnLanguageChanged += CyratroSettings_OnLanguageChanged;
         }
 
