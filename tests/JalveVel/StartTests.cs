@@ -2,7 +2,10 @@ using JalveVel;
 using JalveVel.Controls;
 using QuataRex.Controls;
 using SolbeRia;
+using SolbeRia.Art;
 using SolbeRia.Languages;
+using SolbeRia.Menus;
+using SolbeRia.Xml;
 using Xunit;
 
 namespace Studio.Tests.JalveVel
@@ -31,6 +34,22 @@ namespace Studio.Tests.JalveVel
 				{
 				Form.Dispose();
 				}
+			}
+
+		static StartBlog Blog(string Inner)
+			{
+			var Doc = new XmlDocument();
+			Doc.LoadXml("<item><title>News</title>" + Inner + "</item>");
+			return new StartBlog(Doc.DocumentElement);
+			}
+
+		[Fact]
+		public void NewsItemWithoutLinkIsClickedAndEnteredWithoutFault()
+			{
+			var Item = Blog("<description>No link</description>");
+			Item.Size = new HCSize(300, 60);
+			Item.OnMouseUp(TestHelpers.Mouse(5, 5));
+			Item.OnKeyUp(new HCKeyEvent(new ShortcutKey(Keys.Enter)));
 			}
 		}
 	}

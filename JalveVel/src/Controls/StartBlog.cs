@@ -24,7 +24,7 @@ namespace JalveVel.Controls {
 
         /// <summary>
         /// Raised with MyReference when the entry has a reference and someone listens; otherwise a
-        /// click opens MyLink in the browser.
+        /// click opens MyLink, if the item has one, in the browser.
         /// </summary>
         public event VObjectString OnClickReference;
 
@@ -161,7 +161,7 @@ namespace JalveVel.Controls {
                 if ((!string.IsNullOrEmpty(this.MyReference) && (this.OnClickReference != null))) {
                     this.OnClickReference(this, this.MyReference);
                 }
-                else {
+                else if (this.MyLink != null) {
                     Tools.OpenWebBrowser(new System.Uri(this.MyLink));
                 }
                 // Tracking runs for both the reference path and the browser path, with an empty
@@ -188,7 +188,7 @@ namespace JalveVel.Controls {
                 if ((!string.IsNullOrEmpty(this.MyReference) && (this.OnClickReference != null))) {
                     this.OnClickReference(this, this.MyReference);
                 }
-                else {
+                else if (this.MyLink != null) {
                     Tools.OpenWebBrowser(new System.Uri(this.MyLink));
                 }
                 Tools.Track(Tools.PlatformCode + "StartBlog," + this.MyReference);
