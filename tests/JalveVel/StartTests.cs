@@ -51,5 +51,14 @@ namespace Studio.Tests.JalveVel
 			Item.OnMouseUp(TestHelpers.Mouse(5, 5));
 			Item.OnKeyUp(new HCKeyEvent(new ShortcutKey(Keys.Enter)));
 			}
+
+		[Fact]
+		public void NewsReferenceReadsASingleNumberAsVersionAndIgnoresNoVersion()
+			{
+			Assert.Equal("help:Tutorial", Blog("<reference>help:Tutorial,1</reference>").Reference);
+			Assert.Null(Blog("<reference>help:Tutorial,99999</reference>").Reference);
+			Assert.Equal("help:Tutorial", Blog("<reference>help:Tutorial,soon</reference>").Reference);
+			Assert.Null(Blog("<reference>version:2</reference>").Reference);
+			}
 		}
 	}

@@ -59,10 +59,7 @@ namespace JalveVel.Controls {
                             if (Node.InnerText.StartsWith("help:")) {
                                 int Pos = Node.InnerText.IndexOf(',');
                                 if (Pos > -1) {
-                                    // The text after the first comma must parse as a version;
-                                    // System.Version throws on anything else, and nothing here
-                                    // catches it.
-                                    this.MyVersion = new System.Version(Node.InnerText.Substring(Pos + 1));
+                                    this.MyVersion = ReadVersion(Node.InnerText.Substring(Pos + 1), this.MyVersion);
                                     if (this.MyVersion <= Tools.Version) {
                                         this.MyReference = Node.InnerText.Substring(0, Pos).Trim();
                                     }
@@ -78,7 +75,7 @@ namespace JalveVel.Controls {
                         }
                         // Substring(8) skips the "version:" prefix, which is exactly eight
                         // characters, so "version:2.5" yields 2.5.
-                        this.MyVersion = new System.Version(Node.InnerText.Substring(8));
+                        this.MyVersion = ReadVersion(Node.InnerText.Substring(8), this.MyVersion);
                         break;
 
                     case "title":
@@ -298,6 +295,19 @@ namespace JalveVel.Controls {
                 ArtTools.DrawBoldTextInCenter(e.Graphics, Lang.Get("UpdateRequired"), ArtTools.NestItemHeight * 0.75f, HCBrush.White, new HCRectangle(NewUpRect.Left + NewUpRect.Height, NewUpRect.Top, NewUpRect.Width - NewUpRect.Height, NewUpRect.Height));
                 SymbolHelper.Get(Symbols.Refresh).Draw(e.Graphics, HCBrush.White, new HCRectangle(NewUpRect.Left, NewUpRect.Top, NewUpRect.Height, NewUpRect.Height));
             }
+        }
+
+        /// <summary>
+        /// Reads a feed version such as "2.5". A single number such as "3" is read as 3.0, and
+        /// text that is no version is ignored, leaving Default.
+        /// </summary>
+        private static System.Version ReadVersion(string Text, System.Version Default) {
+            System.Version Result;
+            Text = Text.Trim();
+            if (System.Version.TryParse(Text.IndexOf('.') == -1 ? Text + ".0" : Text, out Result)) {
+                return Result;
+            }
+            return Default;
         }
 
         /// <summary>
