@@ -60,5 +60,11 @@ namespace Studio.Tests.JalveVel
 			Assert.Equal("help:Tutorial", Blog("<reference>help:Tutorial,soon</reference>").Reference);
 			Assert.Null(Blog("<reference>version:2</reference>").Reference);
 			}
+
+		[Fact]
+		public void NewsSummaryKeepsDoubleQuotesOutsideTags()
+			{
+			Assert.Equal("The \"Bounce\" demo, a 12\" ball\r\nend", StartBlog.ParseHTMLText("The \"Bounce\" demo, a <b class=\"x\">12\" ball</b><br>end"));
+			}
 		}
 	}

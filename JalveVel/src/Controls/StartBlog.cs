@@ -388,7 +388,8 @@ namespace JalveVel.Controls {
 
         /// <summary>
         /// Minimal tag stripper. It drops tabs and line breaks, turns br tags into line breaks, and
-        /// replaces a tags with their href target. Text inside tags or quotes is skipped.
+        /// replaces a tags with their href target. Text inside tags, or inside quotes within a tag or
+        /// after a script tag, is skipped.
         /// </summary>
         public static string ParseHTMLText(string HTML) {
             HCStringBuilder Text = new HCStringBuilder();
@@ -461,8 +462,15 @@ namespace JalveVel.Controls {
                             break;
 
                         case '"':
-                            if (!Quote) {
-                                DQuote = !DQuote;
+                            // Double quotes toggle quoting only inside a tag or after a script
+                            // tag; elsewhere they are text, dropped only after an opening a tag.
+                            if (Start || (EName2 == "script")) {
+                                if (!Quote) {
+                                    DQuote = !DQuote;
+                                }
+                            }
+                            else if (EName2 != "a") {
+                                Text.Append(Char);
                             }
                             break;
 
