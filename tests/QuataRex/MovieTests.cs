@@ -1,5 +1,6 @@
 using System.IO;
 using QuataRex.Animation;
+using QuataRex.VectorDrawing;
 using ICSharpCode.SharpZipLib.Zip;
 using SolbeRia;
 using SolbeRia.Xml;
@@ -92,6 +93,17 @@ namespace Studio.Tests.QuataRex
 			Refused.Load(null, File);
 			Assert.Null(Refused.Filename);
 			Assert.NotEqual(10, Refused.Width);
+			}
+
+		[Fact]
+		public void ALayerScaledBy1KeepsItsBorderWidthAndScaledBy2DoublesIt()
+			{
+			var Layer = new DrawingLayer();
+			Layer.BorderWidth = 10;
+			Layer.Scale(1, 1);
+			Assert.Equal(10, Layer.BorderWidth);
+			Layer.Scale(2, 2);
+			Assert.Equal(20, Layer.BorderWidth);
 			}
 		}
 	}

@@ -139,9 +139,9 @@ namespace QuataRex.VectorDrawing {
 		}
 
 		public void Scale(double ScaleX, double ScaleY) {
-			// The width scales by the length of the scale vector. With ScaleX = ScaleY = 1 the
-			// factor is about 1.414, so width 1 stays 1 and width 10 becomes 14.
-			MyBorderWidth = (int)Math.Round(MyBorderWidth * Math.Sqrt(ScaleX * ScaleX + ScaleY * ScaleY));
+			// The width scales by the square root of the area factor, as an imported SVG stroke
+			// does. With ScaleX = ScaleY = 2, width 10 becomes 20.
+			MyBorderWidth = (int)Math.Round(MyBorderWidth * Math.Sqrt(Math.Abs(ScaleX * ScaleY)));
 			for (int Index = 0; Index < MyShapes.Count; Index++) {
 				MyShapes[Index].Scale(ScaleX, ScaleY);
 			}
