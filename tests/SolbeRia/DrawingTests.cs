@@ -28,6 +28,18 @@ namespace Studio.Tests.SolbeRia
 			}
 
 		[Fact]
+		public void TheSubwayIsDrawnTheSameOnBothSides()
+			{
+			var Image = new Drawable(Symbols.Subway).GetImage(100, 100, IconDrawStyle.Dark);
+			var Uneven = 0;
+			for (var X = 0; X < 50; X++)
+				for (var Y = 0; Y < 100; Y++)
+					if (Image.GetColor(X, Y).A > 128 != Image.GetColor(99 - X, Y).A > 128)
+						Uneven++;
+			Assert.True(Uneven < 10, Uneven + " pixels differ from their mirror");
+			}
+
+		[Fact]
 		public void PngEncoderKeepsThePixels()
 			{
 			var Image = new HCImage(8, 4);
