@@ -16,6 +16,13 @@ namespace Studio.Tests.SolbeRia
 			}
 
 		[Fact]
+		public void EveryDrawnIconReportsTheNameItIsFoundBy()
+			{
+			foreach (var Pair in IconHelper.All)
+				Assert.Equal(Pair.Key, Pair.Value.Name);
+			}
+
+		[Fact]
 		public void SecondNamesOnToolbarsAndMessagesDrawAPicture()
 			{
 			Assert.True(Inked(new Drawable(Icons.Duplicate)) > 20);
