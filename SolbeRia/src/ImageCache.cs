@@ -30,23 +30,27 @@ namespace SolbeRia.Art
     public class ImageCache
     {
         private static Dictionary<String, ImageCacheItem> MyImages = new Dictionary<string, ImageCacheItem>();
+        private static readonly object MyLock = new object();
 
         public static HCForm UIForm;
 
         public static HCImage GetImage(String Url, CacheTypes NewType)
         {
-            // A URL whose download failed keeps its null entry, so later calls return null without
-            // retrying.
-            if (MyImages.ContainsKey(Url))
+            lock (MyLock)
             {
-                return MyImages[Url].Image;
-            }
-            else
-            {
-                // Adds the placeholder before the thread starts so repeat calls for the same URL
-                // do not start a second download.
-                MyImages.Add(Url, new ImageCacheItem(null, NewType));
-                HCSafeThread.Start(new VObject(DownloadImage), Url);
+                // A URL whose download failed keeps its null entry, so later calls return null without
+                // retrying.
+                if (MyImages.ContainsKey(Url))
+                {
+                    return MyImages[Url].Image;
+                }
+                else
+                {
+                    // Adds the placeholder before the thread starts so repeat calls for the same URL
+                    // do not start a second download.
+                    MyImages.Add(Url, new ImageCacheItem(null, NewType));
+                    HCSafeThread.Start(new VObject(DownloadImage), Url);
+                }
             }
 
             return null;
@@ -67,10 +71,17 @@ namespace SolbeRia.Art
                 Response.Close();
                 // The entry may have been removed by ClearTemp during the download; the image is
                 // then discarded rather than re-added.
-                if (MyImages.ContainsKey(Url))
+                bool Kept;
+                lock (MyLock)
                 {
-                    MyImages[Url].Image = NewImage;
-
+                    Kept = MyImages.ContainsKey(Url);
+                    if (Kept)
+                    {
+                        MyImages[Url].Image = NewImage;
+                    }
+                }
+                if (Kept)
+                {
                     if (OnImageLoaded != null)
                     {
                         // Raised on the download thread, so handlers that touch controls must move
@@ -113,26 +124,29 @@ namespace SolbeRia.Art
         /// </summary>
         public static void ClearTemp()
         {
-            Dictionary<String, ImageCacheItem>.Enumerator E = MyImages.GetEnumerator();
-
-            List<String> Temps = new List<string>();
-
-            while (E.MoveNext())
+            lock (MyLock)
             {
-                if (E.Current.Value.Type == CacheTypes.Temp)
+                Dictionary<String, ImageCacheItem>.Enumerator E = MyImages.GetEnumerator();
+
+                List<String> Temps = new List<string>();
+
+                while (E.MoveNext())
                 {
-                    Temps.Add(E.Current.Key);
-                    if (E.Current.Value.Image != null)
+                    if (E.Current.Value.Type == CacheTypes.Temp)
                     {
-                        E.Current.Value.Image.Dispose();
-                        E.Current.Value.Image = null;
+                        Temps.Add(E.Current.Key);
+                        if (E.Current.Value.Image != null)
+                        {
+                            E.Current.Value.Image.Dispose();
+                            E.Current.Value.Image = null;
+                        }
                     }
                 }
-            }
 
-            for (int i = 0; i < Temps.Count; i++)
-            {
-                MyImages.Remove(Temps[i]);
+                for (int i = 0; i < Temps.Count; i++)
+                {
+                    MyImages.Remove(Temps[i]);
+                }
             }
         }
     }
