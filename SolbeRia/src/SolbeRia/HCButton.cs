@@ -34,9 +34,15 @@ namespace SolbeRia
         {
             Selectable = true;
             Cursor = HCCursor.Hand;
-            // The button subscribes to a static event, so every button stays referenced by
-            // CyratroSettings.
+            // The button subscribes to a static event, so it stays referenced by CyratroSettings
+            // until Dispose unsubscribes it.
             CyratroSettings.OnLanguageChanged += new VEmpty(CyratroSettings_OnLanguageChanged);
+        }
+
+        public override void Dispose()
+        {
+            CyratroSettings.OnLanguageChanged -= new VEmpty(CyratroSettings_OnLanguageChanged);
+            base.Dispose();
         }
 
         public int Progress
