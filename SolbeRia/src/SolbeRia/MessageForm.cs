@@ -44,6 +44,7 @@ namespace SolbeRia {
                 ClearDialogButtons();
                 if (MyPrompt != null) {
                     Controls.Remove(MyPrompt);
+                    MyPrompt = null;
                 }
                 switch (Buttons) {
                     case MessageBoxButtons.OK:
@@ -181,12 +182,12 @@ namespace SolbeRia {
 
         public static DialogResult Show(HCForm Parent, string NewText, string NewTitle, Icons Icon, MessageBoxButtons Buttons) {
             System.Media.SystemSounds.Beep.Play();
-            MessageForm MyMessageForm = Create(NewText, NewTitle, Icon, Buttons);
 
             if (Showing) {
                 return DialogResult.Cancel;
             }
             else {
+                MessageForm MyMessageForm = Create(NewText, NewTitle, Icon, Buttons);
                 Showing = true;
                 DialogResult Result = MyMessageForm.ShowDialog(Parent);
                 Showing = false;
