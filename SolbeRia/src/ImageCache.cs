@@ -67,8 +67,15 @@ namespace SolbeRia.Art
                 Request.UseDefaultCredentials = true;
                 Request.Timeout = (30000);
                 WebResponse Response = Request.GetResponse();
-                HCImage NewImage = TSFromStream(Response.GetResponseStream());
-                Response.Close();
+                HCImage NewImage;
+                try
+                {
+                    NewImage = TSFromStream(Response.GetResponseStream());
+                }
+                finally
+                {
+                    Response.Close();
+                }
                 // The entry may have been removed by ClearTemp during the download; the image is
                 // then discarded rather than re-added.
                 bool Kept;
