@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using JalveVel.Exporters;
 using QuataRex.Animation;
@@ -35,6 +36,35 @@ namespace Studio.Tests.JalveVel
 			Assert.NotEqual("", Function);
 			Assert.Contains("Button_Button1.png&#39;;" + Function + "();return ", Body);
 			Assert.Contains("Button_Button2.png&#39;;return ", Body);
+			}
+
+		[Fact]
+		public void OptionGroupOfANestedTimelineHasItsOwnUncheckFunction()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			var Option = Movie.Library.AddInputOption(false, out string OptionName);
+			Option.UseNativeStyle = false;
+			Option.OptionGroup = "G";
+			var Timeline = Movie.Library.AddTimeline(Movie, out string TimelineName);
+			Timeline.TimelineData.AddScene(0, Timeline.TimelineData.CurrentScene);
+			foreach (var Pair in new[] { (Timeline.TimelineData.CurrentScene, OptionName), (Movie.CurrentScene, OptionName), (Movie.CurrentScene, TimelineName) })
+				{
+				var Layer = Pair.Item1.AddLayer();
+				var Sprite = new Sprite(Layer);
+				Sprite.ItemName = Pair.Item2;
+				Layer.AddSprite(Sprite);
+				Sprite.AddFrame(new Frame(Sprite, 0));
+				}
+			var Details = new HTMLExporterDetails(true, false, false, false, false);
+			ExporterStep("Clear");
+			ExporterStep("SaveMedia", Movie, System.IO.Path.GetTempPath(), new Dictionary<string, bool>(), new Dictionary<string, bool>(), new List<string>(), Details);
+			var Functions = (string)ExporterStep("DynamicFunctions", Movie, null, new Dictionary<string, bool>(), Details);
+			var Body = (string)ExporterStep("GetBody", Movie, "Walk", Details);
+			var Defined = Regex.Matches(Functions, @"function (\w+)\(Option\)").Cast<Match>().Select(M => M.Groups[1].Value).ToList();
+			Assert.Equal(2, Defined.Distinct().Count());
+			foreach (var Name in Defined)
+				Assert.Contains(Name + "('", Body);
 			}
 		}
 	}

@@ -180,7 +180,7 @@ namespace JalveVel.Exporters
                             OutputS.Append(");" + HED.ER + "\";" + HED.E);
 
                             //-- Creates the Uncheck function
-                            OutputS.Append("B+=\"function " + GetFunctionName("C" + SceneCount + "_UnCheck_" + ThisGroup.Key, HED) + "(Option){" + HED.ER + "\";" + HED.E);
+                            OutputS.Append("B+=\"function " + GetFunctionName(ParentId + "C" + SceneCount + "_UnCheck_" + ThisGroup.Key, HED) + "(Option){" + HED.ER + "\";" + HED.E);
                             OutputS.Append("B+=\"var ID;" + HED.ER + "\";" + HED.E);
                             OutputS.Append("B+=\"for(var i=0;i<" + GetVariableName(ParentId + "C" + SceneCount + "_Group_" + ThisGroup.Key) + ".length;i++){" + HED.ER + "\";" + HED.E);
                             OutputS.Append("B+=\"ID=" + GetVariableName(ParentId + "C" + SceneCount + "_Group_" + ThisGroup.Key) + "[i];" + HED.ER + "\";" + HED.E);

@@ -1185,7 +1185,7 @@ namespace JalveVel.Exporters
                                             // group's shared hidden input. A click on an already
                                             // checked radio does nothing, so a radio cannot be
                                             // unchecked by clicking it.
-                                            OtherButtons = GetFunctionName("C0_UnCheck_" + MyCheckbox.OptionGroup, HED) + "('C" + iScene + "L" + iLayer + "S" + iSprite + "');";
+                                            OtherButtons = GetFunctionName(ParentId + "C" + iScene + "_UnCheck_" + MyCheckbox.OptionGroup, HED) + "('" + ParentId + "C" + iScene + "L" + iLayer + "S" + iSprite + "');";
 
                                             if (MyCheckbox.UseMouseOver == true)
                                             {
