@@ -4,7 +4,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using JalveVel.Exporters;
+using JalveVel.Exporters.Settings;
 using QuataRex.Animation;
+using QuataRex.Controls;
 using QuataRex.Utilities;
 using SolbeRia;
 using SolbeRia.Art;
@@ -53,6 +55,19 @@ namespace Studio.Tests.JalveVel
 			Assert.False(HTMLExporter.ToHtml5(null, SmallMovie(), "Walk", Folder, "{Name}_Media", "DynamicFrameRate", "ExportHTMLMedia", "ExportHTMLEmbed", false, false, false, false, ref Page));
 			Assert.Null(Page);
 			Assert.False(Directory.Exists(Folder));
+			}
+
+		[Fact]
+		public void GifFrameRowsStopAtTheMoviesFrameCount()
+			{
+			var Movie = SmallMovie();
+			var Settings = new GIFExportSettings();
+			Settings.SetMovie(Movie);
+			var Editor = new PropertyEditor();
+			Editor.SetObject(Settings, "GIF");
+			var Rows = Enumerable.Range(0, Editor.Controls.Count).Select(I => Editor.Controls[I]).OfType<PropertyInteger>().ToList();
+			Assert.Equal(2, Rows.Count);
+			Assert.All(Rows, Row => Assert.Equal(Movie.TotalFrames, Row.Max));
 			}
 
 		[Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using SolbeRia.Art;
 namespace QuataRex.CustomValues
 {
@@ -41,8 +43,19 @@ namespace QuataRex.CustomValues
 		/// <summary>Script variables ("Name:Type") an event script receives.</summary>
 		public string[] Variables { get; set; }
 
+		private static Dictionary<MemberInfo, EditableAttribute[]> MyOf = new Dictionary<MemberInfo, EditableAttribute[]>();
+
 		public EditableAttribute()
 		{
+		}
+
+		/// <summary>The attributes of a member, the same instances on each call, so a limit set on one (Max) is the one the editor reads.</summary>
+		public static EditableAttribute[] Of(MemberInfo Member)
+		{
+			EditableAttribute[] Result;
+			if (!MyOf.TryGetValue(Member, out Result))
+				MyOf[Member] = Result = (EditableAttribute[])Member.GetCustomAttributes(typeof(EditableAttribute), true);
+			return Result;
 		}
 	}
 }

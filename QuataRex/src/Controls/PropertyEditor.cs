@@ -112,7 +112,7 @@ namespace QuataRex.Controls
 				PropertyInfo[] Properties = MyObject.GetType().GetProperties();
 				for (int i = 0; i < Properties.Length; i++)
 				{
-					EditableAttribute[] Attributes = (EditableAttribute[])Properties[i].GetCustomAttributes(typeof(EditableAttribute), true);
+					EditableAttribute[] Attributes = EditableAttribute.Of(Properties[i]);
 					if (Attributes.Length == 0 || !Properties[i].CanRead) continue;
 					if (Attributes[0].Version > Tools.Version.Major && !Tools.IsDebugPC) continue;
 					HCControl Control = MakeControl(Properties[i], Attributes[0]);

@@ -30,7 +30,7 @@ namespace JalveVel.Exporters.Settings {
 					if(PI != null) {
 						// The attribute objects' Max is changed in place so the editor limits
 						// follow the current movie's frame count.
-						EditableAttribute[] EAs = (EditableAttribute[])PI.GetCustomAttributes(typeof(EditableAttribute), true);
+						EditableAttribute[] EAs = EditableAttribute.Of(PI);
 						if(EAs.Length > 0)
 							EAs[0].Max = TotalFrames;
 					}
