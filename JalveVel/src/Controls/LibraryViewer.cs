@@ -378,11 +378,9 @@ namespace JalveVel.Controls
 
                         if (Result == DialogResult.Yes)
                         {
-                            // CurrentItem here is the last library item that opened the item menu,
-                            // not the folder, because ShowMenu does not set it for folders.
                             if (OnDelete != null)
                             {
-                                OnDelete(CurrentItem);
+                                OnDelete(CurrentNestItem.Object);
                             }
                             MyLibrary.RemoveFolder(CurrentId);
                             Refresh();
