@@ -1718,7 +1718,10 @@ namespace JalveVel.Controls
                                 string InputFileName = Dialog.FileNames[i];
                                 SoundFileName = SystemInformation.TempFolder + System.IO.Path.DirectorySeparatorChar + "Temp" + ".mp3";
                                 string Results = null;
-                                QuataRex.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[i], SoundFileName, ref Results);
+                                if (!QuataRex.Utilities.FFMPEG.WavToMp3(Dialog.FileNames[i], SoundFileName, ref Results))
+                                {
+                                    throw new Exception(Results);
+                                }
                             }
                             BestItem = MyMovie.Movie.Library.AddSound(BestId, HCIO.LoadBytes(SoundFileName), Dialog.FileNames[i]);
                             BestItem.Folder = MyLibrary.CurrentFolderName;

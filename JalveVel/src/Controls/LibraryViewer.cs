@@ -758,7 +758,10 @@ namespace JalveVel.Controls
                                 {
                                     Source = SystemInformation.TempFolder + Path.DirectorySeparatorChar + "Temp.mp3";
                                     string ConversionError = null;
-                                    QuataRex.Utilities.FFMPEG.WavToMp3(Item.Source, Source, ref ConversionError);
+                                    if (!QuataRex.Utilities.FFMPEG.WavToMp3(Item.Source, Source, ref ConversionError))
+                                    {
+                                        throw new Exception(ConversionError);
+                                    }
                                 }
                                 // The original WAV path is passed as the source, so later reloads
                                 // convert from the WAV again rather than from the temp file.
