@@ -1157,8 +1157,10 @@ namespace JalveVel.Controls
 
                                     HCIO.SaveBytes(TempFile, NewBytes);
                                     string ConversionError = null;
-                                    // The ConversionError output is not inspected afterwards.
-                                    QuataRex.Utilities.FFMPEG.MP3ToWav(TempFile, Dialog.FileName, ref ConversionError);
+                                    if (!QuataRex.Utilities.FFMPEG.MP3ToWav(TempFile, Dialog.FileName, ref ConversionError))
+                                    {
+                                        MessageForm.Show(this, Lang.Get("ErrorSave") + "\r\n\r\n" + ConversionError, Lang.Get("Save"), Icons.Save, MessageBoxButtons.OK);
+                                    }
                                 }
                                 else
                                 {
