@@ -90,6 +90,24 @@ namespace Studio.Tests.JalveVel
 			}
 
 		[Fact]
+		public void APaintbrushStrokeAfterAnUndoIsUndoneInItsTurn()
+			{
+			var Tab = RedImageTab(out var Image, "PaintBrush", 100);
+			var Editor = Find<ImageEditor>(Tab.Controls);
+			Editor.ToolProperties.Width = 6;
+			Editor.ToolProperties.Color = new HCColor(0, 0, 255);
+			Editor.OnMouseDown(Mouse(10, 10));
+			Editor.OnMouseUp(Mouse(10, 10));
+			Tab.OnToolBarSelect(null, "Undo");
+			Editor.OnMouseDown(Mouse(40, 30));
+			Editor.OnMouseUp(Mouse(40, 30));
+			Assert.Equal(255, Image.Bitmap.ToNative().GetPixel(40, 30).B);
+			Tab.OnToolBarSelect(null, "Undo");
+			Assert.Equal(System.Drawing.Color.Red.ToArgb(), Image.Bitmap.ToNative().GetPixel(40, 30).ToArgb());
+			Assert.Equal(System.Drawing.Color.Red.ToArgb(), Image.Bitmap.ToNative().GetPixel(10, 10).ToArgb());
+			}
+
+		[Fact]
 		public void EraseAtZoomClearsAStrokeAsWideAsTheToolInImagePixels()
 			{
 			var Tab = RedImageTab(out var Image, "ImageErase", 400);

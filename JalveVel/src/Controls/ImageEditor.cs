@@ -776,15 +776,24 @@ namespace JalveVel.Controls
         }
 
         /// <summary>
-        /// Undo and Redo only move MyHistoryPos and show that entry. No bitmap is disposed, so redo
-        /// stays possible until the next edit.
+        /// Undo and Redo move MyHistoryPos and show that entry. No history bitmap is disposed, so
+        /// redo stays possible until the next edit. With the paintbrush on, the paint copy on show
+        /// is dropped and a new one is made from the entry, so a stroke never paints on history.
         /// </summary>
         public void Undo()
         {
             if (this.MyHistoryPos > 0)
             {
                 this.MyHistoryPos--;
+                if ((this.MyPaintImage != null) && !this.MyHistoryImages.Contains(this.MyImage.Bitmap))
+                {
+                    this.MyImage.Bitmap.Dispose();
+                }
                 this.MyImage.Bitmap = this.MyHistoryImages[this.MyHistoryPos];
+                if (this.MyPaintImage != null)
+                {
+                    this.SavePaintImage();
+                }
                 this.Refresh();
                 base.Invalidate();
             }
@@ -795,7 +804,15 @@ namespace JalveVel.Controls
             if (this.MyHistoryPos < (this.MyHistoryImages.Count - 1))
             {
                 this.MyHistoryPos++;
+                if ((this.MyPaintImage != null) && !this.MyHistoryImages.Contains(this.MyImage.Bitmap))
+                {
+                    this.MyImage.Bitmap.Dispose();
+                }
                 this.MyImage.Bitmap = this.MyHistoryImages[this.MyHistoryPos];
+                if (this.MyPaintImage != null)
+                {
+                    this.SavePaintImage();
+                }
                 this.Refresh();
                 base.Invalidate();
             }
