@@ -2347,6 +2347,7 @@ namespace JalveVel.Controls
             catch (Exception e)
             {
                 Tools.TrackError("Temp Animator Load " + Point + " " + e.Message);
+                MessageForm.Show(this, Lang.Get("ErrorLoadMovie", System.IO.Path.GetFileName(FileName)) + "\r\n\r\n" + e.Message, Lang.Get("Open"), Icons.Error, MessageBoxButtons.OK);
             }
         }
 
