@@ -73,9 +73,9 @@ namespace QuataRex.Controls
 
         private void Reload()
         {
-            // Skips rebuilding when the query is unchanged, so Refresh with the same query only
+            // Skips rebuilding when the query and the language are unchanged, so Refresh then only
             // re-arranges and keeps the existing marks.
-            if (MyLastQuery == MyQuery)
+            if (MyLastQuery == MyQuery && CyratroSettings.Language == MyLastLanguage)
             {
                 return;
             }
