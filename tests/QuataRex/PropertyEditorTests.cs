@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using QuataRex.Animation;
 using QuataRex.Controls;
 using QuataRex.CustomValues;
@@ -33,6 +35,25 @@ namespace Studio.Tests.QuataRex
 			Loader.ShowLoaderBar = false;
 			Editor.Reload();
 			Assert.Equal(ShownColors - 3, Rows<PropertyColor>(Editor, true).Count);
+			}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static WeakReference ShownCustomRow(PropertyEditor Editor)
+			{
+			Editor.SetObject(new Movie(), "Movie");
+			return new WeakReference(Find<PropertyCustom>(Editor.Controls));
+			}
+
+		[Fact]
+		public void ACustomRowTheEditorDiscardsIsFreed()
+			{
+			var Editor = new PropertyEditor();
+			var Row = ShownCustomRow(Editor);
+			Editor.SetObject(null, null);
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			GC.Collect();
+			Assert.False(Row.IsAlive);
 			}
 
 		[Fact]
