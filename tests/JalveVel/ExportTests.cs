@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -11,6 +12,7 @@ using QuataRex.Utilities;
 using SolbeRia;
 using SolbeRia.Art;
 using Xunit;
+using static Studio.Tests.TestHelpers;
 
 namespace Studio.Tests.JalveVel
 	{
@@ -55,6 +57,32 @@ namespace Studio.Tests.JalveVel
 			Assert.False(HTMLExporter.ToHtml5(null, SmallMovie(), "Walk", Folder, "{Name}_Media", "DynamicFrameRate", "ExportHTMLMedia", "ExportHTMLEmbed", false, false, false, false, ref Page));
 			Assert.Null(Page);
 			Assert.False(Directory.Exists(Folder));
+			}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ImageCheckboxesAndOptionsHaveTheirPicturesWritten(bool Option)
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			string Name;
+			var Box = Option ? Movie.Library.AddInputOption(false, out Name) : Movie.Library.AddInputCheckbox(false, out Name);
+			Box.UseNativeStyle = false;
+			var Sprite = new Sprite(Movie.CurrentScene.AddLayer());
+			Sprite.ItemName = Name;
+			Sprite.Parent.AddSprite(Sprite);
+			Sprite.AddFrame(new Frame(Sprite, 0));
+			var Folder = NewFolder() + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Folder);
+			var Details = new HTMLExporterDetails(true, false, false, false, false);
+			var Files = new List<string>();
+			ExporterStep("Clear");
+			ExporterStep("SaveMedia", Movie, Folder, new Dictionary<string, bool>(), new Dictionary<string, bool>(), Files, Details);
+			ExporterStep("SaveMediaFiles", null, Movie, Folder, new Dictionary<string, bool>(), new Dictionary<string, bool>(), Files, false, Details, null);
+			Assert.True(File.Exists(Folder + "Checkbox_" + Name + ".png"));
+			Assert.True(File.Exists(Folder + "CheckboxChecked_" + Name + ".png"));
+			Directory.Delete(Folder, true);
 			}
 
 		[Fact]

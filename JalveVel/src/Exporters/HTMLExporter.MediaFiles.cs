@@ -582,7 +582,7 @@ namespace JalveVel.Exporters
                         HED.RepeatSliders.Add(MyKP.Key, MyOldName);
                     }
                 }
-                else if (MyItem.Type == LibraryItemTypes.Checkbox || MyItem.Type == LibraryItemTypes.InputCheckbox)
+                else if (MyItem.Type == LibraryItemTypes.InputCheckbox || MyItem.Type == LibraryItemTypes.InputRadio)
                 {
                     MyCheckbox = (InputCheckbox)MyItem;
 
