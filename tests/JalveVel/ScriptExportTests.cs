@@ -66,5 +66,40 @@ namespace Studio.Tests.JalveVel
 			foreach (var Name in Defined)
 				Assert.Contains(Name + "('", Body);
 			}
+
+		[Fact]
+		public void ImageCheckboxesOfANestedTimelineUseTheStateVariablesTheyDeclare()
+			{
+			var Movie = new Movie();
+			Movie.AddScene(0, Movie.CurrentScene);
+			var Timeline = Movie.Library.AddTimeline(Movie, out string TimelineName);
+			Timeline.TimelineData.AddScene(0, Timeline.TimelineData.CurrentScene);
+			var Items = new List<(Scene, string)> { (Movie.CurrentScene, TimelineName) };
+			foreach (var Option in new[] { false, true })
+				{
+				string Name;
+				var Box = Option ? Movie.Library.AddInputOption(false, out Name) : Movie.Library.AddInputCheckbox(false, out Name);
+				Box.UseNativeStyle = false;
+				Box.UseFocus = true;
+				Items.Add((Timeline.TimelineData.CurrentScene, Name));
+				}
+			foreach (var Pair in Items)
+				{
+				var Layer = Pair.Item1.AddLayer();
+				var Sprite = new Sprite(Layer);
+				Sprite.ItemName = Pair.Item2;
+				Layer.AddSprite(Sprite);
+				Sprite.AddFrame(new Frame(Sprite, 0));
+				}
+			var Details = new HTMLExporterDetails(true, false, false, false, false);
+			ExporterStep("Clear");
+			ExporterStep("SaveMedia", Movie, System.IO.Path.GetTempPath(), new Dictionary<string, bool>(), new Dictionary<string, bool>(), new List<string>(), Details);
+			var Functions = (string)ExporterStep("DynamicFunctions", Movie, null, new Dictionary<string, bool>(), Details);
+			var Body = (string)ExporterStep("GetBody", Movie, "Walk", Details);
+			var Used = Regex.Matches(Body, @"\b(?:C\d+L\d+S\d+)+(?:Checked|Focused)\b").Cast<Match>().Select(M => M.Value).Distinct().ToList();
+			foreach (var Name in Used)
+				Assert.Contains("var " + Name + "=", Functions);
+			Assert.Equal(4, Used.Count);
+			}
 		}
 	}
